@@ -1,0 +1,1195 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	internal unsafe static void cyp(LibSassNet.CallbackManager *self)
+	{
+		*(int *)self = 0;
+	}
+
+	internal unsafe static void delete(void *pointer, void *place)
+	{
+	}
+
+	internal unsafe static void cyr(std._Iterator_base12 *self, std._Container_base12 *_Parent)
+	{
+		// A null parent leaves self unchanged.
+		if (_Parent != null)
+		{
+			*(int *)self = *(int *)_Parent;
+		}
+	}
+
+	internal unsafe static void cyt(std.runtime_error *self)
+	{
+		guu((std.exception *)self);
+	}
+
+	internal static void czd()
+	{
+		// acos(-1) yields π.
+		ym = Math.Acos(-1.0);
+	}
+
+	internal unsafe static void cze(std.cu *self)
+	{
+		std.cu *b = (std.cu *)((nint)self + 104);
+		dco(b);
+		gtt((std.dl *)b);
+	}
+
+	internal unsafe static void czg(Sass.ParserState *self)
+	{
+		ded((std.cn *)((nint)self + 12), true, 0u);
+	}
+
+	internal unsafe static uint czv(Sass.Selector *self)
+	{
+		return afa;
+	}
+
+	internal unsafe static void dab(Sass.Compound_Selector *self, Sass.Simple_Selector *s)
+	{
+		// Flags at +64 and +65 of the added selector are only copied onto self, never cleared, so
+		// once set they stay set.
+		if (*(byte *)((nint)s + 64) != 0)
+		{
+			*(sbyte *)((nint)self - 16) = 1;
+		}
+		if (*(byte *)((nint)s + 65) != 0)
+		{
+			*(sbyte *)((nint)self - 15) = 1;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dat(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
+	{
+		Sass.Complex_Selector *ptr = self;
+		Sass.Complex_Selector *ptr2 = rhs;
+		// A leading link with combinator 0 whose head satisfies daf is skipped on each side
+		// independently, so such a prefix does not affect equality.
+		if (*(int *)((nint)self + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
+		{
+			ptr = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		}
+		if (*(int *)((nint)rhs + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)rhs + 84)))
+		{
+			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)rhs + 88);
+		}
+		// Links must match pairwise on combinator and on head via dbc. The selectors are equal
+		// only when both chains end at the same length.
+		while (ptr != null)
+		{
+			if (ptr2 == null)
+			{
+				return false;
+			}
+			if (*(int *)((nint)ptr + 80) != *(int *)((nint)ptr2 + 80))
+			{
+				return false;
+			}
+			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
+			if (!dbc((Sass.Compound_Selector *)*(int *)((nint)ptr + 84), head))
+			{
+				return false;
+			}
+			ptr = (Sass.Complex_Selector *)*(int *)((nint)ptr + 88);
+			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)ptr2 + 88);
+		}
+		return ptr2 == null;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool dbd(Sass.Complex_Selector_Pointer_Compare *self, Sass.Complex_Selector *pLeft, Sass.Complex_Selector *pRight)
+	{
+		return das(pLeft, pRight);
+	}
+
+	internal unsafe static uint dbf(Sass.Complex_Selector *self)
+	{
+		// Counts links recursively: a single link gives 1, and recursion depth equals chain
+		// length.
+		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		if (tail == null)
+		{
+			return 1u;
+		}
+		return dbf(tail) + 1u;
+	}
+
+	internal unsafe static Sass.Compound_Selector *dbg(Sass.Complex_Selector *self)
+	{
+		// Follows tails to the last link and returns that link's head.
+		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		if (tail != null)
+		{
+			do
+			{
+				self = tail;
+				tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+			}
+			while (tail != null);
+		}
+		return (Sass.Compound_Selector *)*(int *)((nint)self + 84);
+	}
+
+	internal unsafe static Sass.Complex_Selector *dbh(Sass.Complex_Selector *self)
+	{
+		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		if (tail != null)
+		{
+			do
+			{
+				self = tail;
+				tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+			}
+			while (tail != null);
+		}
+		return self;
+	}
+
+	internal unsafe static void dbj(Sass.Complex_Selector *self, Sass.Complex_Selector *innermost, Sass.Complex_Selector.Combinator combinator)
+	{
+		// Walks to the last link and appends innermost there. The combinator is stored on that old
+		// last link, not on innermost, and innermost keeps its own tail.
+		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		if (tail != null)
+		{
+			do
+			{
+				self = tail;
+				tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+			}
+			while (tail != null);
+		}
+		*(int *)((nint)self + 88) = (int)innermost;
+		*(int *)((nint)self + 80) = (int)combinator;
+	}
+
+	internal unsafe static void dbn(Sass.Selector_List *self, Sass.Complex_Selector *c)
+	{
+		// Same one-way flag propagation for a complex selector added to a list.
+		if (*(byte *)((nint)c + 64) != 0)
+		{
+			*(sbyte *)((nint)self - 16) = 1;
+		}
+		if (*(byte *)((nint)c + 65) != 0)
+		{
+			*(sbyte *)((nint)self - 15) = 1;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dbo(Sass.Selector_List *self, Sass.Selector_List *sub)
+	{
+		uint num = 0u;
+		Sass.Selector_List *elements = (Sass.Selector_List *)((nint)sub + 84);
+		std.fw *vector = (std.fw *)elements;
+		uint num2 = (uint)(*(int *)((nint)vector + 4) - *(int *)vector >> 2);
+		if (num < num2)
+		{
+			do
+			{
+				Sass.Complex_Selector **ptr2 = (Sass.Complex_Selector **)((int)(num * 4u) + *(int *)elements);
+				if (!dbo(self, *ptr2))
+				{
+					return false;
+				}
+				num = num + 1u;
+			}
+			while (num < num2);
+		}
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dbw(Sass.Number *self)
+	{
+		// True only when both word pairs match: +84 with +88, and +96 with +100.
+		if (*(int *)((nint)self + 84) == *(int *)((nint)self + 88) && *(int *)((nint)self + 96) == *(int *)((nint)self + 100))
+		{
+			return true;
+		}
+		return false;
+	}
+
+	internal unsafe static void dca(std.dj *self)
+	{
+		ded((std.cn *)self, true, 0u);
+	}
+
+	[SpecialName]
+	internal unsafe static std.cn *dch(std.cn *self, std.cn *_Right)
+	{
+		*(int *)((nint)self + 16) = 0;
+		*(int *)((nint)self + 20) = 0;
+		// Length and capacity are zeroed before ded runs, so it never reads leftover memory.
+		ded(self, false, 0u);
+		ddy(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
+
+	internal unsafe static std.cn *dch(std.cn *self)
+	{
+		*(int *)((nint)self + 16) = 0;
+		*(int *)((nint)self + 20) = 0;
+		ded(self, false, 0u);
+		return self;
+	}
+
+	internal unsafe static std.cn *dch(std.cn *self, sbyte *_Ptr)
+	{
+		*(int *)((nint)self + 16) = 0;
+		*(int *)((nint)self + 20) = 0;
+		ded(self, false, 0u);
+		uint num;
+		if (*_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			sbyte *ptr;
+			for (ptr = _Ptr; *ptr != 0; ptr++)
+			{
+			}
+			// The length is found by scanning to the terminator: an empty input gives 0, and "ab"
+			// gives 2.
+			num = (uint)(int)((nint)ptr - (nint)_Ptr);
+		}
+		ddy(self, _Ptr, num);
+		return self;
+	}
+
+	internal unsafe static std.cn *gyb(std.cn *self, std.cn *_Right)
+	{
+		*(int *)((nint)self + 16) = 0;
+		*(int *)((nint)self + 20) = 0;
+		ded(self, false, 0u);
+		ddx(self, _Right);
+		return self;
+	}
+
+	internal unsafe static std.cn *dci(std.cn *self, std.cn *_Right)
+	{
+		// Assigning an object to itself does nothing; otherwise self would be reset before it is
+		// read as the source.
+		if ((nint)self != (nint)_Right)
+		{
+			ded(self, true, 0u);
+			ddx(self, _Right);
+		}
+		return self;
+	}
+
+	internal unsafe static void dcj(std.cn *self)
+	{
+		ded(self, true, 0u);
+	}
+
+	internal unsafe static int dcm(std.cn *self, std.cn *_Right)
+	{
+		uint num = (uint)*(int *)((nint)_Right + 16);
+		sbyte *ptr;
+		// Same layout rule: 16 or more at +20 means the data is at the pointer in the first word;
+		// otherwise it is inline.
+		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
+		{
+			ptr = (sbyte *)*(int *)_Right;
+		}
+		else
+		{
+			ptr = (sbyte *)_Right;
+		}
+		// Compares all of self, from position 0 up to its length at +16, with all of _Right.
+		return dcm(self, 0u, (uint)*(int *)((nint)self + 16), ptr, num);
+	}
+
+	internal unsafe static int dcm(std.cn *self, sbyte *_Ptr)
+	{
+		uint num;
+		if (*_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			sbyte *ptr;
+			for (ptr = _Ptr; *ptr != 0; ptr++)
+			{
+			}
+			// Same terminator scan: an empty input compares as length 0.
+			num = (uint)(int)((nint)ptr - (nint)_Ptr);
+		}
+		return dcm(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
+	}
+
+	internal unsafe static void dcs(std.dp *self)
+	{
+		dej(self);
+	}
+
+	internal unsafe static void dcu(std.dq *self)
+	{
+		del(self);
+	}
+
+	internal unsafe static std.dh *gyd(std.dh *self, std.dh *_Right)
+	{
+		*(int *)self = 0;
+		*(int *)((nint)self + 4) = 0;
+		*(int *)((nint)self + 8) = 0;
+		// After the three pointers are taken over, _Right's are zeroed, so only self owns the
+		// buffer and releasing _Right frees nothing.
+		gto((std._Container_base0 *)self, (std._Container_base0 *)_Right);
+		*(int *)self = *(int *)_Right;
+		*(int *)((nint)self + 4) = *(int *)((nint)_Right + 4);
+		*(int *)((nint)self + 8) = *(int *)((nint)_Right + 8);
+		*(int *)_Right = 0;
+		*(int *)((nint)_Right + 4) = 0;
+		*(int *)((nint)_Right + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static void dcx(std.dh *self, std.cn *_Val)
+	{
+		uint end = (uint)*(int *)((nint)self + 4);
+		// When _Val points into this object's own storage, only its index is kept, because des may
+		// move the storage. The source is found again from the new base after growing, so the copy
+		// never reads the old buffer.
+		bool insideStorage = (nuint)(nint)_Val < end && (uint)*(int *)self <= (nuint)(nint)_Val;
+		if (insideStorage)
+		{
+			// Elements are 24 bytes each, so an address 48 bytes past the start is index 2.
+			nint index = ((nint)_Val - *(int *)self) / 24;
+			// Growth happens only when end has reached the capacity word at +8.
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				des(self, 1u);
+			}
+			std.cn *source = (std.cn *)(index * 24 + *(int *)self);
+			std.cn *slot = (std.cn *)*(int *)((nint)self + 4);
+			bool constructed = false;
+			// If construction throws, the slot goes to the placement delete and end is not
+			// advanced, so a half-built element is never counted.
+			try
+			{
+				if (slot != null)
+				{
+					*(int *)((nint)slot + 16) = 0;
+					*(int *)((nint)slot + 20) = 0;
+					ded(slot, false, 0u);
+					ddx(slot, source);
+				}
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					delete((void *)slot, (void *)slot);
+				}
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 24;
+		}
+		else
+		{
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				des(self, 1u);
+			}
+			std.cn *slot2 = (std.cn *)*(int *)((nint)self + 4);
+			bool constructed2 = false;
+			try
+			{
+				if (slot2 != null)
+				{
+					*(int *)((nint)slot2 + 16) = 0;
+					*(int *)((nint)slot2 + 20) = 0;
+					ded(slot2, false, 0u);
+					ddx(slot2, _Val);
+				}
+				constructed2 = true;
+			}
+			finally
+			{
+				if (!constructed2)
+				{
+					delete((void *)slot2, (void *)slot2);
+				}
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 24;
+		}
+	}
+
+	internal unsafe static void dcy(std.dh *self)
+	{
+		det(self);
+	}
+
+	internal unsafe static std.du *dcz(std.dh *self, std.du *b)
+	{
+		*(int *)b = *(int *)((nint)self + 4);
+		return b;
+	}
+
+	internal unsafe static uint dda(std.dh *self)
+	{
+		// Element count uses the 24-byte stride: 72 bytes between begin and end give 3.
+		return (uint)((*(int *)((nint)self + 4) - *(int *)self) / 24);
+	}
+
+	internal unsafe static void ddb(std.dh *self)
+	{
+		gtn((std._Container_base0 *)self);
+		// Destroys every element but keeps the buffer: end is reset to begin and the capacity word
+		// is untouched.
+		deq(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+		*(int *)((nint)self + 4) = *(int *)self;
+	}
+
+	internal unsafe static uint ddf(std.dc *self)
+	{
+		// Pointer-sized elements: 12 bytes between begin and end give 3.
+		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
+	}
+
+	internal unsafe static void ddg(Sass.df *self, Sass.Simple_Selector *element)
+	{
+	}
+
+	internal unsafe static void ddl(std.eh *self)
+	{
+		dfc(self);
+	}
+
+	internal unsafe static std.eo *ddr(std.en *self, std.eo *b)
+	{
+		*(int *)b = *(int *)self;
+		return b;
+	}
+
+	internal unsafe static void ddu(std.ep *self)
+	{
+		delete((void *)*(int *)self);
+	}
+
+	internal unsafe static void ddv(std.eq *self)
+	{
+		delete((void *)*(int *)self);
+	}
+
+	internal unsafe static void ddw(std.er *self)
+	{
+		delete((void *)*(int *)self);
+	}
+
+	internal unsafe static void ddx(std.cn *self, std.cn *_Right)
+	{
+		// A word at +20 below 16 means the characters are inline, so length + 1 bytes, including
+		// the terminator, are copied. Larger values hand over their pointer, and the source
+		// pointer is zeroed so only self owns the buffer.
+		if ((uint)*(int *)((nint)_Right + 20) < 16u)
+		{
+			uint length = (uint)(*(int *)((nint)_Right + 16) + 1);
+			if (length != 0u)
+			{
+				memmove((void *)self, (void *)_Right, length);
+			}
+		}
+		else
+		{
+			sbyte **ptr = (sbyte **)self;
+			bool flag = false;
+			try
+			{
+				if (self != null)
+				{
+					*(int *)self = *(int *)_Right;
+				}
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					delete((void *)ptr, (void *)self);
+				}
+			}
+			*(int *)_Right = 0;
+		}
+		*(int *)((nint)self + 16) = *(int *)((nint)_Right + 16);
+		*(int *)((nint)self + 20) = *(int *)((nint)_Right + 20);
+		ded(_Right, false, 0u);
+	}
+
+	internal unsafe static std.bp *ddz(std.cn *self, std.bp *b)
+	{
+		// The result is the address one past the last character: data start plus the length at
+		// +16.
+		sbyte *data;
+		if ((uint)*(int *)((nint)self + 20) >= 16u)
+		{
+			data = (sbyte *)*(int *)self;
+		}
+		else
+		{
+			data = (sbyte *)self;
+		}
+		*(int *)b = (int)(*(int *)((nint)self + 16) + (nint)data);
+		return b;
+	}
+
+	internal unsafe static void deh(std.dn *self)
+	{
+		// Buffers are released only when bit 0 of the word at +60 is set. The pointers and +56 are
+		// then reset and the bit cleared, so a second call releases nothing.
+		if ((*(int *)((nint)self + 60) & 1) != 0)
+		{
+			if (gub((std.dk *)self) != null)
+			{
+				gue((std.dk *)self);
+			}
+			else
+			{
+				guc((std.dk *)self);
+			}
+			gty((std.dk *)self);
+			delete((void *)gty((std.dk *)self));
+		}
+		gud((std.dk *)self, 0, 0, 0);
+		guf((std.dk *)self, 0, 0);
+		*(int *)((nint)self + 56) = 0;
+		*(int *)((nint)self + 60) = *(int *)((nint)self + 60) & -2;
+	}
+
+	internal unsafe static void dej(std.dp *self)
+	{
+		// Releases only when the buffer pointer is set, then zeroes all three words so a repeated
+		// call does nothing.
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void del(std.dq *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void den(std.ds *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void deo(std.dt *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void deq(std.dh *self, std.cn *_First, std.cn *_Last)
+	{
+		// An empty range, with _First equal to _Last, destroys nothing.
+		for (std.cn *ptr = _First; (nint)ptr != (nint)_Last; ptr = (std.cn *)((nint)ptr + 24))
+		{
+			ded(ptr, true, 0u);
+		}
+	}
+
+	internal unsafe static void det(std.dh *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			deq(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void dey(std.fj *self)
+	{
+		dga(self);
+	}
+
+	internal unsafe static uint dez(std.eh *self)
+	{
+		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
+	}
+
+	internal unsafe static void dfa(std.eh *self, Sass.Simple_Selector **_Val)
+	{
+		uint end = (uint)*(int *)((nint)self + 4);
+		// Same aliasing rule as the 24-byte case: keep the index, grow, then rebuild the source
+		// address from the new base.
+		bool insideStorage = (nuint)(nint)_Val < end && (uint)*(int *)self <= (nuint)(nint)_Val;
+		if (insideStorage)
+		{
+			nint index = (nint)_Val - *(int *)self >> 2;
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				dgc(self, 1u);
+			}
+			Sass.Simple_Selector **source = (Sass.Simple_Selector **)(index * 4 + *(int *)self);
+			Sass.Simple_Selector **slot = (Sass.Simple_Selector **)*(int *)((nint)self + 4);
+			bool constructed = false;
+			try
+			{
+				if (slot != null)
+				{
+					*(int *)slot = *(int *)source;
+				}
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					delete((void *)slot, (void *)slot);
+				}
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
+		}
+		else
+		{
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				dgc(self, 1u);
+			}
+			Sass.Simple_Selector **slot2 = (Sass.Simple_Selector **)*(int *)((nint)self + 4);
+			if (slot2 != null)
+			{
+				*(int *)slot2 = *(int *)_Val;
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
+		}
+	}
+
+	internal unsafe static void dfc(std.eh *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static void dfe(std.ej *self, std.fr *_Rootnode)
+	{
+		std.fr *ptr2 = _Rootnode;
+		// A nonzero byte at +13 marks the end node. The child at +8 is freed recursively and the
+		// one at +0 iteratively, so recursion follows only one side. The next pointer is read
+		// before the node is deleted.
+		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				dfe(self, (std.fr *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.fr *)*(int *)ptr2;
+				delete((void *)_Rootnode);
+				_Rootnode = ptr2;
+			}
+			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+		}
+	}
+
+	internal unsafe static std.ft *dfg(std.ft *self, std.ft *b)
+	{
+		return b;
+	}
+
+	internal unsafe static uint dfi(std.fw *self)
+	{
+		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
+	}
+
+	internal unsafe static std.em *dfj(std.em *self, std.fc *_Parg, std.fa *_Al)
+	{
+		*(int *)self = 0;
+		*(int *)((nint)self + 4) = 0;
+		*(int *)self = (int)dhk((std.fy *)self);
+		return self;
+	}
+
+	internal unsafe static std.en *dfl(std.en *self, std.fc *_Parg, std.ga *_Al)
+	{
+		*(int *)self = 0;
+		*(int *)((nint)self + 4) = 0;
+		*(int *)self = (int)dhm((std.gc *)self);
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dfn(std.ca *self, std.ca *_Right)
+	{
+		return *(int *)self == *(int *)_Right;
+	}
+
+	internal unsafe static void dfq(std.gg *self)
+	{
+		delete((void *)*(int *)self);
+	}
+
+	internal unsafe static int dft(std.dn *self, int _Mode)
+	{
+		// Bit mapping: bit 1 clear gives 4, bit 2 clear adds 2, bit 8 passes through as 8, and bit
+		// 4 becomes 16. For example, mode 0 gives 6, mode 3 gives 0, and mode 12 gives 30.
+		int num = 0;
+		int num2;
+		if ((_Mode & 1) != 0)
+		{
+			num2 = num;
+		}
+		else
+		{
+			num2 = 4;
+		}
+		num = num2;
+		if ((_Mode & 2) == 0)
+		{
+			num |= 2;
+		}
+		if ((_Mode & 8) != 0)
+		{
+			num |= 8;
+		}
+		if ((_Mode & 4) != 0)
+		{
+			num |= 16;
+		}
+		return num;
+	}
+
+	internal unsafe static std.bq *dfu(std.bq *self, sbyte *_Parg, std._Container_base0 *_Pstring)
+	{
+		*(int *)self = (int)_Parg;
+		return self;
+	}
+
+	internal unsafe static void dga(std.fj *self)
+	{
+		if (*(int *)self != 0)
+		{
+			gtn((std._Container_base0 *)self);
+			delete((void *)*(int *)self);
+			*(int *)self = 0;
+			*(int *)((nint)self + 4) = 0;
+			*(int *)((nint)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static std.ep *dge(std.ep *self, Sass.Complex_Selector_Pointer_Compare *comparer, std.fq *_Al)
+	{
+		*(int *)self = 0;
+		*(int *)((nint)self + 4) = 0;
+		*(int *)self = (int)dhj((std.fs *)self);
+		return self;
+	}
+
+	internal unsafe static void dgf(std.fs *self, std.fr *_Pnode)
+	{
+		delete((void *)_Pnode);
+	}
+
+	internal unsafe static std.fv *dgg(std.fv *self, std.fr *_Pnode, std.fu *_Plist)
+	{
+		*(int *)self = (int)_Pnode;
+		return self;
+	}
+
+	internal unsafe static void dgi(std.fy *self, std.fx *_Pnode)
+	{
+		delete((void *)_Pnode);
+	}
+
+	internal unsafe static std.cl *dgj(std.cl *self, std.fx *_Pnode, std.fz *_Plist)
+	{
+		*(int *)self = (int)_Pnode;
+		return self;
+	}
+
+	internal unsafe static void dgm(std.gc *self, std.gb *_Pnode)
+	{
+		delete((void *)_Pnode);
+	}
+
+	internal unsafe static std.bv *dgn(std.bv *self, std.cn *_Parg, std._Container_base0 *_Pvector)
+	{
+		*(int *)self = (int)_Parg;
+		return self;
+	}
+
+	internal unsafe static std.ge *dgx(std.ge *self, std.gb *_Pnode, std.gd *_Plist)
+	{
+		*(int *)self = (int)_Pnode;
+		return self;
+	}
+
+	internal unsafe static void dgy(std.fj *self)
+	{
+		gtn((std._Container_base0 *)self);
+		*(int *)((nint)self + 4) = *(int *)self;
+	}
+
+	internal unsafe static void dhb(std.em *self, std.fx *_Rootnode)
+	{
+		std.fx *ptr2 = _Rootnode;
+		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				dhb(self, (std.fx *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.fx *)*(int *)ptr2;
+				// The node's value at +16 is released before the node memory itself.
+				ded((std.cn *)((nint)_Rootnode + 16), true, 0u);
+				delete((void *)_Rootnode);
+				_Rootnode = ptr2;
+			}
+			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+		}
+	}
+
+	internal unsafe static void dhe(std.en *self, std.gb *_Rootnode)
+	{
+		std.gb *ptr2 = _Rootnode;
+		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				dhe(self, (std.gb *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.gb *)*(int *)ptr2;
+				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
+				ded((std.cn *)value, true, 0u);
+				delete((void *)_Rootnode);
+				_Rootnode = ptr2;
+			}
+			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+		}
+	}
+
+	internal unsafe static std.cd *dhh(std.cd *self, std.gh *_Pnode, std.gi *_Plist)
+	{
+		*(int *)self = (int)_Pnode;
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dho(std.cn *_Left, std.cn *_Right)
+	{
+		uint num = (uint)*(int *)((nint)_Right + 16);
+		sbyte *ptr;
+		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
+		{
+			ptr = (sbyte *)*(int *)_Right;
+		}
+		else
+		{
+			ptr = (sbyte *)_Right;
+		}
+		// Equal exactly when the comparison gives 0; dhq below treats a negative result as
+		// less-than.
+		return dcm(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) == 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dhq(std.cn *_Left, std.cn *_Right)
+	{
+		uint num = (uint)*(int *)((nint)_Right + 16);
+		sbyte *ptr;
+		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
+		{
+			ptr = (sbyte *)*(int *)_Right;
+		}
+		else
+		{
+			ptr = (sbyte *)_Right;
+		}
+		return dcm(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
+	}
+
+	internal unsafe static void dhr(void *np, Sass.gw *mem_mgr)
+	{
+		// dii runs before delete, so it sees the node while its memory is still valid.
+		dii(mem_mgr, (Sass.AST_Node *)np);
+		delete(np);
+	}
+
+	internal unsafe static void dhz(std.ev *self, sbyte **_Ptr)
+	{
+	}
+
+	internal unsafe static std.fr *dif(uint _Count, std.fr *hint)
+	{
+		void *result = null;
+		if (_Count != 0u)
+		{
+			// Keeps _Count * 20 within 32 bits: 214748364 * 20 = 4294967280, and one more would
+			// wrap to a small size. Over the limit, or when allocation returns null, guv is called
+			// and null is returned. A zero count returns null without allocating.
+			if (_Count > 214748364u)
+			{
+				guv();
+				return null;
+			}
+			result = @new(_Count * 20u);
+			if (result == null)
+			{
+				guv();
+				return null;
+			}
+		}
+		return (std.fr *)result;
+	}
+
+	internal unsafe static std.fx *dig(uint _Count, std.fx *hint)
+	{
+		void *result = null;
+		if (_Count != 0u)
+		{
+			// Same guard for 40-byte nodes: 107374182 * 40 = 4294967280 is the largest product
+			// that still fits in 32 bits.
+			if (_Count > 107374182u)
+			{
+				guv();
+				return null;
+			}
+			result = @new(_Count * 40u);
+			if (result == null)
+			{
+				guv();
+				return null;
+			}
+		}
+		return (std.fx *)result;
+	}
+
+	internal unsafe static std.gb *dih(uint _Count, std.gb *hint)
+	{
+		void *result = null;
+		if (_Count != 0u)
+		{
+			// Same guard for 44-byte nodes: 97612893 * 44 = 4294967292 fits, and the next count
+			// would overflow.
+			if (_Count > 97612893u)
+			{
+				guv();
+				return null;
+			}
+			result = @new(_Count * 44u);
+			if (result == null)
+			{
+				guv();
+				return null;
+			}
+		}
+		return (std.gb *)result;
+	}
+
+	internal unsafe static void dij(std.dw *self, std.cf _Plist)
+	{
+		std.bx where = _Plist;
+		delete((void *)dis((std.fh *)self, where));
+	}
+
+	internal unsafe static void dil(std.dw *self)
+	{
+		float maxLoad = *(float *)((nint)self + 28);
+		uint bucketCount = (uint)*(int *)((nint)self + 24);
+		// Grows only when the count at +4 divided by the bucket count exceeds the stored maximum
+		// load. Below 512 buckets the count grows eightfold (64 becomes 512). Below 536870911 it
+		// doubles (512 becomes 1024). Above that it stays unchanged.
+		if (maxLoad < (float)((float)(uint)*(int *)((nint)self + 4) / (float)bucketCount))
+		{
+			uint num3 = bucketCount;
+			if (num3 < 512u)
+			{
+				num3 <<= 3;
+			}
+			else if (num3 < 536870911u)
+			{
+				num3 <<= 1;
+			}
+			dfy(self, num3);
+			dfz(self);
+		}
+	}
+
+	internal unsafe static void din(std.ha *self, Sass.AST_Node **_Val)
+	{
+		uint end = (uint)*(int *)((nint)self + 4);
+		// Same aliasing rule: the source is located by index after any growth.
+		bool insideStorage = (nuint)(nint)_Val < end && (uint)*(int *)self <= (nuint)(nint)_Val;
+		if (insideStorage)
+		{
+			nint index = (nint)_Val - *(int *)self >> 2;
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				dir(self, 1u);
+			}
+			Sass.AST_Node **source = (Sass.AST_Node **)(index * 4 + *(int *)self);
+			Sass.AST_Node **slot = (Sass.AST_Node **)*(int *)((nint)self + 4);
+			bool constructed = false;
+			try
+			{
+				if (slot != null)
+				{
+					*(int *)slot = *(int *)source;
+				}
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					delete((void *)slot, (void *)slot);
+				}
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
+		}
+		else
+		{
+			if ((int)end == *(int *)((nint)self + 8))
+			{
+				dir(self, 1u);
+			}
+			Sass.AST_Node **slot2 = (Sass.AST_Node **)*(int *)((nint)self + 4);
+			if (slot2 != null)
+			{
+				*(int *)slot2 = *(int *)_Val;
+			}
+			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool diu(std.bo _First1, std.bo _Last1, std.bo _First2, std.bo _Last2, std.ci _Pred)
+	{
+		std.cl last2 = _Last2;
+		std.cl first2 = _First2;
+		std.cl last1 = _Last1;
+		return dji(_First1, last1, first2, last2, _Pred);
+	}
+
+	internal unsafe static void dje(std.fa *self, std.cn *_Ptr, std.cn *_Val)
+	{
+		std.cn *place = _Ptr;
+		bool constructed = false;
+		// If placement construction throws, the memory goes to the placement delete and nothing is
+		// left half-built.
+		try
+		{
+			if (_Ptr != null)
+			{
+				*(int *)((nint)_Ptr + 16) = 0;
+				*(int *)((nint)_Ptr + 20) = 0;
+				ded(_Ptr, false, 0u);
+				ddy(_Ptr, _Val, 0u, uint.MaxValue);
+			}
+			constructed = true;
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void *)place, (void *)_Ptr);
+			}
+		}
+	}
+
+	internal unsafe static void djf(std.en *self, std.gb *_Newnode)
+	{
+		std.dj *value = (std.dj *)((nint)_Newnode + 16);
+		ded((std.cn *)value, true, 0u);
+		delete((void *)_Newnode);
+	}
+
+	internal unsafe static std.cn *djk(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	{
+		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
+		return djs(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
+	}
+
+	internal unsafe static void djl(std.fa *self, std.cn *_Ptr, std.cn *b)
+	{
+		std.cn *place = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr != null)
+			{
+				*(int *)((nint)_Ptr + 16) = 0;
+				*(int *)((nint)_Ptr + 20) = 0;
+				ded(_Ptr, false, 0u);
+				ddy(_Ptr, b, 0u, uint.MaxValue);
+			}
+			constructed = true;
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete((void *)place, (void *)_Ptr);
+			}
+		}
+	}
+
+	internal unsafe static std.cn *djo(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	{
+		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
+		return djt(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+	}
+
+	internal unsafe static std.cf *djp(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al)
+	{
+		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
+		return dka(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+	}
+
+	internal unsafe static Sass.Simple_Selector **djz(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)
+	{
+		// The byte count is element count times 4, so 3 pointers give 12 bytes. memmove allows
+		// overlapping ranges, and the result points just past the last copied element.
+		uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
+		return (Sass.Simple_Selector **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+	}
+
+	internal unsafe static Sass.AST_Node **dke(Sass.AST_Node **_First, Sass.AST_Node **_Last, Sass.AST_Node **_Dest, std.hb *allocator, Sass.AST_Node **destHint, std._Scalar_ptr_iterator_tag tag)
+	{
+		uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
+		return (Sass.AST_Node **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+	}
+}

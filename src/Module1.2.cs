@@ -1,0 +1,1171 @@
+internal partial class Module1
+{
+    internal unsafe static std.qn* elh(std.qn* self, std.qh* _Pnode, std.ql* _Plist)
+    {
+        *(int*)self = (int)_Pnode;
+        return self;
+    }
+    /// <summary>
+    /// With order-dependent simple selectors, two selectors count as equal only when das holds in
+    /// neither direction. Otherwise dat decides.
+    /// </summary>
+    internal unsafe static bool elr(Sass.Complex_Selector * one, Sass.Complex_Selector * two, bool simpleSelectorOrderDependent)
+    {
+        if (simpleSelectorOrderDependent)
+        {
+            byte result;
+            if (!das(one, two) && !das(two, one))
+            {
+                result = 1;
+            }
+            else
+            {
+                result = 0;
+            }
+            return result != 0;
+        }
+        return dat(one, two);
+    }
+    internal unsafe static void emf(uint* _Left, uint* _Right)
+    {
+        uint temp = (uint)(*(int*)_Left);
+        *(int*)_Left = *(int*)_Right;
+        *(int*)_Right = (int)temp;
+    }
+    internal unsafe static void emg(int* _First, int * _Last, std.qe* _Al)
+    {
+    }
+    /// <summary>
+    /// Allocates room for _Count nodes of 124 bytes. The bound keeps _Count * 124 within 32 bits,
+    /// since 34636833 * 124 = 4294967292. guv is called on overflow or on a failed allocation.
+    /// </summary>
+    internal unsafe static std.qh* emh(uint _Count, std.qh* unused)
+    {
+        void* memory = null;
+        // A zero count returns null without allocating.
+        if (_Count != 0)
+        {
+            if (_Count > 34636833)
+            {
+                guv();
+                return null;
+            }
+            memory = @new(_Count * 124);
+            if (memory == null)
+            {
+                guv();
+                return null;
+            }
+        }
+        return (std.qh*)memory;
+    }
+    /// <summary>
+    /// Move-constructs a three-word container. self is zeroed first so it is valid before gto runs.
+    /// _Right is emptied afterwards so the buffer has only one owner.
+    /// </summary>
+    internal unsafe static std.nj* gyw(std.nj* self, std.nj* _Right)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        gto((std._Container_base0*)self, (std._Container_base0*)_Right);
+        *(int*)self = *(int*)_Right;
+        *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)_Right + 8);
+        *(int*)_Right = 0;
+        *(int*)((nint)_Right + 4) = 0;
+        *(int*)((nint)_Right + 8) = 0;
+        return self;
+    }
+    internal unsafe static void emr(std.qv* self)
+    {
+        emz(self);
+    }
+    internal unsafe static void emv(std.ra* self)
+    {
+        delete((void*)*(int*)self);
+    }
+    internal unsafe static void emw(std.rb* self)
+    {
+        delete((void*)*(int*)self);
+    }
+    /// <summary>
+    /// Frees the buffer only when the first pointer is set. The elements are destroyed before
+    /// delete, and all three pointers are reset so a second call does nothing.
+    /// </summary>
+    internal unsafe static void emz(std.qv* self)
+    {
+        if (*(int*)self != 0)
+        {
+            gtn((std._Container_base0*)self);
+            enh(self, (std.qw*)*(int*)self, (std.qw*)*(int*)((nint)self + 4));
+            delete((void*)*(int*)self);
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+        }
+    }
+    internal unsafe static std.qx* ena(std.qx* self, std.re* _Parg, std.rf* _Al)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)enz((std.ri*)self);
+        return self;
+    }
+    internal unsafe static std.qy* enc(std.qy* self, std.rj* _Parg, std.rk* _Al)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)eoa((std.rm*)self);
+        return self;
+    }
+    internal unsafe static bool enf(std.rj* self, Sass.Complex_Selector * _Left, Sass.Complex_Selector * _Right)
+    {
+        return das(_Left, _Right);
+    }
+    /// <summary>
+    /// Destroys the dh member at offset 8 of each 20-byte element in [_First, _Last). An empty
+    /// range does nothing.
+    /// </summary>
+    internal unsafe static void enh(std.qv* self, std.qw* _First, std.qw* _Last)
+    {
+        std.qw* current = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                det((std.dh*)((nint)current + 8));
+                current = (std.qw*)((nint)current + 20);
+            }
+            while ((long)current != (long)_Last);
+        }
+    }
+    internal unsafe static void enk(std.ri* self, std.rh* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+    internal unsafe static void enn(std.rm* self, std.rl* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+    internal unsafe static std.rp* enq(std.rp* self, std.rl* _Pnode, std.rn* _Plist)
+    {
+        *(int*)self = (int)_Pnode;
+        return self;
+    }
+    /// <summary>
+    /// Frees a tree node by node. The right subtree is freed recursively, then the loop moves to
+    /// the left child. It stops at a node whose byte at offset 13 is nonzero, which marks the
+    /// sentinel.
+    /// </summary>
+    internal unsafe static void enr(std.qx* self, std.rh* _Rootnode)
+    {
+        std.rh* next = _Rootnode;
+        if (*(sbyte*)((nint)_Rootnode + 13) == 0)
+        {
+            do
+            {
+                enr(self, (std.rh*)*(int*)((nint)next + 8));
+                // The left link is read before the node is deleted, because it cannot be read
+                // afterwards.
+                next = (std.rh*)*(int*)next;
+                era((std.rq*)((nint)_Rootnode + 16), 0);
+                delete((void*)_Rootnode);
+                _Rootnode = next;
+            }
+            while (*(sbyte*)((nint)next + 13) == 0);
+        }
+    }
+    internal unsafe static void enu(std.qy* self, std.rl* _Rootnode)
+    {
+        std.rl* next = _Rootnode;
+        if (*(sbyte*)((nint)_Rootnode + 13) == 0)
+        {
+            do
+            {
+                enu(self, (std.rl*)*(int*)((nint)next + 8));
+                next = (std.rl*)*(int*)next;
+                erb((std.ro*)((nint)_Rootnode + 16));
+                delete((void*)_Rootnode);
+                _Rootnode = next;
+            }
+            while (*(sbyte*)((nint)next + 13) == 0);
+        }
+    }
+    internal unsafe static std.rr* eny(std.rr* self, std.rh* _Pnode, std.rt* _Plist)
+    {
+        *(int*)self = (int)_Pnode;
+        return self;
+    }
+    internal unsafe static std.pi* eol(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return equ(_First, _Last, _Dest, _Al, tag);
+    }
+    /// <summary>
+    /// Same allocation rule as emh, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
+    /// fits in a uint.
+    /// </summary>
+    internal unsafe static std.rh* eoq(uint _Count, std.rh* unused)
+    {
+        void* memory = null;
+        if (_Count != 0)
+        {
+            if (_Count > 38347922)
+            {
+                guv();
+                return null;
+            }
+            memory = @new(_Count * 112);
+            if (memory == null)
+            {
+                guv();
+                return null;
+            }
+        }
+        return (std.rh*)memory;
+    }
+    /// <summary>
+    /// Same allocation rule as emh, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
+    /// fits in a uint.
+    /// </summary>
+    internal unsafe static std.rl* eor(uint _Count, std.rl* unused)
+    {
+        void* memory = null;
+        if (_Count != 0)
+        {
+            if (_Count > 35791394)
+            {
+                guv();
+                return null;
+            }
+            memory = @new(_Count * 120);
+            if (memory == null)
+            {
+                guv();
+                return null;
+            }
+        }
+        return (std.rl*)memory;
+    }
+    internal unsafe static void eos(std.rw* self)
+    {
+        det((std.dh*)((nint)self + 4));
+    }
+    internal unsafe static void eot(std.qw* self)
+    {
+        det((std.dh*)((nint)self + 8));
+    }
+    /// <summary>
+    /// Appends a copy of *_Val, 20 bytes. If _Val points into this vector, its index is saved
+    /// first, because epf may reallocate and leave _Val dangling.
+    /// </summary>
+    internal unsafe static void eow(std.qv* self, std.qw* _Val)
+    {
+        std.qw* target, destination;
+        uint lastPtr = (uint)(*(int*)((nint)self + 4));
+        std.qw* source;
+        byte inside;
+        if (!((uint)_Val >= lastPtr) && !(*(uint*)self > (uint)_Val))
+        {
+            inside = 1;
+        }
+        else
+        {
+            inside = 0;
+        }
+        std.qw* targetCopy;
+        if (inside != 0)
+        {
+            // The offset is turned into an index by dividing by the element size. For a byte
+            // offset of 60, the index is 3.
+            int index = ((int)_Val - *(int*)self) / 20;
+            if (lastPtr == *(uint*)((nint)self + 8))
+            {
+                epf(self, 1);
+            }
+            // The source address is recomputed from the index, since the buffer base may have
+            // moved during growth.
+            source = (std.qw*)(index * 20 + *(int*)self);
+            destination = (std.qw*)*(int*)((nint)self + 4);
+            std.qw* destinationCopy = destination;
+            bool constructed = false;
+            try
+            {
+                if (destination != null)
+                {
+                    ees((std.nh*)destination, (std.nh*)source);
+                    gyd((std.dh*)((nint)destination + 8), (std.dh*)((nint)source + 8));
+                }
+                constructed = true;
+            }
+            finally
+            {
+                // If the copy into the new slot throws, only that slot's storage is handed back,
+                // and the end pointer is left unmoved.
+                if (!constructed)
+                {
+                    delete(destinationCopy, destination);
+                }
+            }
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 20;
+        }
+        else
+        {
+            if (lastPtr == *(uint*)((nint)self + 8))
+            {
+                epf(self, 1);
+            }
+            target = (std.qw*)*(int*)((nint)self + 4);
+            targetCopy = target;
+            bool constructedTarget = false;
+            try
+            {
+                if (target != null)
+                {
+                    *(int*)target = *(int*)_Val;
+                    *(int*)((nint)target + 4) = *(int*)((nint)_Val + 4);
+                    gyd((std.dh*)((nint)target + 8), (std.dh*)((nint)_Val + 8));
+                }
+                constructedTarget = true;
+            }
+            finally
+            {
+                if (!constructedTarget)
+                {
+                    delete(targetCopy, target);
+                }
+            }
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 20;
+        }
+    }
+    /// <summary>
+    /// Same append as eow for 16-byte elements. Here the shift by 4 gives the index, so a byte
+    /// offset of 48 becomes index 3.
+    /// </summary>
+    internal unsafe static void eox(std.rx* self, std.rw* _Val)
+    {
+        std.rw* target, destination;
+        uint lastPtr = (uint)(*(int*)((nint)self + 4));
+        std.rw* source;
+        byte inside;
+        if (!((uint)_Val >= lastPtr) && !(*(uint*)self > (uint)_Val))
+        {
+            inside = 1;
+        }
+        else
+        {
+            inside = 0;
+        }
+        std.rw* targetCopy;
+        if (inside != 0)
+        {
+            int index = ((int)_Val - *(int*)self) >> 4;
+            if (lastPtr == *(uint*)((nint)self + 8))
+            {
+                epg(self, 1);
+            }
+            source = (std.rw*)(index * 16 + *(int*)self);
+            destination = (std.rw*)*(int*)((nint)self + 4);
+            std.rw* destinationCopy = destination;
+            bool constructed = false;
+            try
+            {
+                if (destination != null)
+                {
+                    *(int*)destination = *(int*)source;
+                    gyd((std.dh*)((nint)destination + 4), (std.dh*)((nint)source + 4));
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete(destinationCopy, destination);
+                }
+            }
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
+        }
+        else
+        {
+            if (lastPtr == *(uint*)((nint)self + 8))
+            {
+                epg(self, 1);
+            }
+            target = (std.rw*)*(int*)((nint)self + 4);
+            targetCopy = target;
+            bool constructedTarget = false;
+            try
+            {
+                if (target != null)
+                {
+                    *(int*)target = *(int*)_Val;
+                    gyd((std.dh*)((nint)target + 4), (std.dh*)((nint)_Val + 4));
+                }
+                constructedTarget = true;
+            }
+            finally
+            {
+                if (!constructedTarget)
+                {
+                    delete(targetCopy, target);
+                }
+            }
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
+        }
+    }
+    internal unsafe static void eoy(std.rx* self)
+    {
+        eph(self);
+    }
+    internal unsafe static std.om* eoz(std.rx* self, std.om * result)
+    {
+        *(int*)result = *(int*)self;
+        return result;
+    }
+    internal unsafe static std.om* epa(std.rx* self, std.om * result)
+    {
+        *(int*)result = *(int*)((nint)self + 4);
+        return result;
+    }
+    internal unsafe static uint epc(std.rx* self)
+    {
+        // Element count: the byte span shifted right by 4. A span of 64 bytes gives 4.
+        return (uint)(((int)(*(int*)((nint)self + 4)) - *(int*)self) >> 4);
+    }
+    /// <summary>
+    /// Clears by setting the end pointer to the start. No element destructors run here.
+    /// </summary>
+    internal unsafe static void epe(std.pi* self)
+    {
+        gtn((std._Container_base0*)self);
+        *(int*)((nint)self + 4) = *(int*)self;
+    }
+    internal unsafe static void eph(std.rx* self)
+    {
+        if (*(int*)self != 0)
+        {
+            gtn((std._Container_base0*)self);
+            epl(self, (std.rw*)*(int*)self, (std.rw*)*(int*)((nint)self + 4));
+            delete((void*)*(int*)self);
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+        }
+    }
+    internal unsafe static void epl(std.rx* self, std.rw* _First, std.rw* _Last)
+    {
+        std.rw* current = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                det((std.dh*)((nint)current + 4));
+                current = (std.rw*)((nint)current + 16);
+            }
+            while ((long)current != (long)_Last);
+        }
+    }
+    internal unsafe static std.sa* epn(std.sa* self, std.rw* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)self = (int)_Parg;
+        return self;
+    }
+    internal unsafe static std.pi* eqf(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return equ(_First, _Last, _Dest, _Al, tag);
+    }
+    internal unsafe static Sass.Node ** eqg(Sass.Node ** _First, Sass.Node ** _Last, Sass.Node ** _Dest, std.qo* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
+    {
+        // Bulk copy for trivially copyable pointer elements. memmove permits overlapping ranges,
+        // and the return value points one past the last copied element.
+        uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
+        return (Sass.Node **)((nint)memmove(_Dest, _First, byteCount) + byteCount);
+    }
+    internal unsafe static Sass.Complex_Selector *** eqh(Sass.Complex_Selector *** _First, Sass.Complex_Selector *** _Last, Sass.Complex_Selector *** _Dest, std.qp* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
+    {
+        uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
+        return (Sass.Complex_Selector ***)((nint)memmove(_Dest, _First, byteCount) + byteCount);
+    }
+    internal unsafe static void eqk(std.qy* self, std.rl* _Newnode)
+    {
+        erb((std.ro*)((nint)_Newnode + 16));
+        delete((void*)_Newnode);
+    }
+    internal unsafe static int * eqy(int * _First, int* _Last, int * _Dest, std.qe* _Al)
+    {
+        uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
+        return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
+    }
+    /// <summary>
+    /// Removes consecutive duplicates in place, comparing the key and then esf on the payload. It
+    /// returns the new logical end, and elements past it are left for the caller to destroy.
+    /// </summary>
+    internal unsafe static std.rw* erh(std.rw* _First, std.rw* _Last, std.os _Pred)
+    {
+        if (_First != _Last)
+        {
+            std.rw* kept = _First;
+            _First = (std.rw*)((nint)_First + 16);
+            if (_First != _Last)
+            {
+                std.rw* nextValue;
+                byte nextEqual;
+                // The first scan only looks for the first duplicate. Until then every element is
+                // already where it belongs, so nothing is moved.
+                bool found = false;
+                do
+                {
+                    byte equal;
+                    if (*(int*)kept == *(int*)_First && esf((std.dh*)((nint)kept + 4), (std.dh*)((nint)_First + 4)))
+                    {
+                        equal = 1;
+                    }
+                    else
+                    {
+                        equal = 0;
+                    }
+                    if (equal != 0)
+                    {
+                        found = true;
+                        break;
+                    }
+                    kept = _First;
+                    _First = (std.rw*)((nint)_First + 16);
+                }
+                while (_First != _Last);
+                if (found)
+                {
+                    // From here, each element that differs from the last kept one is moved into
+                    // the slot after it with gyk.
+                    _First = (std.rw*)((nint)_First + 16);
+                    if (_First != _Last)
+                    {
+                        nextValue = (std.rw*)((nint)_First + 4);
+                        do
+                        {
+                            if (*(int*)kept == *(int*)_First && esf((std.dh*)((nint)kept + 4), (std.dh*)nextValue))
+                            {
+                                nextEqual = 1;
+                            }
+                            else
+                            {
+                                nextEqual = 0;
+                            }
+                            if (nextEqual == 0)
+                            {
+                                kept = (std.rw*)((nint)kept + 16);
+                                *(int*)kept = *(int*)_First;
+                                gyk((std.dh*)((nint)kept + 4), (std.dh*)nextValue);
+                            }
+                            _First = (std.rw*)((nint)_First + 16);
+                            nextValue = (std.rw*)((nint)nextValue + 16);
+                        }
+                        while (_First != _Last);
+                    }
+                    return (std.rw*)((nint)kept + 16);
+                }
+            }
+        }
+        // Empty, single-element and duplicate-free ranges return _Last unchanged.
+        return _Last;
+    }
+    internal unsafe static int* erk(int* _First, int* _Last, int* _Dest, std.qe* _Al)
+    {
+        uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
+        return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
+    }
+    /// <summary>
+    /// Move-assigns. _Right ends empty so the buffer is not freed twice.
+    /// </summary>
+    internal unsafe static void erm(std.dh* self, std.dh* _Right, std.ce unusedTag)
+    {
+        gto((std._Container_base0*)self, (std._Container_base0*)_Right);
+        *(int*)self = *(int*)_Right;
+        *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)_Right + 8);
+        *(int*)_Right = 0;
+        *(int*)((nint)_Right + 4) = 0;
+        *(int*)((nint)_Right + 8) = 0;
+    }
+    /// <summary>
+    /// Three-way partition around a median-of-three pivot over 24-byte elements, ordered by dhq.
+    /// Returns the pair (pfirst, plast) in self: [pfirst, plast) holds elements equivalent to the
+    /// pivot, everything before is less and everything after is greater.
+    /// </summary>
+    internal unsafe static std.sc* ern(std.sc* self, std.cn* _First, std.cn* _Last, std.ci _Pred)
+    {
+        std.cn* pfirst, plast, gfirst, glast, gprev;
+        // The midpoint is found by element count, not bytes. For 240 bytes, 240 / 24 = 10
+        // elements, 10 / 2 = 5, so mid is _First + 120.
+        std.cn* mid = (std.cn*)(((long)_Last - (long)_First) / 24 / 2 * 24 + (long)_First);
+        // The last argument is _Last - 24 because ers and esb take the last element itself, not
+        // one past it.
+        ers(_First, (std.cn*)mid, (std.cn*)((long)((std.cn*)_Last) - 24), _Pred);
+        pfirst = mid;
+        plast = (std.cn*)((long)mid + 24);
+        if (_First < (std.cn*)mid)
+        {
+            // Grows the equal range leftward while the neighbour is neither less nor greater than
+            // the pivot, so equal elements already beside it need no swapping.
+            while ((dcm((std.cn*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (dcm(pfirst, (std.cn*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
+            {
+                pfirst = (std.cn*)((long)pfirst - 24);
+                if (_First >= (std.cn*)pfirst)
+                {
+                    break;
+                }
+            }
+        }
+        if (plast < _Last)
+        {
+            // Grows the equal range rightward under the same "neither less nor greater" rule.
+            while (!dhq(plast, pfirst) && !dhq(pfirst, plast))
+            {
+                plast = (std.cn*)((long)plast + 24);
+                if (plast >= _Last)
+                {
+                    break;
+                }
+            }
+        }
+        gfirst = plast;
+        glast = pfirst;
+        // Each pass scans right for an element less than the pivot and left for one greater, then
+        // swaps them across. When one side runs out, the pivot block is rotated toward the other
+        // side instead.
+        while (true)
+        {
+            std.cn* gfirstOld;
+            if (gfirst < _Last)
+            {
+                do
+                {
+                    // Elements greater than the pivot stay where they are. Equal ones are swapped
+                    // to plast to extend the equal block.
+                    if (!dhq(pfirst, gfirst))
+                    {
+                        if (dhq(gfirst, pfirst))
+                        {
+                            break;
+                        }
+                        std.cn* plastOld = plast;
+                        std.cn* gfirstCurrent = gfirst;
+                        plast = (std.cn*)((long)plast + 24);
+                        if (plastOld != gfirstCurrent)
+                        {
+                            esg((std.cn*)((long)plast - 24), gfirst);
+                        }
+                    }
+                    gfirst = (std.cn*)((long)gfirst + 24);
+                }
+                while (gfirst < (std.cn*)_Last);
+            }
+            if (_First < (std.cn*)glast)
+            {
+                gprev = (std.cn*)((long)glast - 24);
+                do
+                {
+                    // Mirror of the right scan. Elements less than the pivot stay, equal ones join
+                    // the block at pfirst.
+                    if (!dhq(gprev, pfirst))
+                    {
+                        if (dhq(pfirst, gprev))
+                        {
+                            break;
+                        }
+                        pfirst = (std.cn*)((long)pfirst - 24);
+                        if (pfirst != gprev)
+                        {
+                            esg((std.cn*)pfirst, gprev);
+                        }
+                    }
+                    glast = (std.cn*)((long)glast - 24);
+                    gprev = (std.cn*)((long)gprev - 24);
+                }
+                while (_First < (std.cn*)glast);
+            }
+            // The left side is exhausted. If the right side is too, partitioning is done.
+            // Otherwise the found smaller element is moved across by shifting the equal block one
+            // slot right.
+            if (glast == _First)
+            {
+                if (gfirst == _Last)
+                {
+                    break;
+                }
+                // When plast equals gfirst, the element is already next to the block, so only the
+                // second swap is needed.
+                if (plast != gfirst)
+                {
+                    esg((std.cn*)pfirst, plast);
+                }
+                plast = (std.cn*)((long)plast + 24);
+                gfirstOld = gfirst;
+                std.cn* pfirstOld = (std.cn*)pfirst;
+                pfirst = (std.cn*)((long)pfirst + 24);
+                gfirst = (std.cn*)((long)gfirst + 24);
+                esg(pfirstOld, gfirstOld);
+            }
+            else if (gfirst == _Last)
+            {
+                glast = (std.cn*)((long)glast - 24);
+                pfirst = (std.cn*)((long)pfirst - 24);
+                if (glast != pfirst)
+                {
+                    esg(glast, (std.cn*)pfirst);
+                }
+                plast = (std.cn*)((long)plast - 24);
+                esg((std.cn*)pfirst, plast);
+            }
+            else
+            {
+                // Both sides found a misplaced element, so they are swapped directly.
+                glast = (std.cn*)((long)glast - 24);
+                esg(gfirst, glast);
+                gfirst = (std.cn*)((long)gfirst + 24);
+            }
+        }
+        *(int*)self = (int)pfirst;
+        *(int*)((nint)self + 4) = (int)plast;
+        return self;
+    }
+    /// <summary>
+    /// Same three-way partition as ern, for 16-byte elements ordered by an unsigned key at offset
+    /// 0, with esl on the field at offset 4 breaking ties. Each comparison is spelled out in both
+    /// directions.
+    /// </summary>
+    internal unsafe static std.sd* ero(std.sd* self, std.rw* _First, std.rw* _Last, std.ci _Pred)
+    {
+        std.rw* pfirst, gfirst, plast, glast, gprev;
+        uint glastPivotKey, gprevKey, gfirstKey, gfirstPivotKey;
+        std.rw* plastPrev, plastValue;
+        // The shift by 4 divides by the 16-byte element size. For 160 bytes that gives 10
+        // elements, so mid is _First + 80.
+        std.rw* mid = (std.rw*)(((long)_Last - (long)_First >> 4) / 2 * 16 + (long)_First);
+        erv(_First, (std.rw*)mid, (std.rw*)((long)((std.rw*)_Last) - 16), _Pred);
+        pfirst = mid;
+        plast = (std.rw*)((long)mid + 16);
+        std.rw* swapLeft, swapRight;
+        byte pivotBeforeGprev, gprevBeforePivot, gfirstBeforePivot, pivotBeforeGfirst, pivotBeforePlast;
+        uint plastKeyNext, pivotKeyNext;
+        byte plastBeforePivot;
+        uint pivotKey, plastKey;
+        if (_First < (std.rw*)mid)
+        {
+            do
+            {
+                byte currentBeforePrevious;
+                uint previousKeyAgain, currentKeyAgain;
+                byte previousBeforeCurrent;
+                uint currentKey;
+                uint previousKey = (uint)(*(int*)((nint)pfirst - 16));
+                currentKey = (uint)(*(int*)pfirst);
+                // previousBeforeCurrent is set when the previous key is smaller, or when the keys
+                // are equal and esl orders the previous payload first. The key comparison must
+                // come first, because esl only decides ties.
+                if (previousKey >= currentKey && (currentKey < previousKey || !esl((std.dh*)((nint)pfirst - 12), (std.dh*)((nint)pfirst + 4))))
+                {
+                    previousBeforeCurrent = 0;
+                }
+                else
+                {
+                    previousBeforeCurrent = 1;
+                }
+                if (previousBeforeCurrent != 0)
+                {
+                    break;
+                }
+                currentKeyAgain = (uint)(*(int*)pfirst);
+                previousKeyAgain = (uint)(*(int*)((nint)pfirst - 16));
+                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)pfirst - 12))))
+                {
+                    currentBeforePrevious = 0;
+                }
+                else
+                {
+                    currentBeforePrevious = 1;
+                }
+                if (currentBeforePrevious != 0)
+                {
+                    break;
+                }
+                pfirst = (std.rw*)((nint)pfirst - 16);
+            }
+            while (_First < (std.rw*)pfirst);
+        }
+        if (plast < _Last)
+        {
+            plastValue = (std.rw*)((nint)plast + 4);
+            do
+            {
+                plastKey = (uint)(*(int*)plast);
+                pivotKey = (uint)(*(int*)pfirst);
+                if (plastKey >= pivotKey && (pivotKey < plastKey || !esl((std.dh*)plastValue, (std.dh*)((nint)pfirst + 4))))
+                {
+                    plastBeforePivot = 0;
+                }
+                else
+                {
+                    plastBeforePivot = 1;
+                }
+                if (plastBeforePivot != 0)
+                {
+                    break;
+                }
+                pivotKeyNext = (uint)(*(int*)pfirst);
+                plastKeyNext = (uint)(*(int*)plast);
+                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)plastValue)))
+                {
+                    pivotBeforePlast = 0;
+                }
+                else
+                {
+                    pivotBeforePlast = 1;
+                }
+                if (pivotBeforePlast != 0)
+                {
+                    break;
+                }
+                plast = (std.rw*)((nint)plast + 16);
+                plastValue = (std.rw*)((nint)plastValue + 16);
+            }
+            while (plast < (std.rw*)_Last);
+        }
+        gfirst = plast;
+        glast = pfirst;
+        while (true)
+        {
+            uint savedKey;
+            if (gfirst < (std.rw*)_Last)
+            {
+                plastPrev = (std.rw*)((nint)plast - 16);
+                do
+                {
+                    gfirstPivotKey = (uint)(*(int*)pfirst);
+                    gfirstKey = (uint)(*(int*)gfirst);
+                    if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gfirst + 4))))
+                    {
+                        pivotBeforeGfirst = 0;
+                    }
+                    else
+                    {
+                        pivotBeforeGfirst = 1;
+                    }
+                    if (pivotBeforeGfirst == 0)
+                    {
+                        gfirstKey = (uint)(*(int*)gfirst);
+                        gfirstPivotKey = (uint)(*(int*)pfirst);
+                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !esl((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)pfirst + 4))))
+                        {
+                            gfirstBeforePivot = 0;
+                        }
+                        else
+                        {
+                            gfirstBeforePivot = 1;
+                        }
+                        if (gfirstBeforePivot != 0)
+                        {
+                            break;
+                        }
+                        std.rw* plastOld = plast;
+                        std.rw* gfirstOld = (std.rw*)gfirst;
+                        plast = (std.rw*)((nint)plast + 16);
+                        plastPrev = (std.rw*)((nint)plastPrev + 16);
+                        // A swap is skipped when both slots are the same element, since esp
+                        // swapping a value with itself is unnecessary.
+                        if (plastOld != gfirstOld && plastPrev != gfirst)
+                        {
+                            emf((uint*)plastPrev, (uint*)gfirst);
+                            esp((std.dh*)((nint)plastPrev + 4), (std.dh*)((nint)gfirst + 4));
+                        }
+                    }
+                    gfirst = (std.rw*)((nint)gfirst + 16);
+                }
+                while (gfirst < (std.rw*)_Last);
+            }
+            if (_First < (std.rw*)glast)
+            {
+                gprev = (std.rw*)((nint)glast - 16);
+                do
+                {
+                    gprevKey = (uint)(*(int*)gprev);
+                    glastPivotKey = (uint)(*(int*)pfirst);
+                    if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !esl((std.dh*)((nint)gprev + 4), (std.dh*)((nint)pfirst + 4))))
+                    {
+                        gprevBeforePivot = 0;
+                    }
+                    else
+                    {
+                        gprevBeforePivot = 1;
+                    }
+                    if (gprevBeforePivot == 0)
+                    {
+                        glastPivotKey = (uint)(*(int*)pfirst);
+                        gprevKey = (uint)(*(int*)gprev);
+                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4))))
+                        {
+                            pivotBeforeGprev = 0;
+                        }
+                        else
+                        {
+                            pivotBeforeGprev = 1;
+                        }
+                        if (pivotBeforeGprev != 0)
+                        {
+                            break;
+                        }
+                        pfirst = (std.rw*)((nint)pfirst - 16);
+                        if (pfirst != gprev)
+                        {
+                            emf((uint*)pfirst, (uint*)gprev);
+                            esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4));
+                        }
+                    }
+                    glast = (std.rw*)((nint)glast - 16);
+                    gprev = (std.rw*)((nint)gprev - 16);
+                }
+                while (_First < (std.rw*)glast);
+            }
+            if (glast == _First)
+            {
+                if (gfirst == _Last)
+                {
+                    break;
+                }
+                // Both guards avoid swapping an element with itself. The equal block moves right
+                // by one slot, then the smaller element lands at its old start.
+                if (plast != gfirst && pfirst != plast)
+                {
+                    emf((uint*)pfirst, (uint*)plast);
+                    esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                }
+                plast = (std.rw*)((nint)plast + 16);
+                swapRight = gfirst;
+                swapLeft = pfirst;
+                pfirst = (std.rw*)((nint)pfirst + 16);
+                gfirst = (std.rw*)((nint)gfirst + 16);
+                if (swapLeft != swapRight)
+                {
+                    emf((uint*)swapLeft, (uint*)swapRight);
+                    esp((std.dh*)((nint)swapLeft + 4), (std.dh*)((nint)swapRight + 4));
+                }
+            }
+            else if (gfirst == _Last)
+            {
+                glast = (std.rw*)((nint)glast - 16);
+                pfirst = (std.rw*)((nint)pfirst - 16);
+                if (glast != pfirst)
+                {
+                    emf((uint*)glast, (uint*)pfirst);
+                    esp((std.dh*)((nint)glast + 4), (std.dh*)((nint)pfirst + 4));
+                }
+                plast = (std.rw*)((nint)plast - 16);
+                if (pfirst != plast)
+                {
+                    emf((uint*)pfirst, (uint*)plast);
+                    esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                }
+            }
+            else
+            {
+                glast = (std.rw*)((nint)glast - 16);
+                if (gfirst != glast)
+                {
+                    // The key is swapped by hand and the payload through esp. This matches what
+                    // emf does elsewhere.
+                    savedKey = (uint)(*(int*)gfirst);
+                    *(int*)gfirst = *(int*)glast;
+                    *(int*)glast = (int)savedKey;
+                    esp((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)glast + 4));
+                }
+                gfirst = (std.rw*)((nint)gfirst + 16);
+            }
+        }
+        *(int*)self = (int)pfirst;
+        *(int*)((nint)self + 4) = (int)plast;
+        return self;
+    }
+    /// <summary>
+    /// Pivot choice for ern. Up to 40 elements use a median of three. Larger ranges use a median of
+    /// three medians (ninther) sampled at spacing count/8.
+    /// </summary>
+    internal unsafe static void ers(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    {
+        int step;
+        std.cn* lastMinusStep;
+        int doubleStep;
+        uint eighth;
+        // count is one less than the number of elements, because _Last here is the last element
+        // itself.
+        uint count = (uint)(((long)_Last - (long)_First) / 24);
+        if (count > 40)
+        {
+            // For count 80, eighth = 81 / 8 = 10. step is then 240 bytes and doubleStep 480 bytes,
+            // so samples fall 10 and 20 elements apart.
+            eighth = (count + 1) / 8;
+            doubleStep = (int)eighth * 48;
+            step = (int)eighth * 24;
+            esb(_First, (std.cn*)((long)_First + step), (std.cn*)(doubleStep + (long)_First), _Pred);
+            esb((std.cn*)((long)_Mid - step), _Mid, (std.cn*)(step + (long)_Mid), _Pred);
+            lastMinusStep = (std.cn*)((long)_Last - step);
+            esb((std.cn*)((long)_Last - doubleStep), lastMinusStep, _Last, _Pred);
+            // The final median of the three group medians leaves the chosen pivot at _Mid.
+            esb((std.cn*)((long)_First + step), _Mid, lastMinusStep, _Pred);
+        }
+        else
+        {
+            esb(_First, _Mid, _Last, _Pred);
+        }
+    }
+    /// <summary>
+    /// Same ninther pivot choice as ers, for 16-byte elements. The shift by 4 counts elements.
+    /// </summary>
+    internal unsafe static void erv(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
+    {
+        int step;
+        std.rw* lastMinusStep;
+        int doubleStep;
+        uint eighth;
+        uint count = (uint)((int)_Last - (int)_First >> 4);
+        if (count > 40)
+        {
+            eighth = (count + 1) / 8;
+            // With eighth 10, step is 160 bytes and doubleStep 320 bytes.
+            doubleStep = (int)eighth * 32;
+            step = (int)eighth * 16;
+            esd(_First, (std.rw*)((nint)_First + step), (std.rw*)(doubleStep + (nint)_First), _Pred);
+            esd((std.rw*)((nint)_Mid - step), _Mid, (std.rw*)(step + (nint)_Mid), _Pred);
+            lastMinusStep = (std.rw*)((nint)_Last - step);
+            esd((std.rw*)((nint)_Last - doubleStep), lastMinusStep, (std.rw*)_Last, _Pred);
+            esd((std.rw*)((nint)_First + step), _Mid, lastMinusStep, _Pred);
+        }
+        else
+        {
+            esd(_First, _Mid, _Last, _Pred);
+        }
+    }
+    /// <summary>
+    /// Sorts three elements in place so that _Mid holds their median under dhq. The second check of
+    /// _Mid against _First is needed because the swap with _Last can bring a smaller value into
+    /// _Mid.
+    /// </summary>
+    internal unsafe static void esb(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    {
+        if (dhq((std.cn*)_Mid, (std.cn*)_First))
+        {
+            esg((std.cn*)_Mid, (std.cn*)_First);
+        }
+        if (dhq((std.cn*)_Last, (std.cn*)_Mid))
+        {
+            esg((std.cn*)_Last, (std.cn*)_Mid);
+            if (dhq((std.cn*)_Mid, (std.cn*)_First))
+            {
+                esg((std.cn*)_Mid, (std.cn*)_First);
+            }
+        }
+    }
+    /// <summary>
+    /// Heap sift-down. The hole at _Hole moves to a leaf by always promoting the larger child. esj
+    /// then sifts _Val back up, stopping no higher than the original hole.
+    /// </summary>
+    internal unsafe static void esc(std.cn* _First, int _Hole, int _Bottom, std.cn* _Val, std.ci _Pred)
+    {
+        int child;
+        int top = _Hole;
+        // This is the right child. When the right child is not greater than the left (dhq of right
+        // before left), the left child is taken instead.
+        child = _Hole * 2 + 2;
+        if (child < _Bottom)
+        {
+            do
+            {
+                std.cn* childPtr = (std.cn*)((nint)_First + child * 24);
+                if (dhq(childPtr, (std.cn*)((nint)childPtr - 24)))
+                {
+                    child = child - 1;
+                }
+                dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + child * 24));
+                _Hole = child;
+                child = child * 2 + 2;
+            }
+            while (child < _Bottom);
+        }
+        // If child equals _Bottom, the last parent has only a left child, at _Bottom - 1, and it
+        // is moved up separately.
+        if (child == _Bottom)
+        {
+            dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + _Bottom * 24 - 24));
+            _Hole = _Bottom - 1;
+        }
+        esj(_First, _Hole, top, _Val, _Pred);
+    }
+    /// <summary>
+    /// Median of three for 16-byte elements. The key comparison is followed by esl on ties, and the
+    /// final re-check of _Mid against _First mirrors esb.
+    /// </summary>
+    internal unsafe static void esd(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
+    {
+        uint midKey, firstKey;
+        byte midBeforeFirstAgain, lastBeforeMid;
+        uint lastKey;
+        byte midBeforeFirst;
+        uint initialMidKey = (uint)(*(int*)_Mid);
+        firstKey = (uint)(*(int*)_First);
+        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !esl((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+        {
+            midBeforeFirst = 0;
+        }
+        else
+        {
+            midBeforeFirst = 1;
+        }
+        uint thirdSwap, secondSwap;
+        if (midBeforeFirst != 0 && _Mid != _First)
+        {
+            uint firstSwap = (uint)(*(int*)_Mid);
+            *(int*)_Mid = *(int*)_First;
+            *(int*)_First = (int)firstSwap;
+            esp((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+        }
+        lastKey = (uint)(*(int*)_Last);
+        midKey = (uint)(*(int*)_Mid);
+        if (lastKey >= midKey && (midKey < lastKey || !esl((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4))))
+        {
+            lastBeforeMid = 0;
+        }
+        else
+        {
+            lastBeforeMid = 1;
+        }
+        if (lastBeforeMid != 0)
+        {
+            if (_Last != _Mid)
+            {
+                secondSwap = (uint)(*(int*)_Last);
+                *(int*)_Last = *(int*)_Mid;
+                *(int*)_Mid = (int)secondSwap;
+                esp((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4));
+            }
+            midKey = (uint)(*(int*)_Mid);
+            firstKey = (uint)(*(int*)_First);
+            if (midKey >= firstKey && (firstKey < midKey || !esl((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+            {
+                midBeforeFirstAgain = 0;
+            }
+            else
+            {
+                midBeforeFirstAgain = 1;
+            }
+            if (midBeforeFirstAgain != 0 && _Mid != _First)
+            {
+                thirdSwap = (uint)(*(int*)_Mid);
+                *(int*)_Mid = *(int*)_First;
+                *(int*)_First = (int)thirdSwap;
+                esp((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+            }
+        }
+    }
+}

@@ -1,0 +1,1056 @@
+using System;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Appends *_Val to the 32-bit pointer array at a: word 0 is the first element, word 4 the end,
+    /// word 8 the capacity end. A full array grows by one slot via ebv before the write.
+    /// </summary>
+    internal static unsafe void gyq(std.lj* a, Sass.Block** _Val)
+    {
+        Sass.Block** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        // The compare checks whether _Val points into the array's own storage. If it does, growth
+        // could free that storage, so the element is found again by index after growth rather than
+        // read through the old pointer.
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            // The index is taken before growth because the base address can change. With a base of
+            // 0x1000 and _Val at 0x100C, the index is (0x100C - 0x1000) >> 2 = 3.
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            // When end equals capacity there is no free slot, so capacity must grow before end is
+            // written.
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ebv(a, 1);
+            // Rebuilt from the possibly moved base, so the source stays valid after ebv.
+            Sass.Block** _Src = (Sass.Block**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Block**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ebv(a, 1);
+            _Dest = (Sass.Block**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    /// <summary>
+    /// Removes the last element by moving end back one 4-byte slot. Nothing is freed, and an empty
+    /// array is not checked, so the caller must ensure at least one element.
+    /// </summary>
+    internal static unsafe void ebg(std.lj* a)
+    {
+        // pop_back
+        *(int*)((byte*)a + 4) += -4;
+    }
+
+    /// <summary>
+    /// Same self-aliasing-aware append as gyq, for String pointers, with ebw growing the array.
+    /// </summary>
+    internal static unsafe void ebh(std.mt* a, Sass.String** _Val)
+    {
+        Sass.String** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ebw(a, 1);
+            Sass.String** _Src = (Sass.String**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ebw(a, 1);
+            _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    internal static unsafe void ebi(std.mt* a)
+    {
+        ebx(a);
+    }
+
+    /// <summary>
+    /// Same self-aliasing-aware append for Selector pointers, with eby growing the array.
+    /// </summary>
+    internal static unsafe void ebk(std.mu* a, Sass.Selector** _Val)
+    {
+        Sass.Selector** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                eby(a, 1);
+            Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                eby(a, 1);
+            _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    internal static unsafe void ebl(std.mu* a)
+    {
+        ebz(a);
+    }
+
+    /// <summary>
+    /// Same body as ebk; both append a Selector pointer and grow through eby.
+    /// </summary>
+    internal static unsafe void gyr(std.mu* a, Sass.Selector** _Val)
+    {
+        Sass.Selector** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                eby(a, 1);
+            Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                eby(a, 1);
+            _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    /// <summary>
+    /// Appends a 4-byte Syntactic_Context, guarding against _Val pointing into the array being
+    /// grown by ecb.
+    /// </summary>
+    internal static unsafe void ebo(std.lk* a, Sass.Parser.Syntactic_Context* _Val)
+    {
+        Sass.Parser.Syntactic_Context* _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ecb(a, 1);
+            Sass.Parser.Syntactic_Context* _Src = (Sass.Parser.Syntactic_Context*)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ecb(a, 1);
+            _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    /// <summary>
+    /// Copies the first word of a into b and returns b, so the result can be used in an expression.
+    /// </summary>
+    internal static unsafe std.mw* ebp(std.mv* a, std.mw* b)
+    {
+        *(int*)b = *(int*)a;
+        return b;
+    }
+
+    internal static unsafe void ebq(std.fl* a)
+    {
+        ecg(a);
+    }
+
+    /// <summary>
+    /// Appends a Statement pointer, re-finding an aliased source by index after ecf grows the
+    /// array.
+    /// </summary>
+    internal static unsafe void ebr(std.fl* a, Sass.Statement** _Val)
+    {
+        Sass.Statement** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ecf(a, 1);
+            Sass.Statement** _Src = (Sass.Statement**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                ecf(a, 1);
+            _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    internal static unsafe void ebs(std.fo* a)
+    {
+        eci(a);
+    }
+
+    /// <summary>
+    /// Produces an iterator holding the end pointer (word 4) of the array.
+    /// </summary>
+    internal static unsafe std.my* ebt(std.lj* a, std.my* b)
+    {
+        *(int*)b = *(int*)((byte*)a + 4);
+        return b;
+    }
+
+    /// <summary>
+    /// Releases storage and zeroes first, end and capacity, leaving an empty array that can be
+    /// released again. An array with no storage is left alone.
+    /// </summary>
+    internal static unsafe void ebx(std.mt* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe void ebz(std.mu* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Iterators are equal only when they hold the same address.
+    /// </summary>
+    internal static unsafe bool ecc(std.mn* a, std.mn* _Right)
+    {
+        return *(int*)a == *(int*)_Right;
+    }
+
+    internal static unsafe void ecg(std.fl* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe void eci(std.fo* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Stores only the node pointer; the list argument is not kept.
+    /// </summary>
+    internal static unsafe std.ne* ecn(std.ne* a, std.mx* _Pnode, std.nf* _Plist)
+    {
+        *(int*)a = (int)_Pnode;
+        return a;
+    }
+
+    internal static unsafe std.no* ecx(std.nn* a, std.no* b)
+    {
+        *(int*)b = *(int*)a;
+        return b;
+    }
+
+    internal static unsafe bool ecz(std.mp* a, std.mp* _Right)
+    {
+        return *(int*)a == *(int*)_Right;
+    }
+
+    internal static unsafe std.nt* edd(std.nt* a, std.nq* _Pnode, std.nu* _Plist)
+    {
+        *(int*)a = (int)_Pnode;
+        return a;
+    }
+
+    /// <summary>
+    /// Destroys the node's payload at offset 16 before freeing the node, because freeing first
+    /// would leave the payload unreachable.
+    /// </summary>
+    internal static unsafe void edh(std.mv* a, std.mx* _Newnode)
+    {
+        std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
+        ded((std.cn*)_Scary, true, 0);
+        delete((void*)_Newnode);
+    }
+
+    /// <summary>
+    /// The byte count is the element count times 4. For 3 pointers the span is 12 bytes, and the
+    /// result points just past the last copied slot. memmove permits overlapping ranges.
+    /// </summary>
+    internal static unsafe Sass.Statement** edo(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* _Al)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.Statement** edy(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* __unnamed003, Sass.Statement** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.Parameter** edz(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* __unnamed003, Sass.Parameter** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Parameter**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.Block** eea(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* __unnamed003, Sass.Block** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Block**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.String** eeb(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* __unnamed003, Sass.String** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.String**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.Selector** eec(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* __unnamed003, Sass.Selector** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Selector**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe Sass.Parser.Syntactic_Context* eed(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* __unnamed003, Sass.Parser.Syntactic_Context* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
+        return (Sass.Parser.Syntactic_Context*)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+    }
+
+    internal static unsafe void eep(std.nl* a)
+    {
+        eeq(a);
+    }
+
+    /// <summary>
+    /// Each 24-byte element is torn down by eeo before the block is freed, then all three words are
+    /// zeroed so a repeated call does nothing.
+    /// </summary>
+    internal static unsafe void eeq(std.nl* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            Sass.ni* _First;
+            Sass.ni* _Last = (Sass.ni*)(*(int*)((byte*)a + 4));
+            // An empty range skips the loop because the do-while would otherwise run once.
+            if ((_First = (Sass.ni*)(*(int*)a)) != _Last)
+            {
+                // destroy all elements
+                do
+                {
+                    eeo(_First, 0);
+                    _First = (Sass.ni*)((byte*)_First + 24);
+                }
+                while (_First != _Last);
+            }
+
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe std.nh* ees(std.nh* a, std.nh* _Right)
+    {
+        *(int*)a = *(int*)_Right;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)_Right + 4);
+        return a;
+    }
+
+    /// <summary>
+    /// The two words at offset 16 are zeroed before ded and ddy run on the node. If either call
+    /// throws, _Close stays false and the finally block frees the node, so a partly built node is
+    /// not leaked.
+    /// </summary>
+    internal static unsafe void eet(std.gu* a, std.cn* _Ptr, std.cn* _Al)
+    {
+        std.cn* _Pnode = _Ptr;
+        bool _Close = false;
+
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Close = true;
+            }
+            else
+            {
+                *(int*)((byte*)_Ptr + 16) = 0;
+                *(int*)((byte*)_Ptr + 20) = 0;
+                ded((std.cn*)_Ptr, false, 0);
+                ddy((std.cn*)_Ptr, _Al, 0, 4294967295);
+                _Close = true;
+            }
+        }
+        finally
+        {
+            if (!_Close)
+                delete((void*)_Pnode, (void*)_Ptr);
+        }
+    }
+
+    /// <summary>
+    /// Acos(-1) gives pi at run time.
+    /// </summary>
+    internal static void eew()
+    {
+        bdg = Math.Acos(-1);
+    }
+
+    internal static unsafe bool eey(Sass.Bubble* a)
+    {
+        return true;
+    }
+
+    internal static unsafe Sass.Statement* efo(Sass.Cssize* a, Sass.AST_Node* n)
+    {
+        return (Sass.Statement*)n;
+    }
+
+    /// <summary>
+    /// The elements here are 8 bytes, a byte flag at offset 0 and an int at offset 4, so the index
+    /// shifts by 3 and the end steps by 8. A value inside the array is re-read by index after efz
+    /// grows it.
+    /// </summary>
+    internal static unsafe void efw(std.od* a, std.oe* _Val)
+    {
+        // var to be inserted might be a deep refence to us ... make a copy of it
+        std.oe* _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            // An offset of 16 bytes gives index 2.
+            nint _Off = ( ( nint )_Val - *(int*)a ) >> 3;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            {
+                efz(a, 1);
+            }
+            std.oe* _Src = (std.oe*)(_Off * 8 + *(int*)a);
+            _Dest = (std.oe*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+            {
+                // copy
+                *(byte*)_Dest = *(byte*)_Src;
+                *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Src + 4);
+            }
+            // adjust end
+            *(int*)((byte*)a + 4) += 8;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            {
+                efz(a, 1);
+            }
+            _Dest = (std.oe*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+            {
+                // construct
+                *(byte*)_Dest = *(byte*)_Val;
+                *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Val + 4);
+            }
+            // adjust end
+            *(int*)((byte*)a + 4) += 8;
+        }
+    }
+
+    internal static unsafe void efx(std.od* a)
+    {
+        ega(a);
+    }
+
+    internal static unsafe void ega(std.od* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Writes *_Val into _Count consecutive slots and returns the slot past the last one. A count
+    /// of 0 writes nothing and returns _Dest unchanged.
+    /// </summary>
+    internal static unsafe Sass.Statement** ege(Sass.Statement** _Dest, uint _Count, Sass.Statement** _Val)
+    {
+        if (0 < _Count)
+        {
+            do
+            {
+                *(int*)_Dest = *(int*)_Val;
+                _Count = _Count - 1;
+                _Dest = (Sass.Statement**)((byte*)_Dest + 4);
+            }
+            while (0 < _Count);
+        }
+
+        return _Dest;
+    }
+
+    internal static void egg()
+    {
+        bea = Math.Acos(-1);
+    }
+
+    internal static unsafe Sass.Expression* egk(Sass.Listize* a, Sass.Selector_Reference* A_0)
+    {
+        return null;
+    }
+
+    internal static unsafe Sass.Expression* egl(Sass.Listize* a, Sass.AST_Node* n)
+    {
+        return (Sass.Expression*)n;
+    }
+
+    internal static unsafe void ego(std._Iterator_base12* a)
+    {
+    }
+
+    internal static void egp()
+    {
+        bfj = Math.Acos(-1);
+    }
+
+    /// <summary>
+    /// Copies the four header fields, then copy-assigns the container at offset 16 through eim.
+    /// </summary>
+    internal static unsafe Sass.Node* eha(Sass.Node* a, Sass.Node* A_0)
+    {
+        *(byte*)a = *(byte*)A_0;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
+        *(int*)((byte*)a + 8) = *(int*)((byte*)A_0 + 8);
+        *(int*)((byte*)a + 12) = *(int*)((byte*)A_0 + 12);
+        eim((std.ov*)((byte*)a + 16), (std.ov*)((byte*)A_0 + 16));
+        return a;
+    }
+
+    internal static unsafe void ehd(std.ox* a)
+    {
+    }
+
+    internal static unsafe void ehe(std.oy* a)
+    {
+    }
+
+    /// <summary>
+    /// Calls egy with the element count of the container at offset 16; an empty container skips the
+    /// call.
+    /// </summary>
+    internal static unsafe void ehg(Sass.Node* a)
+    {
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 16 + 4));
+        if (_Oldsize != 0)
+        {
+            egy(_Oldsize);
+        }
+    }
+
+    internal static unsafe void ehh(std.oz* a)
+    {
+    }
+
+    /// <summary>
+    /// The destination container at offset 16 is zeroed before emb fills it, so emb starts from
+    /// empty instead of treating leftover words as owned storage.
+    /// </summary>
+    internal static unsafe Sass.Node* ehi(Sass.Node* a, Sass.Node* A_0)
+    {
+        *(byte*)a = *(byte*)A_0;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
+        *(int*)((byte*)a + 8) = *(int*)((byte*)A_0 + 8);
+        *(int*)((byte*)a + 12) = *(int*)((byte*)A_0 + 12);
+        std.ov* _Right = (std.ov*)((byte*)A_0 + 16);
+        std.ov* _Left = (std.ov*)((byte*)a + 16);
+        *(int*)_Left = 0;
+        *(int*)((byte*)_Left + 4) = 0;
+        emb((std.px*)_Left, (std.px*)_Right);
+        return a;
+    }
+
+    /// <summary>
+    /// Picks the selector to keep when two lists are merged. Selectors that elr reports as equal
+    /// yield pOne. Otherwise, only when the word at offset 80 is zero on both is ehb tried in each
+    /// direction: the first direction to succeed yields pTwo, the second yields pOne. Any other
+    /// case returns false and leaves *pOut untouched.
+    /// </summary>
+    internal static unsafe bool ehj(Sass.LcsCollectionComparator* a, Sass.Complex_Selector* pOne, Sass.Complex_Selector* pTwo, Sass.Complex_Selector** pOut)
+    {
+        if (elr(pOne, pTwo, true )) 
+        {
+            *(int*)pOut = (int)pOne;
+            return true;
+        }
+        else if (*(int*)((byte*)pOne + 80) == 0
+            && *(int*)((byte*)pTwo + 80) == 0) {
+            if (ehb(pOne, pTwo, *(int*)a)) {
+                *(int*)pOut = (int)pTwo;
+                return true;
+            }
+            else if (ehb(pTwo, pOne, *(int*)a)) {
+                *(int*)pOut = (int)pOne;
+                return true;
+            }
+            else {
+                return false;
+            }
+        }
+        else {
+            return false;
+        }
+    }
+
+    internal static unsafe void ehv(std.pb* a)
+    {
+    }
+
+    internal static unsafe void eik(std.nj* a)
+    {
+        ejs(a);
+    }
+
+    /// <summary>
+    /// Self-aliasing-aware append for Simple_Selector pointers, with dgc growing the array.
+    /// </summary>
+    internal static unsafe void gyg(std.eh* a, Sass.Simple_Selector** _Val)
+    {
+        Sass.Simple_Selector** _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 2;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                dgc(a, 1);
+            Sass.Simple_Selector** _Src = (Sass.Simple_Selector**)(_Off * 4 + *(int*)a);
+            _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+                dgc(a, 1);
+            _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+                // construct
+                *(int*)_Dest = *(int*)_Val;
+
+            // adjust end
+            *(int*)((byte*)a + 4) += 4;
+        }
+    }
+
+    internal static unsafe void eil(std.ov* a)
+    {
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        if (_Oldsize != 0)
+        {
+            egy(_Oldsize);
+        }
+    }
+
+    internal static unsafe std.ph* ein(std.ov* a)
+    {
+        // get beginning
+        return (std.ph*)(*(int*)a);
+    }
+
+    internal static unsafe void ejg(std.pa* a)
+    {
+        eki(a);
+    }
+
+    internal static unsafe void ejj(std.pi* a)
+    {
+        ekk(a);
+    }
+
+    /// <summary>
+    /// Both words are zeroed before elm runs, so elm never sees stale data, and its result becomes
+    /// word 0.
+    /// </summary>
+    internal static unsafe std.pd* ejk(std.pd* a)
+    {
+        *(int*)a = 0;
+        *(int*)((byte*)a + 4) = 0;
+        *(int*)a = (int)elm((std.qi*)a);
+        return a;
+    }
+
+    internal static unsafe void ejm(std.pl* a)
+    {
+        ekp(a);
+    }
+
+    /// <summary>
+    /// Appends an 8-byte pair of ints. The index shifts by 3, and ekq grows the array before an
+    /// aliased source is re-read.
+    /// </summary>
+    internal static unsafe void ejn(std.pn* a, std.po* _Val)
+    {
+        std.po* _Dest;
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+
+        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        {
+            nint _Off = (nint)_Val - *(int*)a >> 3;
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            {
+                ekq(a, 1);
+            }
+            std.po* _Src = (std.po*)(_Off * 8 + *(int*)a);
+            _Dest = (std.po*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+            {
+                // copy
+                *(int*)_Dest = *(int*)_Src;
+                *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Src + 4);
+            }
+            // adjust end
+            *(int*)((byte*)a + 4) += 8;
+        }
+        else
+        {
+            // push_back
+            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            {
+                ekq(a, 1);
+            }
+            _Dest = (std.po*)(*(int*)((byte*)a + 4));
+            if (_Dest != null)
+            {
+                // construct
+                * (int*)((byte*)_Dest) = *(int*)_Val;
+                *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Val + 4);
+            }
+            // adjust end
+            *(int*)((byte*)a + 4) += 8;
+        }
+    }
+
+    internal static unsafe void ejo(std.pn* a)
+    {
+        ekr(a);
+    }
+
+    internal static unsafe void ejp(std.pu* a)
+    {
+    }
+
+    internal static unsafe void ejr(std.pv* a)
+    {
+        delete((void*)(*(int*)a));
+    }
+
+    internal static unsafe void ejs(std.nj* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe std.ph* ejt(std.px* a)
+    {
+        // get beginning
+        return (std.ph*)(*(int*)a);
+    }
+
+    internal static unsafe void eju(std.px* a)
+    {
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        if (_Oldsize != 0)
+        {
+            egy(_Oldsize);
+        }
+    }
+
+    /// <summary>
+    /// Destroys every 12-byte element, then sets end back to first. Capacity and storage are kept
+    /// for reuse.
+    /// </summary>
+    internal static unsafe void ekf(std.pa* a)
+    {
+        gtn((std._Container_base0*)a);
+        ekh(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
+        *(int*)((byte*)a + 4) = *(int*)a;
+
+    }
+
+    internal static unsafe void ekh(std.pa* a, std.pi* _First, std.pi* _Last)
+    {
+        std.pi* _Pnode = _First;
+        if (_First != _Last)
+        {
+            // destroy all elements
+            do
+            {
+                ekk(_Pnode);
+                _Pnode = (std.pi*)((byte*)_Pnode + 12);
+            }
+            while (_Pnode != _Last);
+        }
+    }
+
+    /// <summary>
+    /// Each element is destroyed before the block is freed, because the elements own storage of
+    /// their own.
+    /// </summary>
+    internal static unsafe void eki(std.pa* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            ekh(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe void ekk(std.pi* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe bool ekn(std.qf* a, Sass.Compound_Selector* _Left, Sass.Compound_Selector* _Right)
+    {
+        return dar(_Left, _Right);
+    }
+
+    internal static unsafe std.qj* eko(std.qj* a, std.qj* b)
+    {
+        return b;
+    }
+
+    internal static unsafe void ekp(std.pl* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            elc(a, (std.pq*)(*(int*)a), (std.pq*)(*(int*)((byte*)a + 4)));
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe void ekr(std.pn* a)
+    {
+        if (*(int*)a != 0)
+        {
+            gtn((std._Container_base0*)a);
+            delete((void*)(*(int*)a));
+            *(int*)a = 0;
+            *(int*)((byte*)a + 4) = 0;
+            *(int*)((byte*)a + 8) = 0;
+        }
+    }
+
+    internal static unsafe bool eks(std.oj* a, std.oj* _Right)
+    {
+        return *(int*)a == *(int*)_Right;
+    }
+
+    internal static unsafe void eku(std.qb* a)
+    {
+        gve((std._Container_base12*)a);
+    }
+
+    /// <summary>
+    /// Decrements the count at offset 16. When it reaches zero the word at offset 12 is cleared, so
+    /// a count that was already zero goes negative.
+    /// </summary>
+    internal static unsafe void ekw(std.ow* a)
+    {
+        *(int*)((byte*)a + 16) += -1;
+        if (*(int*)((byte*)a + 16) == 0)
+        {
+            *(int*)((byte*)a + 12) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Detaches through gvf before freeing, then nulls the pointer so a later free does nothing.
+    /// </summary>
+    internal static unsafe void eky(std.qa* a)
+    {
+        gvf((std._Container_base12*)a);
+        delete((void*)(*(int*)a));
+        *(int*)a = 0;
+    }
+
+    internal static unsafe void elb(std.qi* a, std.qh* _Pnode)
+    {
+        delete((void*)_Pnode);
+    }
+
+    /// <summary>
+    /// Elements are 104 bytes apart and each is destroyed by emm. The range must be a whole number
+    /// of elements or the loop never meets _Last.
+    /// </summary>
+    internal static unsafe void elc(std.pl* a, std.pq* _First, std.pq* _Last)
+    {
+        std.pq* _Pnode = _First;
+        if (_First != _Last)
+        {
+            // destroy all elements
+            do
+            {
+                emm(_Pnode);
+                _Pnode = (std.pq*)((byte*)_Pnode + 104);
+            }
+            while (_Pnode != _Last);
+        }
+    }
+
+    internal static unsafe std.pr* ele(std.pr* a, std.pq* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)a = (int)_Parg;
+        return a;
+    }
+
+    internal static unsafe std.ot* elf(std.ot* a, std.nh* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)a = (int)_Parg;
+        return a;
+    }
+
+    internal static unsafe std.pt* elg(std.pt* a, std.po* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)a = (int)_Parg;
+        return a;
+    }
+}
