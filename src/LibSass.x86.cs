@@ -27,10 +27,16 @@ internal partial class Module1
 		guu((std.exception *)self);
 	}
 
+	internal static double ym;
+
 	internal static void czd()
 	{
 		// acos(-1) yields π.
 		ym = Math.Acos(-1.0);
+	}
+
+	internal unsafe static void dco(std.cu *self)
+	{
 	}
 
 	internal unsafe static void cze(std.cu *self)
@@ -44,6 +50,8 @@ internal partial class Module1
 	{
 		ded((std.cn *)((nint)self + 12), true, 0u);
 	}
+
+	internal static uint afa;
 
 	internal unsafe static uint czv(Sass.Selector *self)
 	{
@@ -62,6 +70,74 @@ internal partial class Module1
 		{
 			*(sbyte *)((nint)self - 15) = 1;
 		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool daf(Sass.Compound_Selector *self)
+	{
+		return *(int *)((nint)self + 84) == *(int *)((nint)self + 88);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dar(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
+	{
+		int first = *(int *)((nint)self + 84);
+		int first2 = *(int *)((nint)rhs + 84);
+		int last = *(int *)((nint)self + 88);
+		int last2 = *(int *)((nint)rhs + 88);
+		for (; first != last && first2 != last2; first += 4, first2 += 4)
+		{
+			std.cn *text = (std.cn *)(*(int *)first + 80);
+			std.cn *text2 = (std.cn *)(*(int *)first2 + 80);
+			if (dhq(text, text2))
+			{
+				return true;
+			}
+			if (dhq(text2, text))
+			{
+				return false;
+			}
+		}
+		return first == last && first2 != last2;
+	}
+
+	internal unsafe static Sass.Complex_Selector *_Skip_empty_descendant(Sass.Complex_Selector *self)
+	{
+		if (*(int *)((nint)self + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
+		{
+			return (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+		}
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool das(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
+	{
+		// As in dat, a leading descendant link with an empty head is skipped on each side.
+		Sass.Complex_Selector *ptr = _Skip_empty_descendant(self);
+		Sass.Complex_Selector *ptr2 = _Skip_empty_descendant(rhs);
+		while (ptr != null && ptr2 != null)
+		{
+			int combinator = *(int *)((nint)ptr + 80);
+			int combinator2 = *(int *)((nint)ptr2 + 80);
+			if (combinator != combinator2)
+			{
+				return combinator < combinator2;
+			}
+			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr + 84);
+			Sass.Compound_Selector *head2 = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
+			if (dar(head, head2))
+			{
+				return true;
+			}
+			if (dar(head2, head))
+			{
+				return false;
+			}
+			ptr = (Sass.Complex_Selector *)*(int *)((nint)ptr + 88);
+			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)ptr2 + 88);
+		}
+		return ptr == null && ptr2 != null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -100,6 +176,26 @@ internal partial class Module1
 			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)ptr2 + 88);
 		}
 		return ptr2 == null;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dbc(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
+	{
+		int first = *(int *)((nint)self + 84);
+		int first2 = *(int *)((nint)rhs + 84);
+		int count = *(int *)((nint)self + 88) - first;
+		if (count != *(int *)((nint)rhs + 88) - first2)
+		{
+			return false;
+		}
+		for (int offset = 0; offset < count; offset += 4)
+		{
+			if (!dho((std.cn *)(*(int *)(first + offset) + 80), (std.cn *)(*(int *)(first2 + offset) + 80)))
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -206,6 +302,20 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dbo(Sass.Selector_List *self, Sass.Complex_Selector *sub)
+	{
+		int last = *(int *)((nint)self + 88);
+		for (int ptr = *(int *)((nint)self + 84); ptr != last; ptr += 4)
+		{
+			if (ehb((Sass.Complex_Selector *)*(int *)ptr, sub, 0))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool dbw(Sass.Number *self)
 	{
 		// True only when both word pairs match: +84 with +88, and +96 with +100.
@@ -290,6 +400,73 @@ internal partial class Module1
 		ded(self, true, 0u);
 	}
 
+	internal unsafe static void ded(std.cn *self, bool _Built, uint _Newsize)
+	{
+		if (_Built && (uint)*(int *)((nint)self + 20) >= 16u)
+		{
+			sbyte *ptr = (sbyte *)*(int *)self;
+			if (_Newsize != 0u)
+			{
+				memmove((void *)self, (void *)ptr, _Newsize);
+			}
+			delete((void *)ptr);
+		}
+		*(int *)((nint)self + 20) = 15;
+		*(int *)((nint)self + 16) = (int)_Newsize;
+		*(sbyte *)((nint)self + (int)_Newsize) = 0;
+	}
+
+	internal unsafe static std.cn *ddy(std.cn *self, std.cn *_Right, uint _Roff, uint _Count)
+	{
+		uint length = (uint)*(int *)((nint)_Right + 16) - _Roff;
+		if (_Count > length)
+		{
+			_Count = length;
+		}
+		sbyte *ptr;
+		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
+		{
+			ptr = (sbyte *)*(int *)_Right;
+		}
+		else
+		{
+			ptr = (sbyte *)_Right;
+		}
+		return ddy(self, ptr + _Roff, _Count);
+	}
+
+	internal unsafe static std.cn *ddy(std.cn *self, sbyte *_Ptr, uint _Count)
+	{
+		uint capacity = (uint)*(int *)((nint)self + 20);
+		sbyte *data;
+		// A longer text gets a new heap buffer, filled before the old one is freed, so _Ptr may
+		// point into self.
+		if (_Count > capacity)
+		{
+			capacity = _Count | 15u;
+			data = (sbyte *)@new(capacity + 1u);
+			memmove((void *)data, (void *)_Ptr, _Count);
+			ded(self, true, 0u);
+			*(int *)self = (int)data;
+			*(int *)((nint)self + 20) = (int)capacity;
+		}
+		else
+		{
+			if (capacity >= 16u)
+			{
+				data = (sbyte *)*(int *)self;
+			}
+			else
+			{
+				data = (sbyte *)self;
+			}
+			memmove((void *)data, (void *)_Ptr, _Count);
+		}
+		*(int *)((nint)self + 16) = (int)_Count;
+		data[_Count] = 0;
+		return self;
+	}
+
 	internal unsafe static int dcm(std.cn *self, std.cn *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
@@ -327,6 +504,27 @@ internal partial class Module1
 		return dcm(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
 	}
 
+	internal unsafe static int dcm(std.cn *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
+	{
+		uint length = (uint)*(int *)((nint)self + 16) - _Off;
+		if (_N0 > length)
+		{
+			_N0 = length;
+		}
+		byte *data;
+		if ((uint)*(int *)((nint)self + 20) >= 16u)
+		{
+			data = (byte *)*(int *)self;
+		}
+		else
+		{
+			data = (byte *)self;
+		}
+		// The first differing byte decides, unsigned; when one side is a prefix of the other, the
+		// shorter orders first.
+		return new ReadOnlySpan<byte>(data + _Off, (int)_N0).SequenceCompareTo(new ReadOnlySpan<byte>(_Ptr, (int)_Count));
+	}
+
 	internal unsafe static void dcs(std.dp *self)
 	{
 		dej(self);
@@ -352,6 +550,14 @@ internal partial class Module1
 		*(int *)((nint)_Right + 4) = 0;
 		*(int *)((nint)_Right + 8) = 0;
 		return self;
+	}
+
+	internal unsafe static void gtn(std._Container_base0 *self)
+	{
+	}
+
+	internal unsafe static void gto(std._Container_base0 *self, std._Container_base0 *_Right)
+	{
 	}
 
 	internal unsafe static void dcx(std.dh *self, std.cn *_Val)
@@ -422,6 +628,19 @@ internal partial class Module1
 				}
 			}
 			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 24;
+		}
+	}
+
+	internal unsafe static void des(std.dh *self, uint _Count)
+	{
+		byte *ptr = _Grow_block(self, _Count, 24u, out uint capacity);
+		if (ptr != null)
+		{
+			std.cn *first = (std.cn *)*(int *)self;
+			std.cn *last = (std.cn *)*(int *)((nint)self + 4);
+			std.cn *end = djk(first, last, (std.cn *)ptr, null);
+			deq(self, first, last);
+			_Adopt_block(self, ptr, end, capacity * 24u);
 		}
 	}
 
@@ -566,6 +785,40 @@ internal partial class Module1
 		*(int *)((nint)self + 60) = *(int *)((nint)self + 60) & -2;
 	}
 
+	internal unsafe static sbyte *gty(std.dk *self)
+	{
+		return (sbyte *)*(int *)((nint)self + 4);
+	}
+
+	internal unsafe static sbyte *guc(std.dk *self)
+	{
+		return (sbyte *)*(int *)((nint)self + 12);
+	}
+
+	internal unsafe static sbyte *gub(std.dk *self)
+	{
+		return (sbyte *)*(int *)((nint)self + 20);
+	}
+
+	internal unsafe static sbyte *gue(std.dk *self)
+	{
+		return (sbyte *)*(int *)((nint)self + 24);
+	}
+
+	internal unsafe static void gud(std.dk *self, int _First, int _Next, int _End)
+	{
+		*(int *)((nint)self + 4) = _First;
+		*(int *)((nint)self + 8) = _Next;
+		*(int *)((nint)self + 12) = _End;
+	}
+
+	internal unsafe static void guf(std.dk *self, int _First, int _End)
+	{
+		*(int *)((nint)self + 16) = _First;
+		*(int *)((nint)self + 20) = _First;
+		*(int *)((nint)self + 24) = _End;
+	}
+
 	internal unsafe static void dej(std.dp *self)
 	{
 		// Releases only when the buffer pointer is set, then zeroes all three words so a repeated
@@ -696,6 +949,16 @@ internal partial class Module1
 		}
 	}
 
+	internal unsafe static void dgc(std.eh *self, uint _Count)
+	{
+		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
+		if (ptr != null)
+		{
+			Sass.Simple_Selector **end = djz((Sass.Simple_Selector **)*(int *)self, (Sass.Simple_Selector **)*(int *)((nint)self + 4), (Sass.Simple_Selector **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+			_Adopt_block(self, ptr, end, capacity * 4u);
+		}
+	}
+
 	internal unsafe static void dfc(std.eh *self)
 	{
 		if (*(int *)self != 0)
@@ -737,6 +1000,23 @@ internal partial class Module1
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
 
+	internal unsafe static void *_Head_node(void *node)
+	{
+		// The head of an empty tree is its own left, parent and right, and the only node marked as
+		// the end.
+		*(int *)node = (int)node;
+		*(int *)((nint)node + 4) = (int)node;
+		*(int *)((nint)node + 8) = (int)node;
+		*(byte *)((nint)node + 12) = 1;
+		*(byte *)((nint)node + 13) = 1;
+		return node;
+	}
+
+	internal unsafe static std.fx *dhk(std.fy *self)
+	{
+		return (std.fx *)_Head_node(dig(1u, null));
+	}
+
 	internal unsafe static std.em *dfj(std.em *self, std.fc *_Parg, std.fa *_Al)
 	{
 		*(int *)self = 0;
@@ -751,6 +1031,11 @@ internal partial class Module1
 		*(int *)((nint)self + 4) = 0;
 		*(int *)self = (int)dhm((std.gc *)self);
 		return self;
+	}
+
+	internal unsafe static std.gb *dhm(std.gc *self)
+	{
+		return (std.gb *)_Head_node(dih(1u, null));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -818,6 +1103,11 @@ internal partial class Module1
 		*(int *)((nint)self + 4) = 0;
 		*(int *)self = (int)dhj((std.fs *)self);
 		return self;
+	}
+
+	internal unsafe static std.fr *dhj(std.fs *self)
+	{
+		return (std.fr *)_Head_node(dif(1u, null));
 	}
 
 	internal unsafe static void dgf(std.fs *self, std.fr *_Pnode)
@@ -948,6 +1238,20 @@ internal partial class Module1
 		delete(np);
 	}
 
+	internal unsafe static void dii(Sass.gw *self, Sass.AST_Node *np)
+	{
+		Sass.AST_Node **last = (Sass.AST_Node **)*(int *)((nint)self + 4);
+		for (Sass.AST_Node **ptr = (Sass.AST_Node **)*(int *)self; (nint)ptr != (nint)last; ptr = (Sass.AST_Node **)((nint)ptr + 4))
+		{
+			if (*(int *)ptr == (int)np)
+			{
+				dke((Sass.AST_Node **)((nint)ptr + 4), last, ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+				*(int *)((nint)self + 4) = (int)last - 4;
+				return;
+			}
+		}
+	}
+
 	internal unsafe static void dhz(std.ev *self, sbyte **_Ptr)
 	{
 	}
@@ -1025,6 +1329,17 @@ internal partial class Module1
 		delete((void *)dis((std.fh *)self, where));
 	}
 
+	internal unsafe static void *dis(std.fh *self, std.bx _Where)
+	{
+		int node = _Where._Ptr;
+		int next = *(int *)node;
+		int prev = *(int *)(node + 4);
+		*(int *)prev = next;
+		*(int *)(next + 4) = prev;
+		*(int *)((nint)self + 4) = *(int *)((nint)self + 4) - 1;
+		return (void *)node;
+	}
+
 	internal unsafe static void dil(std.dw *self)
 	{
 		float maxLoad = *(float *)((nint)self + 28);
@@ -1045,6 +1360,55 @@ internal partial class Module1
 			}
 			dfy(self, num3);
 			dfz(self);
+		}
+	}
+
+	internal unsafe static void dfy(std.dw *self, uint _Buckets)
+	{
+		// Two words a bucket, its first and last node, both the list head while it is empty.
+		int *buckets = (int *)@new(_Buckets * 8u);
+		for (uint i = 0u; i < _Buckets * 2u; i++)
+		{
+			buckets[i] = *(int *)self;
+		}
+		delete((void *)*(int *)((nint)self + 8));
+		*(int *)((nint)self + 8) = (int)buckets;
+		*(int *)((nint)self + 12) = (int)buckets + (int)(_Buckets * 8u);
+		*(int *)((nint)self + 16) = (int)buckets + (int)(_Buckets * 8u);
+		*(int *)((nint)self + 20) = (int)(_Buckets - 1u);
+		*(int *)((nint)self + 24) = (int)_Buckets;
+	}
+
+	internal unsafe static void dfz(std.dw *self)
+	{
+		int head = *(int *)self;
+		int node = *(int *)head;
+		int buckets = *(int *)((nint)self + 8);
+		uint mask = (uint)*(int *)((nint)self + 20);
+		// The chain is taken off the list, then each node is hung back after the last node of its
+		// bucket, or at the end of the list when its bucket is still empty.
+		*(int *)head = head;
+		*(int *)(head + 4) = head;
+		while (node != head)
+		{
+			int next = *(int *)node;
+			int *bucket = (int *)(buckets + (int)((uint)*(int *)(node + 8) & mask) * 8);
+			int position = head;
+			if (bucket[0] != head)
+			{
+				position = *(int *)bucket[1];
+			}
+			int prev = *(int *)(position + 4);
+			*(int *)node = position;
+			*(int *)(node + 4) = prev;
+			*(int *)prev = node;
+			*(int *)(position + 4) = node;
+			if (bucket[0] == head)
+			{
+				bucket[0] = node;
+			}
+			bucket[1] = node;
+			node = next;
 		}
 	}
 
@@ -1095,6 +1459,16 @@ internal partial class Module1
 		}
 	}
 
+	internal unsafe static void dir(std.ha *self, uint _Count)
+	{
+		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
+		if (ptr != null)
+		{
+			Sass.AST_Node **end = dke((Sass.AST_Node **)*(int *)self, (Sass.AST_Node **)*(int *)((nint)self + 4), (Sass.AST_Node **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+			_Adopt_block(self, ptr, end, capacity * 4u);
+		}
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool diu(std.bo _First1, std.bo _Last1, std.bo _First2, std.bo _Last2, std.ci _Pred)
 	{
@@ -1102,6 +1476,46 @@ internal partial class Module1
 		std.cl first2 = _First2;
 		std.cl last1 = _Last1;
 		return dji(_First1, last1, first2, last2, _Pred);
+	}
+
+	internal unsafe static int _Tree_next(int node)
+	{
+		int next = *(int *)(node + 8);
+		if (*(sbyte *)(next + 13) == 0)
+		{
+			while (*(sbyte *)(*(int *)next + 13) == 0)
+			{
+				next = *(int *)next;
+			}
+			return next;
+		}
+		while (*(sbyte *)((next = *(int *)(node + 4)) + 13) == 0 && node == *(int *)(next + 8))
+		{
+			node = next;
+		}
+		return next;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dji(std.bo _First1, std.cl _Last1, std.cl _First2, std.cl _Last2, std.ci _Pred)
+	{
+		int first1 = _First1._Ptr;
+		int first2 = _First2._Ptr;
+		while (first1 != _Last1._Ptr && first2 != _Last2._Ptr)
+		{
+			std.cn *value = (std.cn *)(first1 + 16);
+			std.cn *value2 = (std.cn *)(first2 + 16);
+			if (dhq(value2, value))
+			{
+				return false;
+			}
+			if (!dhq(value, value2))
+			{
+				first2 = _Tree_next(first2);
+			}
+			first1 = _Tree_next(first1);
+		}
+		return first2 == _Last2._Ptr;
 	}
 
 	internal unsafe static void dje(std.fa *self, std.cn *_Ptr, std.cn *_Val)
@@ -1143,6 +1557,16 @@ internal partial class Module1
 		return djs(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
 	}
 
+	internal unsafe static std.cn *djs(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
+		{
+			gyb(_Dest, _First);
+			_Dest = (std.cn *)((nint)_Dest + 24);
+		}
+		return _Dest;
+	}
+
 	internal unsafe static void djl(std.fa *self, std.cn *_Ptr, std.cn *b)
 	{
 		std.cn *place = _Ptr;
@@ -1173,10 +1597,26 @@ internal partial class Module1
 		return djt(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
 	}
 
+	internal unsafe static std.cn *djt(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
+		{
+			dch(_Dest, _First);
+			_Dest = (std.cn *)((nint)_Dest + 24);
+		}
+		return _Dest;
+	}
+
 	internal unsafe static std.cf *djp(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
 		return dka(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+	}
+
+	internal unsafe static std.cf *dka(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		uint byteCount = (uint)((nint)_Last - (nint)_First);
+		return (std.cf *)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
 	}
 
 	internal unsafe static Sass.Simple_Selector **djz(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)

@@ -105,6 +105,14 @@ internal partial class Module1
             *(int*)((nint)self + 8) = 0;
         }
     }
+    internal unsafe static std.rh* enz(std.ri* self)
+    {
+        return (std.rh*)_Head_node(eoq(1, null));
+    }
+    internal unsafe static std.rl* eoa(std.rm* self)
+    {
+        return (std.rl*)_Head_node(eor(1, null));
+    }
     internal unsafe static std.qx* ena(std.qx* self, std.re* _Parg, std.rf* _Al)
     {
         *(int*)self = 0;
@@ -154,6 +162,17 @@ internal partial class Module1
         return self;
     }
     /// <summary>
+    /// Tears down a selector value held in a tree node; its ParserState sits at offset 4.
+    /// </summary>
+    internal unsafe static void era(std.rq* self, uint flags)
+    {
+        czg((Sass.ParserState*)((nint)self + 4));
+    }
+    internal unsafe static void erb(std.ro* self)
+    {
+        czg((Sass.ParserState*)((nint)self + 4));
+    }
+    /// <summary>
     /// Frees a tree node by node. The right subtree is freed recursively, then the loop moves to
     /// the left child. It stops at a node whose byte at offset 13 is nonzero, which marks the
     /// sentinel.
@@ -201,6 +220,15 @@ internal partial class Module1
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return equ(_First, _Last, _Dest, _Al, tag);
+    }
+    internal unsafe static std.pi* equ(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (std.pi*)((nint)_First + 12))
+        {
+            gyw((std.nj*)_Dest, (std.nj*)_First);
+            _Dest = (std.pi*)((nint)_Dest + 12);
+        }
+        return _Dest;
     }
     /// <summary>
     /// Same allocation rule as emh, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
@@ -255,6 +283,27 @@ internal partial class Module1
     internal unsafe static void eot(std.qw* self)
     {
         det((std.dh*)((nint)self + 8));
+    }
+    /// <summary>
+    /// Grows the array of 20-byte elements, moving each key pair with ees and its string array with
+    /// gyd.
+    /// </summary>
+    internal unsafe static void epf(std.qv* self, uint _Count)
+    {
+        byte* ptr = _Grow_block(self, _Count, 20, out uint capacity);
+        if (ptr != null)
+        {
+            std.qw* first = (std.qw*)*(int*)self;
+            std.qw* last = (std.qw*)*(int*)((nint)self + 4);
+            byte* dest = ptr;
+            for (std.qw* current = first; current != last; current = (std.qw*)((nint)current + 20), dest += 20)
+            {
+                ees((std.nh*)dest, (std.nh*)current);
+                gyd((std.dh*)(dest + 8), (std.dh*)((nint)current + 8));
+            }
+            enh(self, first, last);
+            _Adopt_block(self, ptr, dest, capacity * 20);
+        }
     }
     /// <summary>
     /// Appends a copy of *_Val, 20 bytes. If _Val points into this vector, its index is saved
@@ -337,6 +386,23 @@ internal partial class Module1
                 }
             }
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 20;
+        }
+    }
+    internal unsafe static void epg(std.rx* self, uint _Count)
+    {
+        byte* ptr = _Grow_block(self, _Count, 16, out uint capacity);
+        if (ptr != null)
+        {
+            std.rw* first = (std.rw*)*(int*)self;
+            std.rw* last = (std.rw*)*(int*)((nint)self + 4);
+            byte* dest = ptr;
+            for (std.rw* current = first; current != last; current = (std.rw*)((nint)current + 16), dest += 16)
+            {
+                *(int*)dest = *(int*)current;
+                gyd((std.dh*)(dest + 4), (std.dh*)((nint)current + 4));
+            }
+            epl(self, first, last);
+            _Adopt_block(self, ptr, dest, capacity * 16);
         }
     }
     /// <summary>
@@ -500,6 +566,40 @@ internal partial class Module1
         return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
     }
     /// <summary>
+    /// Equal string arrays: the same count, and each string equal by dho.
+    /// </summary>
+    internal unsafe static bool esf(std.dh* self, std.dh* _Right)
+    {
+        int first = *(int*)self;
+        int first2 = *(int*)_Right;
+        int count = *(int*)((nint)self + 4) - first;
+        if (count != *(int*)((nint)_Right + 4) - first2)
+        {
+            return false;
+        }
+        for (int offset = 0; offset < count; offset += 24)
+        {
+            if (!dho((std.cn*)(first + offset), (std.cn*)(first2 + offset)))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+    /// <summary>
+    /// Move-assigns a string array: self's own strings are released first, unless both are the
+    /// same array.
+    /// </summary>
+    internal unsafe static std.dh* gyk(std.dh* self, std.dh* _Right)
+    {
+        if (self != _Right)
+        {
+            det(self);
+            erm(self, _Right, default(std.ce));
+        }
+        return self;
+    }
+    /// <summary>
     /// Removes consecutive duplicates in place, comparing the key and then esf on the payload. It
     /// returns the new logical end, and elements past it are left for the caller to destroy.
     /// </summary>
@@ -589,6 +689,14 @@ internal partial class Module1
         *(int*)_Right = 0;
         *(int*)((nint)_Right + 4) = 0;
         *(int*)((nint)_Right + 8) = 0;
+    }
+    internal unsafe static void esg(std.cn* _Left, std.cn* _Right)
+    {
+        // A string holds no pointer to itself, so its six words can be swapped as they are.
+        for (int offset = 0; offset < 24; offset += 4)
+        {
+            emf((uint*)((nint)_Left + offset), (uint*)((nint)_Right + offset));
+        }
     }
     /// <summary>
     /// Three-way partition around a median-of-three pivot over 24-byte elements, ordered by dhq.
@@ -731,6 +839,35 @@ internal partial class Module1
         *(int*)self = (int)pfirst;
         *(int*)((nint)self + 4) = (int)plast;
         return self;
+    }
+    /// <summary>
+    /// Lexicographic order of two string arrays by dhq; an array that is a prefix of the other
+    /// orders first.
+    /// </summary>
+    internal unsafe static bool esl(std.dh* self, std.dh* _Right)
+    {
+        int first = *(int*)self;
+        int first2 = *(int*)_Right;
+        int last = *(int*)((nint)self + 4);
+        int last2 = *(int*)((nint)_Right + 4);
+        for (; first != last && first2 != last2; first += 24, first2 += 24)
+        {
+            if (dhq((std.cn*)first, (std.cn*)first2))
+            {
+                return true;
+            }
+            if (dhq((std.cn*)first2, (std.cn*)first))
+            {
+                return false;
+            }
+        }
+        return first == last && first2 != last2;
+    }
+    internal unsafe static void esp(std.dh* self, std.dh* _Right)
+    {
+        emf((uint*)self, (uint*)_Right);
+        emf((uint*)((nint)self + 4), (uint*)((nint)_Right + 4));
+        emf((uint*)((nint)self + 8), (uint*)((nint)_Right + 8));
     }
     /// <summary>
     /// Same three-way partition as ern, for 16-byte elements ordered by an unsigned key at offset
@@ -1101,6 +1238,19 @@ internal partial class Module1
             _Hole = _Bottom - 1;
         }
         esj(_First, _Hole, top, _Val, _Pred);
+    }
+    /// <summary>
+    /// Heap sift-up, the other half of esc: _Val rises from _Hole toward _Top while its parent
+    /// orders before it.
+    /// </summary>
+    internal unsafe static void esj(std.cn* _First, int _Hole, int _Top, std.cn* _Val, std.ci _Pred)
+    {
+        for (int parent = (_Hole - 1) / 2; _Top < _Hole && dhq((std.cn*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
+        {
+            dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + parent * 24));
+            _Hole = parent;
+        }
+        dci((std.cn*)((nint)_First + _Hole * 24), _Val);
     }
     /// <summary>
     /// Median of three for 16-byte elements. The key comparison is followed by esl on ties, and the

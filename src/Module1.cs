@@ -2,6 +2,16 @@ using System;
 
 internal partial class Module1
 {
+    internal static double bdg, bea, bfj;
+
+    static Module1()
+    {
+        czd();
+        eew();
+        egg();
+        egp();
+    }
+
     /// <summary>
     /// Appends *_Val to the 32-bit pointer array at a: word 0 is the first element, word 4 the end,
     /// word 8 the capacity end. A full array grows by one slot via ebv before the write.
@@ -59,6 +69,44 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// Growth shared by the arrays: when the array at a has room for fewer than _Count more elements
+    /// of _Size bytes, returns a new block for half as many again as it can hold, or for just enough
+    /// when that is more; null when there is room already.
+    /// </summary>
+    internal static unsafe byte* _Grow_block(void* a, uint _Count, uint _Size, out uint _Newcapacity)
+    {
+        uint _Oldsize = (uint)(*(int*)((byte*)a + 4) - *(int*)a) / _Size;
+        uint _Capacity = (uint)(*(int*)((byte*)a + 8) - *(int*)a) / _Size;
+        _Newcapacity = _Capacity + _Capacity / 2;
+        if (_Capacity - _Oldsize >= _Count)
+            return null;
+        if (_Newcapacity < _Oldsize + _Count)
+            _Newcapacity = _Oldsize + _Count;
+        void* _Ptr = @new(_Newcapacity * _Size);
+        if (_Ptr == null)
+            guv();
+        return (byte*)_Ptr;
+    }
+
+    /// <summary>
+    /// Frees the array's old block and takes _Ptr, whose moved elements end at _Last.
+    /// </summary>
+    internal static unsafe void _Adopt_block(void* a, byte* _Ptr, void* _Last, uint _Bytes)
+    {
+        delete((void*)(*(int*)a));
+        *(int*)a = (int)_Ptr;
+        *(int*)((byte*)a + 4) = (int)_Last;
+        *(int*)((byte*)a + 8) = (int)(_Ptr + _Bytes);
+    }
+
+    internal static unsafe void ebv(std.lj* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
+        if (_Ptr != null)
+            _Adopt_block(a, _Ptr, eea((Sass.Block**)(*(int*)a), (Sass.Block**)(*(int*)((byte*)a + 4)), (Sass.Block**)_Ptr, null, null, default), _Newcapacity * 4);
+    }
+
+    /// <summary>
     /// Same self-aliasing-aware append as gyq, for String pointers, with ebw growing the array.
     /// </summary>
     internal static unsafe void ebh(std.mt* a, Sass.String** _Val)
@@ -92,6 +140,13 @@ internal partial class Module1
             // adjust end
             *(int*)((byte*)a + 4) += 4;
         }
+    }
+
+    internal static unsafe void ebw(std.mt* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
+        if (_Ptr != null)
+            _Adopt_block(a, _Ptr, eeb((Sass.String**)(*(int*)a), (Sass.String**)(*(int*)((byte*)a + 4)), (Sass.String**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
     internal static unsafe void ebi(std.mt* a)
@@ -133,6 +188,13 @@ internal partial class Module1
             // adjust end
             *(int*)((byte*)a + 4) += 4;
         }
+    }
+
+    internal static unsafe void eby(std.mu* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
+        if (_Ptr != null)
+            _Adopt_block(a, _Ptr, eec((Sass.Selector**)(*(int*)a), (Sass.Selector**)(*(int*)((byte*)a + 4)), (Sass.Selector**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
     internal static unsafe void ebl(std.mu* a)
@@ -214,6 +276,13 @@ internal partial class Module1
         }
     }
 
+    internal static unsafe void ecb(std.lk* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
+        if (_Ptr != null)
+            _Adopt_block(a, _Ptr, eed((Sass.Parser.Syntactic_Context*)(*(int*)a), (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4)), (Sass.Parser.Syntactic_Context*)_Ptr, null, null, default), _Newcapacity * 4);
+    }
+
     /// <summary>
     /// Copies the first word of a into b and returns b, so the result can be used in an expression.
     /// </summary>
@@ -264,6 +333,13 @@ internal partial class Module1
             // adjust end
             *(int*)((byte*)a + 4) += 4;
         }
+    }
+
+    internal static unsafe void ecf(std.fl* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
+        if (_Ptr != null)
+            _Adopt_block(a, _Ptr, edy((Sass.Statement**)(*(int*)a), (Sass.Statement**)(*(int*)((byte*)a + 4)), (Sass.Statement**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
     internal static unsafe void ebs(std.fo* a)
@@ -428,6 +504,11 @@ internal partial class Module1
         eeq(a);
     }
 
+    internal static unsafe void eeo(Sass.ni* a, uint __flags)
+    {
+        ded((std.cn*)a, true, 0);
+    }
+
     /// <summary>
     /// Each 24-byte element is torn down by eeo before the block is freed, then all three words are
     /// zeroed so a repeated call does nothing.
@@ -564,6 +645,20 @@ internal partial class Module1
         }
     }
 
+    /// <summary>
+    /// Grows an array of 8-byte elements, which memmove carries over.
+    /// </summary>
+    internal static unsafe void efz(std.od* a, uint _Count)
+    {
+        byte* _Ptr = _Grow_block(a, _Count, 8, out uint _Newcapacity);
+        if (_Ptr != null)
+        {
+            uint _Bytes = (uint)(*(int*)((byte*)a + 4) - *(int*)a);
+            memmove(_Ptr, (void*)(*(int*)a), _Bytes);
+            _Adopt_block(a, _Ptr, _Ptr + _Bytes, _Newcapacity * 8);
+        }
+    }
+
     internal static unsafe void efx(std.od* a)
     {
         ega(a);
@@ -638,6 +733,21 @@ internal partial class Module1
         return a;
     }
 
+    /// <summary>
+    /// Copy-assigns a collection handle: the right's block gains an owner before self's old block
+    /// loses one, so assigning a handle to itself keeps it alive.
+    /// </summary>
+    internal static unsafe std.ov* eim(std.ov* a, std.ov* _Right)
+    {
+        int _Block = *(int*)((byte*)_Right + 4);
+        if (_Block != 0)
+            *(int*)_Block += 1;
+        eil(a);
+        *(int*)a = *(int*)_Right;
+        *(int*)((byte*)a + 4) = _Block;
+        return a;
+    }
+
     internal static unsafe void ehd(std.ox* a)
     {
     }
@@ -656,6 +766,20 @@ internal partial class Module1
         if (_Oldsize != 0)
         {
             egy(_Oldsize);
+        }
+    }
+
+    /// <summary>
+    /// Releases one owner of a handle block (owner count at 0, storage at 4); the last owner frees
+    /// the storage and the block.
+    /// </summary>
+    internal static unsafe void egy(uint _Handle)
+    {
+        *(int*)_Handle -= 1;
+        if (*(int*)_Handle == 0)
+        {
+            delete((void*)(*(int*)((byte*)_Handle + 4)));
+            delete((void*)_Handle);
         }
     }
 
@@ -679,6 +803,66 @@ internal partial class Module1
         *(int*)((byte*)_Left + 4) = 0;
         emb((std.px*)_Left, (std.px*)_Right);
         return a;
+    }
+
+    internal static unsafe std.px* emb(std.px* a, std.px* _Right)
+    {
+        *(int*)a = *(int*)_Right;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)_Right + 4);
+        if (*(int*)((byte*)a + 4) != 0)
+            *(int*)(*(int*)((byte*)a + 4)) += 1;
+        return a;
+    }
+
+    /// <summary>
+    /// A compound covers another when each of its texts is among the other's.
+    /// </summary>
+    internal static unsafe bool _Compound_covers(Sass.Compound_Selector* a, Sass.Compound_Selector* _Right)
+    {
+        for (int _Ptr = *(int*)((byte*)a + 84); _Ptr != *(int*)((byte*)a + 88); _Ptr += 4)
+        {
+            int _Found = *(int*)((byte*)_Right + 84);
+            while (_Found != *(int*)((byte*)_Right + 88) && !dho((std.cn*)(*(int*)_Found + 80), (std.cn*)(*(int*)_Ptr + 80)))
+                _Found += 4;
+            if (_Found == *(int*)((byte*)_Right + 88))
+                return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// True when a covers b: every element that b matches, a matches too. Both chains are walked
+    /// back from their subjects; after a descendant link a's head may match any earlier link of b,
+    /// the nearest that it covers, after another combinator only the link right before, joined by
+    /// the same combinator.
+    /// </summary>
+    internal static unsafe bool ehb(Sass.Complex_Selector* a, Sass.Complex_Selector* b, int context)
+    {
+        if (dbf(a) > dbf(b) || !_Compound_covers(dbg(a), dbg(b)))
+            return false;
+        int[] _Left = new int[dbf(a)];
+        int[] _Right = new int[dbf(b)];
+        for (int i = 0; i < _Left.Length; i++, a = (Sass.Complex_Selector*)(*(int*)((byte*)a + 88)))
+            _Left[i] = (int)a;
+        for (int i = 0; i < _Right.Length; i++, b = (Sass.Complex_Selector*)(*(int*)((byte*)b + 88)))
+            _Right[i] = (int)b;
+        int j = _Right.Length - 1;
+        for (int i = _Left.Length - 2; i >= 0; i--)
+        {
+            int _Combinator = *(int*)(_Left[i] + 80);
+            Sass.Compound_Selector* _Head = (Sass.Compound_Selector*)(*(int*)(_Left[i] + 84));
+            if (_Combinator == 0)
+            {
+                do
+                    j--;
+                while (j >= 0 && !_Compound_covers(_Head, (Sass.Compound_Selector*)(*(int*)(_Right[j] + 84))));
+            }
+            else if (--j >= 0 && (*(int*)(_Right[j] + 80) != _Combinator || !_Compound_covers(_Head, (Sass.Compound_Selector*)(*(int*)(_Right[j] + 84)))))
+                return false;
+            if (j < 0)
+                return false;
+        }
+        return true;
     }
 
     /// <summary>
@@ -796,6 +980,11 @@ internal partial class Module1
         return a;
     }
 
+    internal static unsafe std.qh* elm(std.qi* a)
+    {
+        return (std.qh*)_Head_node(emh(1, null));
+    }
+
     internal static unsafe void ejm(std.pl* a)
     {
         ekp(a);
@@ -845,6 +1034,11 @@ internal partial class Module1
             // adjust end
             *(int*)((byte*)a + 4) += 8;
         }
+    }
+
+    internal static unsafe void ekq(std.pn* a, uint _Count)
+    {
+        efz((std.od*)a, _Count);
     }
 
     internal static unsafe void ejo(std.pn* a)
@@ -989,6 +1183,14 @@ internal partial class Module1
         gve((std._Container_base12*)a);
     }
 
+    internal static unsafe void gve(std._Container_base12* a)
+    {
+    }
+
+    internal static unsafe void gvf(std._Container_base12* a)
+    {
+    }
+
     /// <summary>
     /// Decrements the count at offset 16. When it reaches zero the word at offset 12 is cleared, so
     /// a count that was already zero goes negative.
@@ -1034,6 +1236,11 @@ internal partial class Module1
             }
             while (_Pnode != _Last);
         }
+    }
+
+    internal static unsafe void emm(std.pq* a)
+    {
+        erb((std.ro*)a);
     }
 
     internal static unsafe std.pr* ele(std.pr* a, std.pq* _Parg, std._Container_base0* _Pvector)

@@ -1,0 +1,4 @@
+namespace LibSassNet
+{
+    internal struct CallbackManager { }
+}

@@ -1,0 +1,179 @@
+namespace std
+{
+    internal struct _Container_base0 { }
+    internal struct _Container_base12 { }
+    internal struct _Iterator_base12 { }
+    internal struct _Nonscalar_ptr_iterator_tag { }
+    internal struct _Scalar_ptr_iterator_tag { }
+    internal struct bo
+    {
+        internal int _Ptr;
+    }
+    internal struct bp { }
+    internal struct bq { }
+    internal struct bv { }
+    internal struct bx
+    {
+        internal int _Ptr;
+
+        public static implicit operator bx(cf b) => new bx { _Ptr = b._Ptr };
+    }
+    internal struct ca { }
+    internal struct cd { }
+    internal struct ce { }
+    internal struct cf
+    {
+        internal int _Ptr;
+    }
+    internal struct ci { }
+    internal struct cl
+    {
+        internal int _Ptr;
+
+        public static implicit operator cl(bo b) => new cl { _Ptr = b._Ptr };
+    }
+    internal struct cn { }
+    internal struct cu { }
+    internal struct dc { }
+    internal struct dh { }
+    internal struct dj { }
+    internal struct dk { }
+    internal struct dl { }
+    internal struct dn { }
+    internal struct dp { }
+    internal struct dq { }
+    internal struct ds { }
+    internal struct dt { }
+    internal struct du { }
+    internal struct dw { }
+    internal struct eh { }
+    internal struct ej { }
+    internal struct em { }
+    internal struct en { }
+    internal struct eo { }
+    internal struct ep { }
+    internal struct eq { }
+    internal struct er { }
+    internal struct ev { }
+    internal struct exception { }
+    internal struct fa { }
+    internal struct fb { }
+    internal struct fc { }
+    internal struct fh { }
+    internal struct fj { }
+    internal struct fl { }
+    internal struct fo { }
+    internal struct fp { }
+    internal struct fq { }
+    internal struct fr { }
+    internal struct fs { }
+    internal struct ft { }
+    internal struct fu { }
+    internal struct fv { }
+    internal struct fw { }
+    internal struct fx { }
+    internal struct fy { }
+    internal struct fz { }
+    internal struct ga { }
+    internal struct gb { }
+    internal struct gc { }
+    internal struct gd { }
+    internal struct ge { }
+    internal struct gg { }
+    internal struct gh { }
+    internal struct gi { }
+    internal struct gj { }
+    internal struct gk { }
+    internal struct go { }
+    internal struct gu { }
+    internal struct ha { }
+    internal struct hb { }
+    internal struct lj { }
+    internal struct lk { }
+    internal struct ll { }
+    internal struct lm { }
+    internal struct mn { }
+    internal struct mp { }
+    internal struct mt { }
+    internal struct mu { }
+    internal struct mv { }
+    internal struct mw { }
+    internal struct mx { }
+    internal struct my { }
+    internal struct na { }
+    internal struct nc { }
+    internal struct nd { }
+    internal struct ne { }
+    internal struct nf { }
+    internal struct nh { }
+    internal struct nj { }
+    internal struct nl { }
+    internal struct nn { }
+    internal struct no { }
+    internal struct nq { }
+    internal struct nt { }
+    internal struct nu { }
+    internal struct od { }
+    internal struct oe { }
+    internal struct oj { }
+    internal struct om { }
+    internal struct os { }
+    internal struct ot { }
+    internal struct ov { }
+    internal struct ow { }
+    internal struct ox { }
+    internal struct oy { }
+    internal struct oz { }
+    internal struct pa { }
+    internal struct pb { }
+    internal struct pd { }
+    internal struct ph { }
+    internal struct pi { }
+    internal struct pl { }
+    internal struct pn { }
+    internal struct po { }
+    internal struct pq { }
+    internal struct pr { }
+    internal struct pt { }
+    internal struct pu { }
+    internal struct pv { }
+    internal struct px { }
+    internal struct qa { }
+    internal struct qb { }
+    internal struct qc { }
+    internal struct qe { }
+    internal struct qf { }
+    internal struct qh { }
+    internal struct qi { }
+    internal struct qj { }
+    internal struct ql { }
+    internal struct qn { }
+    internal struct qo { }
+    internal struct qp { }
+    internal struct qv { }
+    internal struct qw { }
+    internal struct qx { }
+    internal struct qy { }
+    internal struct ra { }
+    internal struct rb { }
+    internal struct re { }
+    internal struct rf { }
+    internal struct rh { }
+    internal struct ri { }
+    internal struct rj { }
+    internal struct rk { }
+    internal struct rl { }
+    internal struct rm { }
+    internal struct rn { }
+    internal struct ro { }
+    internal struct rp { }
+    internal struct rq { }
+    internal struct rr { }
+    internal struct rt { }
+    internal struct runtime_error { }
+    internal struct rw { }
+    internal struct rx { }
+    internal struct sa { }
+    internal struct sc { }
+    internal struct sd { }
+}
