@@ -290,7 +290,7 @@ internal partial class Module1
 			do
 			{
 				Sass.Complex_Selector **ptr2 = (Sass.Complex_Selector **)((int)(num * 4u) + *(int *)elements);
-				if (!dbo(self, *ptr2))
+				if (!dbo(self, (Sass.Complex_Selector *)*(int *)ptr2))
 				{
 					return false;
 				}

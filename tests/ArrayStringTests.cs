@@ -1,0 +1,247 @@
+using System;
+using Xunit;
+
+public unsafe class ArrayStringTests
+{
+    delegate void App(void* a, void* v);
+    delegate void Rel(void* a);
+
+    static sbyte* T(string s)
+    {
+        sbyte* t = Heap.Alloc<sbyte>((uint)s.Length + 1);
+        for (int i = 0; i < s.Length; i++)
+            t[i] = (sbyte)s[i];
+        return t;
+    }
+
+    static std.cn* S(string s)
+    {
+        sbyte* t = T(s);
+        std.cn* c = Module1.dch(Heap.Alloc<std.cn>(24), t);
+        Module1.delete(t);
+        return c;
+    }
+
+    static void Free(std.cn* s)
+    {
+        Module1.dcj(s);
+        Module1.delete(s);
+    }
+
+    static string Txt(int i) => i % 2 == 0 ? "s" + i : "string number " + i + " is long";
+    static byte* At(byte* a, int i, int size) => (byte*)Heap.Word(a, 0) + i * size;
+    static bool Full(byte* a) => Heap.Word(a, 4) == Heap.Word(a, 8);
+
+    // Appends past capacity until full, then appends element 2 of the array itself.
+    static void Words(int size, App app, Rel rel)
+    {
+        int before = Module1._Blocks_in_use;
+        byte* a = Heap.Alloc<byte>(12), v = Heap.Alloc<byte>(8);
+        int n = 0;
+        for (; n < 10 || !Full(a); n++)
+        {
+            *v = (byte)n;
+            *(int*)(v + size - 4) = 1000 + n;
+            app(a, v);
+        }
+        app(a, At(a, 2, size));
+        Assert.Equal(n + 1, (Heap.Word(a, 4) - Heap.Word(a, 0)) / size);
+        for (int i = 0; i <= n; i++)
+        {
+            int k = i == n ? 2 : i;
+            byte* e = At(a, i, size);
+            Assert.Equal(1000 + k, Heap.Word(e, size - 4));
+            if (size == 8)
+                Assert.Equal((byte)k, *e);
+        }
+        if (rel != null)
+            rel(a);
+        else
+            Module1.delete((void*)Heap.Word(a, 0));
+        Module1.delete(a);
+        Module1.delete(v);
+        Assert.Equal(before, Module1._Blocks_in_use);
+    }
+
+    [Fact]
+    public void PointerAndValueArraysGrowAndAppendOwnElement()
+    {
+        Words(4, (a, v) => Module1.gyq((std.lj*)a, (Sass.Block**)v), null);
+        Words(4, (a, v) => Module1.ebh((std.mt*)a, (Sass.String**)v), a => Module1.ebx((std.mt*)a));
+        Words(4, (a, v) => Module1.ebk((std.mu*)a, (Sass.Selector**)v), a => Module1.ebz((std.mu*)a));
+        Words(4, (a, v) => Module1.gyr((std.mu*)a, (Sass.Selector**)v), a => Module1.ebz((std.mu*)a));
+        Words(4, (a, v) => Module1.ebo((std.lk*)a, (Sass.Parser.Syntactic_Context*)v), null);
+        Words(4, (a, v) => Module1.ebr((std.fl*)a, (Sass.Statement**)v), a => Module1.ecg((std.fl*)a));
+        Words(4, (a, v) => Module1.gyg((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1.dfc((std.eh*)a));
+        Words(4, (a, v) => Module1.dfa((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1.dfc((std.eh*)a));
+        Words(4, (a, v) => Module1.din((std.ha*)a, (Sass.AST_Node**)v), null);
+        Words(8, (a, v) => Module1.efw((std.od*)a, (std.oe*)v), a => Module1.ega((std.od*)a));
+        Words(8, (a, v) => Module1.ejn((std.pn*)a, (std.po*)v), a => Module1.ekr((std.pn*)a));
+    }
+
+    [Fact]
+    public void StringsAssignCopyMove()
+    {
+        int before = Module1._Blocks_in_use;
+        string s15 = "fifteen chars!!", s16 = "sixteen chars!!!", lg = "a string well past fifteen characters";
+        std.cn* a = S(s15), b = S(s16), c = S(lg), d = Heap.Alloc<std.cn>(24), e = Heap.Alloc<std.cn>(24);
+        Assert.Equal(15, Heap.Word(a, 20));
+        Assert.True(Heap.Word(b, 20) > 15);
+        Assert.Equal(s15, Heap.Read(a));
+        Assert.Equal(s16, Heap.Read(b));
+        Module1.dch(d, c);
+        Assert.NotEqual(Heap.Word(c, 0), Heap.Word(d, 0));
+        Module1.gyb(e, d);
+        Assert.Equal(lg, Heap.Read(c));
+        Assert.Equal(lg, Heap.Read(e));
+        Assert.Equal("", Heap.Read(d));
+        Module1.dci(e, a);
+        Module1.dci(d, b);
+        Module1.dci(d, d);
+        Assert.Equal(s15, Heap.Read(e));
+        Assert.Equal(15, Heap.Word(e, 20));
+        Assert.Equal(s16, Heap.Read(d));
+        Assert.Equal("", Heap.Read(a));
+        Assert.Equal("", Heap.Read(b));
+        std.bp* end = Heap.Alloc<std.bp>(4);
+        Module1.ddz(d, end);
+        Assert.Equal(Heap.Word(d, 0) + 16, Heap.Word(end, 0));
+        foreach (std.cn* s in new[] { a, b, c, d, e })
+            Free(s);
+        Module1.delete(end);
+        Assert.Equal(before, Module1._Blocks_in_use);
+    }
+
+    [Theory]
+    [InlineData("abc", "abd", -1)]
+    [InlineData("abd", "abc", 1)]
+    [InlineData("abc", "abc", 0)]
+    [InlineData("abc", "abcd", -1)]
+    [InlineData("abcd", "abc", 1)]
+    [InlineData("", "a", -1)]
+    [InlineData("a string", "a string well past fifteen", -1)]
+    [InlineData("a string well past fifteen!", "a string well past fifteen?", -1)]
+    [InlineData("a string well past fifteen", "a string well past fifteen", 0)]
+    [InlineData("\u00e9", "a", 1)]
+    public void StringCompare(string x, string y, int sign)
+    {
+        std.cn* a = S(x), b = S(y);
+        sbyte* t = T(y);
+        Assert.Equal(sign, Math.Sign(Module1.dcm(a, b)));
+        Assert.Equal(sign, Math.Sign(Module1.dcm(a, t)));
+        Assert.Equal(sign < 0, Module1.dhq(a, b));
+        Assert.Equal(sign == 0, Module1.dho(a, b));
+        Free(a);
+        Free(b);
+        Module1.delete(t);
+    }
+
+    [Fact]
+    public void StringArrayOf20AppendClearRelease()
+    {
+        int before = Module1._Blocks_in_use;
+        byte* a = Heap.Alloc<byte>(12);
+        std.dh* h = (std.dh*)a;
+        int n = 0;
+        for (; n < 20 || !Full(a); n++)
+        {
+            std.cn* s = S(Txt(n));
+            Module1.dcx(h, s);
+            Free(s);
+        }
+        Module1.dcx(h, (std.cn*)At(a, 3, 24));
+        Assert.Equal((uint)n + 1, Module1.dda(h));
+        for (int i = 0; i <= n; i++)
+            Assert.Equal(i == 3 ? "" : Txt(i == n ? 3 : i), Heap.Read((std.cn*)At(a, i, 24)));
+        int cap = Heap.Word(a, 8);
+        Module1.ddb(h);
+        Assert.Equal(0u, Module1.dda(h));
+        Assert.Equal(cap, Heap.Word(a, 8));
+        std.cn* x = S(Txt(1));
+        Module1.dcx(h, x);
+        Assert.Equal(Txt(1), Heap.Read((std.cn*)At(a, 0, 24)));
+        Free(x);
+        Module1.det(h);
+        Module1.delete(a);
+        Assert.Equal(before, Module1._Blocks_in_use);
+    }
+
+    // Elements: key word(s), then a string array at size - 12.
+    static void Pairs(int size, App app, Rel rel)
+    {
+        int before = Module1._Blocks_in_use;
+        int off = size - 12;
+        byte* a = Heap.Alloc<byte>(12), v = Heap.Alloc<byte>(20);
+        int n = 0;
+        for (; n < 10 || !Full(a); n++)
+        {
+            *(int*)v = n;
+            if (off == 8)
+                *(int*)(v + 4) = 100 + n;
+            std.cn* s = S(Txt(n));
+            Module1.dcx((std.dh*)(v + off), s);
+            Free(s);
+            app(a, v);
+        }
+        app(a, At(a, 2, size));
+        Assert.Equal(n + 1, (Heap.Word(a, 4) - Heap.Word(a, 0)) / size);
+        for (int i = 0; i <= n; i++)
+        {
+            int k = i == n ? 2 : i;
+            byte* e = At(a, i, size);
+            std.dh* h = (std.dh*)(e + off);
+            Assert.Equal(k, Heap.Word(e, 0));
+            if (off == 8)
+                Assert.Equal(100 + k, Heap.Word(e, 4));
+            Assert.Equal(i == 2 ? 0u : 1u, Module1.dda(h));
+            if (i != 2)
+                Assert.Equal(Txt(k), Heap.Read((std.cn*)Heap.Word(h, 0)));
+        }
+        rel(a);
+        Module1.delete(a);
+        Module1.delete(v);
+        Assert.Equal(before, Module1._Blocks_in_use);
+    }
+
+    [Fact]
+    public void PairArraysHoldingStringArraysGrow()
+    {
+        Pairs(20, (a, v) => Module1.eow((std.qv*)a, (std.qw*)v), a => Module1.emz((std.qv*)a));
+        Pairs(16, (a, v) => Module1.eox((std.rx*)a, (std.rw*)v), a => Module1.eph((std.rx*)a));
+    }
+
+    [Fact]
+    public void RangesOfStringsAndArraysCopyAndMove()
+    {
+        int before = Module1._Blocks_in_use;
+        byte* src = Heap.Alloc<byte>(72), cp = Heap.Alloc<byte>(72), mv = Heap.Alloc<byte>(72);
+        for (int i = 0; i < 3; i++)
+        {
+            sbyte* t = T(Txt(i));
+            Module1.dch((std.cn*)(src + 24 * i), t);
+            Module1.delete(t);
+        }
+        Assert.Equal((nint)(cp + 72), (nint)Module1.djo((std.cn*)src, (std.cn*)(src + 72), (std.cn*)cp, null));
+        Assert.Equal((nint)(mv + 72), (nint)Module1.djk((std.cn*)src, (std.cn*)(src + 72), (std.cn*)mv, null));
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.Equal(Txt(i), Heap.Read((std.cn*)(cp + 24 * i)));
+            Assert.Equal(Txt(i), Heap.Read((std.cn*)(mv + 24 * i)));
+            Assert.Equal("", Heap.Read((std.cn*)(src + 24 * i)));
+            foreach (byte* p in new[] { src, cp, mv })
+                Module1.dcj((std.cn*)(p + 24 * i));
+        }
+        byte* f = Heap.Alloc<byte>(24), g = Heap.Alloc<byte>(24);
+        for (int i = 0; i < 6; i++)
+            *(int*)(f + 4 * i) = i + 1;
+        Assert.Equal((nint)(g + 24), (nint)Module1.eol((std.pi*)f, (std.pi*)(f + 24), (std.pi*)g, null));
+        for (int i = 0; i < 6; i++)
+        {
+            Assert.Equal(i + 1, Heap.Word(g, 4 * i));
+            Assert.Equal(0, Heap.Word(f, 4 * i));
+        }
+        foreach (byte* p in new[] { src, cp, mv, f, g })
+            Module1.delete(p);
+        Assert.Equal(before, Module1._Blocks_in_use);
+    }
+}
