@@ -838,10 +838,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool ehb(Sass.Complex_Selector* a, Sass.Complex_Selector* b, int context)
     {
-        if (dbf(a) > dbf(b) || !_Compound_covers(dbg(a), dbg(b)))
-            return false;
         int[] _Left = new int[dbf(a)];
         int[] _Right = new int[dbf(b)];
+        if (_Left.Length > _Right.Length || !_Compound_covers(dbg(a), dbg(b)))
+            return false;
         for (int i = 0; i < _Left.Length; i++, a = (Sass.Complex_Selector*)(*(int*)((byte*)a + 88)))
             _Left[i] = (int)a;
         for (int i = 0; i < _Right.Length; i++, b = (Sass.Complex_Selector*)(*(int*)((byte*)b + 88)))
