@@ -831,13 +831,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when a covers b: every element that b matches, a matches too. Both chains are walked
-    /// back from their subjects; after a descendant link a's head may match any earlier link of b,
-    /// the nearest that it covers, after another combinator only the link right before, joined by
-    /// the same combinator.
+    /// True when a covers b: every element that b matches, a matches too. As in das, a leading
+    /// descendant link with an empty head is skipped on each side. Both chains are walked back from
+    /// their subjects; after a descendant link a's head may match any earlier link of b that is an
+    /// ancestor (joined to the next by a descendant or child link, 0 or 1), the nearest that it
+    /// covers, after another combinator only the link right before, joined by the same combinator.
     /// </summary>
     internal static unsafe bool ehb(Sass.Complex_Selector* a, Sass.Complex_Selector* b, int context)
     {
+        if (*(int*)((byte*)a + 88) != 0)
+            a = _Skip_empty_descendant(a);
+        if (*(int*)((byte*)b + 88) != 0)
+            b = _Skip_empty_descendant(b);
         int[] _Left = new int[dbf(a)];
         int[] _Right = new int[dbf(b)];
         if (_Left.Length > _Right.Length || !_Compound_covers(dbg(a), dbg(b)))
@@ -855,7 +860,7 @@ internal partial class Module1
             {
                 do
                     j--;
-                while (j >= 0 && !_Compound_covers(_Head, (Sass.Compound_Selector*)(*(int*)(_Right[j] + 84))));
+                while (j >= 0 && (*(int*)(_Right[j] + 80) > 1 || !_Compound_covers(_Head, (Sass.Compound_Selector*)(*(int*)(_Right[j] + 84)))));
             }
             else if (--j >= 0 && (*(int*)(_Right[j] + 80) != _Combinator || !_Compound_covers(_Head, (Sass.Compound_Selector*)(*(int*)(_Right[j] + 84)))))
                 return false;

@@ -12,7 +12,7 @@ internal partial class Module1
     const long _Two_gib = 1L << 31;
 
     static readonly object _Heap_lock = new object();
-    static readonly Dictionary<uint, Stack<nint>> _Free_blocks = new Dictionary<uint, Stack<nint>>();
+    static readonly Dictionary<ulong, Stack<nint>> _Free_blocks = new Dictionary<ulong, Stack<nint>>();
     static nint _Region_next, _Region_end;
 
     /// <summary>
@@ -54,7 +54,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* @new(uint size)
     {
-        uint rounded = (uint)(((ulong)size + 7) & ~7ul);
+        ulong rounded = ((ulong)size + 7) & ~7ul;
         lock (_Heap_lock)
         {
             if (_Region_end == 0)
@@ -64,7 +64,7 @@ internal partial class Module1
                 block = reuse.Pop();
             else
             {
-                if ((ulong)(_Region_end - _Region_next) < (ulong)rounded + 8)
+                if ((ulong)(_Region_end - _Region_next) < rounded + 8)
                     return null;
                 block = _Region_next + 8;
                 *(ulong*)_Region_next = rounded;
@@ -82,7 +82,7 @@ internal partial class Module1
     {
         if (pointer == null)
             return;
-        uint rounded = (uint)*(ulong*)((byte*)pointer - 8);
+        ulong rounded = *(ulong*)((byte*)pointer - 8);
         lock (_Heap_lock)
         {
             if (!_Free_blocks.TryGetValue(rounded, out Stack<nint> reuse))

@@ -134,6 +134,8 @@ public unsafe class SelectorTests
         Assert.True(Covers(new[] { "a > b c" }, "a > b d c"));
         Assert.False(Covers(new[] { "a > b c" }, "a > x b c"));
         Assert.False(Covers(new[] { "a > b" }, "a ~ b"));
+        Assert.False(Covers(new[] { "a b" }, "a + b"));
+        Assert.True(Covers(new[] { "_ a b" }, "a b"));
         Assert.True(Covers(new[] { ".x b" }, "a.x c b"));
     }
 

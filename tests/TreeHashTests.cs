@@ -101,6 +101,7 @@ public unsafe class TreeHashTests
         for (int i = 0; i < alloc.Length; i++)
         {
             Assert.Throws<OutOfMemoryException>(() => alloc[i](limit[i] + 1));
+            Assert.Throws<OutOfMemoryException>(() => alloc[i](limit[i]));
             Assert.Equal(0, alloc[i](0));
         }
         Assert.Equal(before, Module1._Blocks_in_use);
