@@ -22,16 +22,16 @@ unsafe
         return Encoding.ASCII.GetString(data, *(int*)((byte*)s + 16));
     }
 
-    // A string array, filled by dcx and compared by dhq and dcm.
+    // A string array, filled by dcx and compared by op_LessThan and compare.
     std.dh* names = (std.dh*)Alloc(12);
     foreach (string name in new[] { "selector", "a string longer than fifteen", "block" })
-        Module1.dcx(names, Module1.dch((std.cn*)Alloc(24), Text(name)));
+        Module1.dcx(names, Module1.construct((std.cn*)Alloc(24), Text(name)));
     std.cn* first = (std.cn*)*(int*)names;
     Console.WriteLine($"string array: {Module1.dda(names)} strings");
     for (uint i = 0; i < Module1.dda(names); i++)
         Console.WriteLine($"  [{i}] \"{Read((std.cn*)((byte*)first + i * 24))}\"");
     std.cn* second = (std.cn*)((byte*)first + 24);
-    Console.WriteLine($"  \"{Read(first)}\" before \"{Read(second)}\": {Module1.dhq(first, second)}; dcm gives {Math.Sign(Module1.dcm(first, second))}");
+    Console.WriteLine($"  \"{Read(first)}\" before \"{Read(second)}\": {Module1.op_LessThan(first, second)}; compare gives {Math.Sign(Module1.compare(first, second))}");
     Module1.det(names);
 
     // A pointer array grown past its capacity by gyq.
@@ -54,7 +54,7 @@ unsafe
     Sass.Compound_Selector* Compound(string text)
     {
         byte* simple = Alloc(104);
-        Module1.dch((std.cn*)(simple + 80), Text(text));
+        Module1.construct((std.cn*)(simple + 80), Text(text));
         byte* compound = Alloc(96);
         int* slot = (int*)Alloc(4);
         *slot = (int)simple;

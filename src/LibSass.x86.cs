@@ -48,7 +48,7 @@ internal partial class Module1
 
 	internal unsafe static void czg(Sass.ParserState *self)
 	{
-		ded((std.cn *)((nint)self + 12), true, 0u);
+		_Tidy((std.cn *)((nint)self + 12), true, 0u);
 	}
 
 	internal static uint afa;
@@ -89,11 +89,11 @@ internal partial class Module1
 		{
 			std.cn *text = (std.cn *)(*(int *)first + 80);
 			std.cn *text2 = (std.cn *)(*(int *)first2 + 80);
-			if (dhq(text, text2))
+			if (op_LessThan(text, text2))
 			{
 				return true;
 			}
-			if (dhq(text2, text))
+			if (op_LessThan(text2, text))
 			{
 				return false;
 			}
@@ -190,7 +190,7 @@ internal partial class Module1
 		}
 		for (int offset = 0; offset < count; offset += 4)
 		{
-			if (!dho((std.cn *)(*(int *)(first + offset) + 80), (std.cn *)(*(int *)(first2 + offset) + 80)))
+			if (!op_Equality((std.cn *)(*(int *)(first + offset) + 80), (std.cn *)(*(int *)(first2 + offset) + 80)))
 			{
 				return false;
 			}
@@ -326,35 +326,35 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static void dca(std.dj *self)
+	internal unsafe static void destroy(std.dj *self)
 	{
-		ded((std.cn *)self, true, 0u);
+		_Tidy((std.cn *)self, true, 0u);
 	}
 
 	[SpecialName]
-	internal unsafe static std.cn *dch(std.cn *self, std.cn *_Right)
+	internal unsafe static std.cn *construct(std.cn *self, std.cn *_Right)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
-		// Length and capacity are zeroed before ded runs, so it never reads leftover memory.
-		ded(self, false, 0u);
-		ddy(self, _Right, 0u, uint.MaxValue);
+		// Length and capacity are zeroed before _Tidy runs, so it never reads leftover memory.
+		_Tidy(self, false, 0u);
+		assign(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 
-	internal unsafe static std.cn *dch(std.cn *self)
+	internal unsafe static std.cn *construct(std.cn *self)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
-		ded(self, false, 0u);
+		_Tidy(self, false, 0u);
 		return self;
 	}
 
-	internal unsafe static std.cn *dch(std.cn *self, sbyte *_Ptr)
+	internal unsafe static std.cn *construct(std.cn *self, sbyte *_Ptr)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
-		ded(self, false, 0u);
+		_Tidy(self, false, 0u);
 		uint num;
 		if (*_Ptr == 0)
 		{
@@ -370,37 +370,37 @@ internal partial class Module1
 			// gives 2.
 			num = (uint)(int)((nint)ptr - (nint)_Ptr);
 		}
-		ddy(self, _Ptr, num);
+		assign(self, _Ptr, num);
 		return self;
 	}
 
-	internal unsafe static std.cn *gyb(std.cn *self, std.cn *_Right)
+	internal unsafe static std.cn *construct_rv(std.cn *self, std.cn *_Right)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
-		ded(self, false, 0u);
-		ddx(self, _Right);
+		_Tidy(self, false, 0u);
+		_Assign_rv(self, _Right);
 		return self;
 	}
 
-	internal unsafe static std.cn *dci(std.cn *self, std.cn *_Right)
+	internal unsafe static std.cn *op_Assign(std.cn *self, std.cn *_Right)
 	{
 		// Assigning an object to itself does nothing; otherwise self would be reset before it is
 		// read as the source.
 		if ((nint)self != (nint)_Right)
 		{
-			ded(self, true, 0u);
-			ddx(self, _Right);
+			_Tidy(self, true, 0u);
+			_Assign_rv(self, _Right);
 		}
 		return self;
 	}
 
-	internal unsafe static void dcj(std.cn *self)
+	internal unsafe static void destroy(std.cn *self)
 	{
-		ded(self, true, 0u);
+		_Tidy(self, true, 0u);
 	}
 
-	internal unsafe static void ded(std.cn *self, bool _Built, uint _Newsize)
+	internal unsafe static void _Tidy(std.cn *self, bool _Built, uint _Newsize)
 	{
 		if (_Built && (uint)*(int *)((nint)self + 20) >= 16u)
 		{
@@ -416,7 +416,7 @@ internal partial class Module1
 		*(sbyte *)((nint)self + (int)_Newsize) = 0;
 	}
 
-	internal unsafe static std.cn *ddy(std.cn *self, std.cn *_Right, uint _Roff, uint _Count)
+	internal unsafe static std.cn *assign(std.cn *self, std.cn *_Right, uint _Roff, uint _Count)
 	{
 		uint length = (uint)*(int *)((nint)_Right + 16) - _Roff;
 		if (_Count > length)
@@ -432,10 +432,10 @@ internal partial class Module1
 		{
 			ptr = (sbyte *)_Right;
 		}
-		return ddy(self, ptr + _Roff, _Count);
+		return assign(self, ptr + _Roff, _Count);
 	}
 
-	internal unsafe static std.cn *ddy(std.cn *self, sbyte *_Ptr, uint _Count)
+	internal unsafe static std.cn *assign(std.cn *self, sbyte *_Ptr, uint _Count)
 	{
 		uint capacity = (uint)*(int *)((nint)self + 20);
 		sbyte *data;
@@ -446,7 +446,7 @@ internal partial class Module1
 			capacity = _Count | 15u;
 			data = (sbyte *)@new(capacity + 1u);
 			memmove((void *)data, (void *)_Ptr, _Count);
-			ded(self, true, 0u);
+			_Tidy(self, true, 0u);
 			*(int *)self = (int)data;
 			*(int *)((nint)self + 20) = (int)capacity;
 		}
@@ -467,7 +467,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static int dcm(std.cn *self, std.cn *_Right)
+	internal unsafe static int compare(std.cn *self, std.cn *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -482,10 +482,10 @@ internal partial class Module1
 			ptr = (sbyte *)_Right;
 		}
 		// Compares all of self, from position 0 up to its length at +16, with all of _Right.
-		return dcm(self, 0u, (uint)*(int *)((nint)self + 16), ptr, num);
+		return compare(self, 0u, (uint)*(int *)((nint)self + 16), ptr, num);
 	}
 
-	internal unsafe static int dcm(std.cn *self, sbyte *_Ptr)
+	internal unsafe static int compare(std.cn *self, sbyte *_Ptr)
 	{
 		uint num;
 		if (*_Ptr == 0)
@@ -501,10 +501,10 @@ internal partial class Module1
 			// Same terminator scan: an empty input compares as length 0.
 			num = (uint)(int)((nint)ptr - (nint)_Ptr);
 		}
-		return dcm(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
+		return compare(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
 	}
 
-	internal unsafe static int dcm(std.cn *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
+	internal unsafe static int compare(std.cn *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
 	{
 		uint length = (uint)*(int *)((nint)self + 16) - _Off;
 		if (_N0 > length)
@@ -587,8 +587,8 @@ internal partial class Module1
 				{
 					*(int *)((nint)slot + 16) = 0;
 					*(int *)((nint)slot + 20) = 0;
-					ded(slot, false, 0u);
-					ddx(slot, source);
+					_Tidy(slot, false, 0u);
+					_Assign_rv(slot, source);
 				}
 				constructed = true;
 			}
@@ -615,8 +615,8 @@ internal partial class Module1
 				{
 					*(int *)((nint)slot2 + 16) = 0;
 					*(int *)((nint)slot2 + 20) = 0;
-					ded(slot2, false, 0u);
-					ddx(slot2, _Val);
+					_Tidy(slot2, false, 0u);
+					_Assign_rv(slot2, _Val);
 				}
 				constructed2 = true;
 			}
@@ -638,7 +638,7 @@ internal partial class Module1
 		{
 			std.cn *first = (std.cn *)*(int *)self;
 			std.cn *last = (std.cn *)*(int *)((nint)self + 4);
-			std.cn *end = djk(first, last, (std.cn *)ptr, null);
+			std.cn *end = _Uninitialized_move(first, last, (std.cn *)ptr, null);
 			deq(self, first, last);
 			_Adopt_block(self, ptr, end, capacity * 24u);
 		}
@@ -706,7 +706,7 @@ internal partial class Module1
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static void ddx(std.cn *self, std.cn *_Right)
+	internal unsafe static void _Assign_rv(std.cn *self, std.cn *_Right)
 	{
 		// A word at +20 below 16 means the characters are inline, so length + 1 bytes, including
 		// the terminator, are copied. Larger values hand over their pointer, and the source
@@ -742,10 +742,10 @@ internal partial class Module1
 		}
 		*(int *)((nint)self + 16) = *(int *)((nint)_Right + 16);
 		*(int *)((nint)self + 20) = *(int *)((nint)_Right + 20);
-		ded(_Right, false, 0u);
+		_Tidy(_Right, false, 0u);
 	}
 
-	internal unsafe static std.bp *ddz(std.cn *self, std.bp *b)
+	internal unsafe static std.bp *end(std.cn *self, std.bp *b)
 	{
 		// The result is the address one past the last character: data start plus the length at
 		// +16.
@@ -874,7 +874,7 @@ internal partial class Module1
 		// An empty range, with _First equal to _Last, destroys nothing.
 		for (std.cn *ptr = _First; (nint)ptr != (nint)_Last; ptr = (std.cn *)((nint)ptr + 24))
 		{
-			ded(ptr, true, 0u);
+			_Tidy(ptr, true, 0u);
 		}
 	}
 
@@ -1165,7 +1165,7 @@ internal partial class Module1
 				dhb(self, (std.fx *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.fx *)*(int *)ptr2;
 				// The node's value at +16 is released before the node memory itself.
-				ded((std.cn *)((nint)_Rootnode + 16), true, 0u);
+				_Tidy((std.cn *)((nint)_Rootnode + 16), true, 0u);
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
 			}
@@ -1183,7 +1183,7 @@ internal partial class Module1
 				dhe(self, (std.gb *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.gb *)*(int *)ptr2;
 				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
-				ded((std.cn *)value, true, 0u);
+				_Tidy((std.cn *)value, true, 0u);
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
 			}
@@ -1198,7 +1198,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dho(std.cn *_Left, std.cn *_Right)
+	internal unsafe static bool op_Equality(std.cn *_Left, std.cn *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -1210,13 +1210,13 @@ internal partial class Module1
 		{
 			ptr = (sbyte *)_Right;
 		}
-		// Equal exactly when the comparison gives 0; dhq below treats a negative result as
+		// Equal exactly when the comparison gives 0; op_LessThan below treats a negative result as
 		// less-than.
-		return dcm(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) == 0;
+		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dhq(std.cn *_Left, std.cn *_Right)
+	internal unsafe static bool op_LessThan(std.cn *_Left, std.cn *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -1228,7 +1228,7 @@ internal partial class Module1
 		{
 			ptr = (sbyte *)_Right;
 		}
-		return dcm(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
+		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
 	}
 
 	internal unsafe static void dhr(void *np, Sass.gw *mem_mgr)
@@ -1505,11 +1505,11 @@ internal partial class Module1
 		{
 			std.cn *value = (std.cn *)(first1 + 16);
 			std.cn *value2 = (std.cn *)(first2 + 16);
-			if (dhq(value2, value))
+			if (op_LessThan(value2, value))
 			{
 				return false;
 			}
-			if (!dhq(value, value2))
+			if (!op_LessThan(value, value2))
 			{
 				first2 = _Tree_next(first2);
 			}
@@ -1518,7 +1518,7 @@ internal partial class Module1
 		return first2 == _Last2._Ptr;
 	}
 
-	internal unsafe static void dje(std.fa *self, std.cn *_Ptr, std.cn *_Val)
+	internal unsafe static void construct(std.fa *self, std.cn *_Ptr, std.cn *_Val)
 	{
 		std.cn *place = _Ptr;
 		bool constructed = false;
@@ -1530,8 +1530,8 @@ internal partial class Module1
 			{
 				*(int *)((nint)_Ptr + 16) = 0;
 				*(int *)((nint)_Ptr + 20) = 0;
-				ded(_Ptr, false, 0u);
-				ddy(_Ptr, _Val, 0u, uint.MaxValue);
+				_Tidy(_Ptr, false, 0u);
+				assign(_Ptr, _Val, 0u, uint.MaxValue);
 			}
 			constructed = true;
 		}
@@ -1547,27 +1547,27 @@ internal partial class Module1
 	internal unsafe static void djf(std.en *self, std.gb *_Newnode)
 	{
 		std.dj *value = (std.dj *)((nint)_Newnode + 16);
-		ded((std.cn *)value, true, 0u);
+		_Tidy((std.cn *)value, true, 0u);
 		delete((void *)_Newnode);
 	}
 
-	internal unsafe static std.cn *djk(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	internal unsafe static std.cn *_Uninitialized_move(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return djs(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
+		return _Uninit_move(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cn *djs(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.cn *_Uninit_move(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
 		{
-			gyb(_Dest, _First);
+			construct_rv(_Dest, _First);
 			_Dest = (std.cn *)((nint)_Dest + 24);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static void djl(std.fa *self, std.cn *_Ptr, std.cn *b)
+	internal unsafe static void construct_rv(std.fa *self, std.cn *_Ptr, std.cn *b)
 	{
 		std.cn *place = _Ptr;
 		bool constructed = false;
@@ -1577,8 +1577,8 @@ internal partial class Module1
 			{
 				*(int *)((nint)_Ptr + 16) = 0;
 				*(int *)((nint)_Ptr + 20) = 0;
-				ded(_Ptr, false, 0u);
-				ddy(_Ptr, b, 0u, uint.MaxValue);
+				_Tidy(_Ptr, false, 0u);
+				assign(_Ptr, b, 0u, uint.MaxValue);
 			}
 			constructed = true;
 		}
@@ -1591,17 +1591,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cn *djo(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	internal unsafe static std.cn *_Uninitialized_copy(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return djt(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cn *djt(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.cn *_Uninit_copy(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
 		{
-			dch(_Dest, _First);
+			construct(_Dest, _First);
 			_Dest = (std.cn *)((nint)_Dest + 24);
 		}
 		return _Dest;

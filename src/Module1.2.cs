@@ -566,7 +566,7 @@ internal partial class Module1
         return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
     }
     /// <summary>
-    /// Equal string arrays: the same count, and each string equal by dho.
+    /// Equal string arrays: the same count, and each string equal by op_Equality.
     /// </summary>
     internal unsafe static bool esf(std.dh* self, std.dh* _Right)
     {
@@ -579,7 +579,7 @@ internal partial class Module1
         }
         for (int offset = 0; offset < count; offset += 24)
         {
-            if (!dho((std.cn*)(first + offset), (std.cn*)(first2 + offset)))
+            if (!op_Equality((std.cn*)(first + offset), (std.cn*)(first2 + offset)))
             {
                 return false;
             }
@@ -690,7 +690,7 @@ internal partial class Module1
         *(int*)((nint)_Right + 4) = 0;
         *(int*)((nint)_Right + 8) = 0;
     }
-    internal unsafe static void esg(std.cn* _Left, std.cn* _Right)
+    internal unsafe static void swap(std.cn* _Left, std.cn* _Right)
     {
         // A string holds no pointer to itself, so its six words can be swapped as they are.
         for (int offset = 0; offset < 24; offset += 4)
@@ -699,7 +699,7 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Three-way partition around a median-of-three pivot over 24-byte elements, ordered by dhq.
+    /// Three-way partition around a median-of-three pivot over 24-byte elements, ordered by op_LessThan.
     /// Returns the pair (pfirst, plast) in self: [pfirst, plast) holds elements equivalent to the
     /// pivot, everything before is less and everything after is greater.
     /// </summary>
@@ -718,7 +718,7 @@ internal partial class Module1
         {
             // Grows the equal range leftward while the neighbour is neither less nor greater than
             // the pivot, so equal elements already beside it need no swapping.
-            while ((dcm((std.cn*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (dcm(pfirst, (std.cn*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
+            while ((compare((std.cn*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (compare(pfirst, (std.cn*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
             {
                 pfirst = (std.cn*)((long)pfirst - 24);
                 if (_First >= (std.cn*)pfirst)
@@ -730,7 +730,7 @@ internal partial class Module1
         if (plast < _Last)
         {
             // Grows the equal range rightward under the same "neither less nor greater" rule.
-            while (!dhq(plast, pfirst) && !dhq(pfirst, plast))
+            while (!op_LessThan(plast, pfirst) && !op_LessThan(pfirst, plast))
             {
                 plast = (std.cn*)((long)plast + 24);
                 if (plast >= _Last)
@@ -753,9 +753,9 @@ internal partial class Module1
                 {
                     // Elements greater than the pivot stay where they are. Equal ones are swapped
                     // to plast to extend the equal block.
-                    if (!dhq(pfirst, gfirst))
+                    if (!op_LessThan(pfirst, gfirst))
                     {
-                        if (dhq(gfirst, pfirst))
+                        if (op_LessThan(gfirst, pfirst))
                         {
                             break;
                         }
@@ -764,7 +764,7 @@ internal partial class Module1
                         plast = (std.cn*)((long)plast + 24);
                         if (plastOld != gfirstCurrent)
                         {
-                            esg((std.cn*)((long)plast - 24), gfirst);
+                            swap((std.cn*)((long)plast - 24), gfirst);
                         }
                     }
                     gfirst = (std.cn*)((long)gfirst + 24);
@@ -778,16 +778,16 @@ internal partial class Module1
                 {
                     // Mirror of the right scan. Elements less than the pivot stay, equal ones join
                     // the block at pfirst.
-                    if (!dhq(gprev, pfirst))
+                    if (!op_LessThan(gprev, pfirst))
                     {
-                        if (dhq(pfirst, gprev))
+                        if (op_LessThan(pfirst, gprev))
                         {
                             break;
                         }
                         pfirst = (std.cn*)((long)pfirst - 24);
                         if (pfirst != gprev)
                         {
-                            esg((std.cn*)pfirst, gprev);
+                            swap((std.cn*)pfirst, gprev);
                         }
                     }
                     glast = (std.cn*)((long)glast - 24);
@@ -808,14 +808,14 @@ internal partial class Module1
                 // second swap is needed.
                 if (plast != gfirst)
                 {
-                    esg((std.cn*)pfirst, plast);
+                    swap((std.cn*)pfirst, plast);
                 }
                 plast = (std.cn*)((long)plast + 24);
                 gfirstOld = gfirst;
                 std.cn* pfirstOld = (std.cn*)pfirst;
                 pfirst = (std.cn*)((long)pfirst + 24);
                 gfirst = (std.cn*)((long)gfirst + 24);
-                esg(pfirstOld, gfirstOld);
+                swap(pfirstOld, gfirstOld);
             }
             else if (gfirst == _Last)
             {
@@ -823,16 +823,16 @@ internal partial class Module1
                 pfirst = (std.cn*)((long)pfirst - 24);
                 if (glast != pfirst)
                 {
-                    esg(glast, (std.cn*)pfirst);
+                    swap(glast, (std.cn*)pfirst);
                 }
                 plast = (std.cn*)((long)plast - 24);
-                esg((std.cn*)pfirst, plast);
+                swap((std.cn*)pfirst, plast);
             }
             else
             {
                 // Both sides found a misplaced element, so they are swapped directly.
                 glast = (std.cn*)((long)glast - 24);
-                esg(gfirst, glast);
+                swap(gfirst, glast);
                 gfirst = (std.cn*)((long)gfirst + 24);
             }
         }
@@ -841,7 +841,7 @@ internal partial class Module1
         return self;
     }
     /// <summary>
-    /// Lexicographic order of two string arrays by dhq; an array that is a prefix of the other
+    /// Lexicographic order of two string arrays by op_LessThan; an array that is a prefix of the other
     /// orders first.
     /// </summary>
     internal unsafe static bool esl(std.dh* self, std.dh* _Right)
@@ -852,11 +852,11 @@ internal partial class Module1
         int last2 = *(int*)((nint)_Right + 4);
         for (; first != last && first2 != last2; first += 24, first2 += 24)
         {
-            if (dhq((std.cn*)first, (std.cn*)first2))
+            if (op_LessThan((std.cn*)first, (std.cn*)first2))
             {
                 return true;
             }
-            if (dhq((std.cn*)first2, (std.cn*)first))
+            if (op_LessThan((std.cn*)first2, (std.cn*)first))
             {
                 return false;
             }
@@ -1185,22 +1185,22 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Sorts three elements in place so that _Mid holds their median under dhq. The second check of
+    /// Sorts three elements in place so that _Mid holds their median under op_LessThan. The second check of
     /// _Mid against _First is needed because the swap with _Last can bring a smaller value into
     /// _Mid.
     /// </summary>
     internal unsafe static void esb(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
     {
-        if (dhq((std.cn*)_Mid, (std.cn*)_First))
+        if (op_LessThan((std.cn*)_Mid, (std.cn*)_First))
         {
-            esg((std.cn*)_Mid, (std.cn*)_First);
+            swap((std.cn*)_Mid, (std.cn*)_First);
         }
-        if (dhq((std.cn*)_Last, (std.cn*)_Mid))
+        if (op_LessThan((std.cn*)_Last, (std.cn*)_Mid))
         {
-            esg((std.cn*)_Last, (std.cn*)_Mid);
-            if (dhq((std.cn*)_Mid, (std.cn*)_First))
+            swap((std.cn*)_Last, (std.cn*)_Mid);
+            if (op_LessThan((std.cn*)_Mid, (std.cn*)_First))
             {
-                esg((std.cn*)_Mid, (std.cn*)_First);
+                swap((std.cn*)_Mid, (std.cn*)_First);
             }
         }
     }
@@ -1212,7 +1212,7 @@ internal partial class Module1
     {
         int child;
         int top = _Hole;
-        // This is the right child. When the right child is not greater than the left (dhq of right
+        // This is the right child. When the right child is not greater than the left (op_LessThan of right
         // before left), the left child is taken instead.
         child = _Hole * 2 + 2;
         if (child < _Bottom)
@@ -1220,11 +1220,11 @@ internal partial class Module1
             do
             {
                 std.cn* childPtr = (std.cn*)((nint)_First + child * 24);
-                if (dhq(childPtr, (std.cn*)((nint)childPtr - 24)))
+                if (op_LessThan(childPtr, (std.cn*)((nint)childPtr - 24)))
                 {
                     child = child - 1;
                 }
-                dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + child * 24));
+                op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + child * 24));
                 _Hole = child;
                 child = child * 2 + 2;
             }
@@ -1234,7 +1234,7 @@ internal partial class Module1
         // is moved up separately.
         if (child == _Bottom)
         {
-            dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + _Bottom * 24 - 24));
+            op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + _Bottom * 24 - 24));
             _Hole = _Bottom - 1;
         }
         esj(_First, _Hole, top, _Val, _Pred);
@@ -1245,12 +1245,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void esj(std.cn* _First, int _Hole, int _Top, std.cn* _Val, std.ci _Pred)
     {
-        for (int parent = (_Hole - 1) / 2; _Top < _Hole && dhq((std.cn*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
+        for (int parent = (_Hole - 1) / 2; _Top < _Hole && op_LessThan((std.cn*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
         {
-            dci((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + parent * 24));
+            op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + parent * 24));
             _Hole = parent;
         }
-        dci((std.cn*)((nint)_First + _Hole * 24), _Val);
+        op_Assign((std.cn*)((nint)_First + _Hole * 24), _Val);
     }
     /// <summary>
     /// Median of three for 16-byte elements. The key comparison is followed by esl on ties, and the

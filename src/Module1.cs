@@ -449,7 +449,7 @@ internal partial class Module1
     internal static unsafe void edh(std.mv* a, std.mx* _Newnode)
     {
         std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
-        ded((std.cn*)_Scary, true, 0);
+        _Tidy((std.cn*)_Scary, true, 0);
         delete((void*)_Newnode);
     }
 
@@ -504,13 +504,13 @@ internal partial class Module1
         eeq(a);
     }
 
-    internal static unsafe void eeo(Sass.ni* a, uint __flags)
+    internal static unsafe void destroy(Sass.ni* a, uint __flags)
     {
-        ded((std.cn*)a, true, 0);
+        _Tidy((std.cn*)a, true, 0);
     }
 
     /// <summary>
-    /// Each 24-byte element is torn down by eeo before the block is freed, then all three words are
+    /// Each 24-byte element is torn down by destroy before the block is freed, then all three words are
     /// zeroed so a repeated call does nothing.
     /// </summary>
     internal static unsafe void eeq(std.nl* a)
@@ -526,7 +526,7 @@ internal partial class Module1
                 // destroy all elements
                 do
                 {
-                    eeo(_First, 0);
+                    destroy(_First, 0);
                     _First = (Sass.ni*)((byte*)_First + 24);
                 }
                 while (_First != _Last);
@@ -547,11 +547,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The two words at offset 16 are zeroed before ded and ddy run on the node. If either call
+    /// The two words at offset 16 are zeroed before _Tidy and assign run on the node. If either call
     /// throws, _Close stays false and the finally block frees the node, so a partly built node is
     /// not leaked.
     /// </summary>
-    internal static unsafe void eet(std.gu* a, std.cn* _Ptr, std.cn* _Al)
+    internal static unsafe void construct(std.gu* a, std.cn* _Ptr, std.cn* _Al)
     {
         std.cn* _Pnode = _Ptr;
         bool _Close = false;
@@ -566,8 +566,8 @@ internal partial class Module1
             {
                 *(int*)((byte*)_Ptr + 16) = 0;
                 *(int*)((byte*)_Ptr + 20) = 0;
-                ded((std.cn*)_Ptr, false, 0);
-                ddy((std.cn*)_Ptr, _Al, 0, 4294967295);
+                _Tidy((std.cn*)_Ptr, false, 0);
+                assign((std.cn*)_Ptr, _Al, 0, 4294967295);
                 _Close = true;
             }
         }
@@ -822,7 +822,7 @@ internal partial class Module1
         for (int _Ptr = *(int*)((byte*)a + 84); _Ptr != *(int*)((byte*)a + 88); _Ptr += 4)
         {
             int _Found = *(int*)((byte*)_Right + 84);
-            while (_Found != *(int*)((byte*)_Right + 88) && !dho((std.cn*)(*(int*)_Found + 80), (std.cn*)(*(int*)_Ptr + 80)))
+            while (_Found != *(int*)((byte*)_Right + 88) && !op_Equality((std.cn*)(*(int*)_Found + 80), (std.cn*)(*(int*)_Ptr + 80)))
                 _Found += 4;
             if (_Found == *(int*)((byte*)_Right + 88))
                 return false;

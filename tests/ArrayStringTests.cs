@@ -17,14 +17,14 @@ public unsafe class ArrayStringTests
     static std.cn* S(string s)
     {
         sbyte* t = T(s);
-        std.cn* c = Module1.dch(Heap.Alloc<std.cn>(24), t);
+        std.cn* c = Module1.construct(Heap.Alloc<std.cn>(24), t);
         Module1.delete(t);
         return c;
     }
 
     static void Free(std.cn* s)
     {
-        Module1.dcj(s);
+        Module1.destroy(s);
         Module1.delete(s);
     }
 
@@ -89,22 +89,22 @@ public unsafe class ArrayStringTests
         Assert.True(Heap.Word(b, 20) > 15);
         Assert.Equal(s15, Heap.Read(a));
         Assert.Equal(s16, Heap.Read(b));
-        Module1.dch(d, c);
+        Module1.construct(d, c);
         Assert.NotEqual(Heap.Word(c, 0), Heap.Word(d, 0));
-        Module1.gyb(e, d);
+        Module1.construct_rv(e, d);
         Assert.Equal(lg, Heap.Read(c));
         Assert.Equal(lg, Heap.Read(e));
         Assert.Equal("", Heap.Read(d));
-        Module1.dci(e, a);
-        Module1.dci(d, b);
-        Module1.dci(d, d);
+        Module1.op_Assign(e, a);
+        Module1.op_Assign(d, b);
+        Module1.op_Assign(d, d);
         Assert.Equal(s15, Heap.Read(e));
         Assert.Equal(15, Heap.Word(e, 20));
         Assert.Equal(s16, Heap.Read(d));
         Assert.Equal("", Heap.Read(a));
         Assert.Equal("", Heap.Read(b));
         std.bp* end = Heap.Alloc<std.bp>(4);
-        Module1.ddz(d, end);
+        Module1.end(d, end);
         Assert.Equal(Heap.Word(d, 0) + 16, Heap.Word(end, 0));
         foreach (std.cn* s in new[] { a, b, c, d, e })
             Free(s);
@@ -127,10 +127,10 @@ public unsafe class ArrayStringTests
     {
         std.cn* a = S(x), b = S(y);
         sbyte* t = T(y);
-        Assert.Equal(sign, Math.Sign(Module1.dcm(a, b)));
-        Assert.Equal(sign, Math.Sign(Module1.dcm(a, t)));
-        Assert.Equal(sign < 0, Module1.dhq(a, b));
-        Assert.Equal(sign == 0, Module1.dho(a, b));
+        Assert.Equal(sign, Math.Sign(Module1.compare(a, b)));
+        Assert.Equal(sign, Math.Sign(Module1.compare(a, t)));
+        Assert.Equal(sign < 0, Module1.op_LessThan(a, b));
+        Assert.Equal(sign == 0, Module1.op_Equality(a, b));
         Free(a);
         Free(b);
         Module1.delete(t);
@@ -218,18 +218,18 @@ public unsafe class ArrayStringTests
         for (int i = 0; i < 3; i++)
         {
             sbyte* t = T(Txt(i));
-            Module1.dch((std.cn*)(src + 24 * i), t);
+            Module1.construct((std.cn*)(src + 24 * i), t);
             Module1.delete(t);
         }
-        Assert.Equal((nint)(cp + 72), (nint)Module1.djo((std.cn*)src, (std.cn*)(src + 72), (std.cn*)cp, null));
-        Assert.Equal((nint)(mv + 72), (nint)Module1.djk((std.cn*)src, (std.cn*)(src + 72), (std.cn*)mv, null));
+        Assert.Equal((nint)(cp + 72), (nint)Module1._Uninitialized_copy((std.cn*)src, (std.cn*)(src + 72), (std.cn*)cp, null));
+        Assert.Equal((nint)(mv + 72), (nint)Module1._Uninitialized_move((std.cn*)src, (std.cn*)(src + 72), (std.cn*)mv, null));
         for (int i = 0; i < 3; i++)
         {
             Assert.Equal(Txt(i), Heap.Read((std.cn*)(cp + 24 * i)));
             Assert.Equal(Txt(i), Heap.Read((std.cn*)(mv + 24 * i)));
             Assert.Equal("", Heap.Read((std.cn*)(src + 24 * i)));
             foreach (byte* p in new[] { src, cp, mv })
-                Module1.dcj((std.cn*)(p + 24 * i));
+                Module1.destroy((std.cn*)(p + 24 * i));
         }
         byte* f = Heap.Alloc<byte>(24), g = Heap.Alloc<byte>(24);
         for (int i = 0; i < 6; i++)

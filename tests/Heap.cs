@@ -26,7 +26,7 @@ internal static unsafe class Heap
     }
 
     /// <summary>A std.cn constructed in place from s.</summary>
-    internal static std.cn* Str(string s) => Module1.dch(Alloc<std.cn>(24), Text(s));
+    internal static std.cn* Str(string s) => Module1.construct(Alloc<std.cn>(24), Text(s));
 
     internal static string Read(std.cn* s)
     {

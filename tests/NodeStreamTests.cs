@@ -22,7 +22,7 @@ public unsafe class NodeStreamTests
     static void Put(void* at, string s)
     {
         var t = Heap.Text(s);
-        Module1.dch((std.cn*)at, t);
+        Module1.construct((std.cn*)at, t);
         Module1.delete(t);
     }
 

@@ -8,7 +8,7 @@ public unsafe class SortTests
     static void Set(std.cn* slot, string s)
     {
         sbyte* t = Heap.Text(s);
-        Module1.dch(slot, t);
+        Module1.construct(slot, t);
         Module1.delete(t);
     }
 
@@ -21,7 +21,7 @@ public unsafe class SortTests
 
     static void Free(std.cn* c)
     {
-        Module1.dcj(c);
+        Module1.destroy(c);
         Module1.delete(c);
     }
 
@@ -39,7 +39,7 @@ public unsafe class SortTests
     static void FreeStrings(byte* p, int n)
     {
         for (int i = 0; i < n; i++)
-            Module1.dcj((std.cn*)(p + 24 * i));
+            Module1.destroy((std.cn*)(p + 24 * i));
         Module1.delete(p);
     }
 

@@ -15,7 +15,7 @@ public unsafe class TreeHashTests
     static void Put(nint at, string s)
     {
         sbyte* t = Heap.Text(s);
-        Module1.dch((std.cn*)at, t);
+        Module1.construct((std.cn*)at, t);
         Module1.delete(t);
     }
 
