@@ -22,25 +22,25 @@ unsafe
         return Encoding.ASCII.GetString(data, *(int*)((byte*)s + 16));
     }
 
-    // A string array, filled by dcx and compared by op_LessThan and compare.
+    // A string array, filled by push_back and compared by op_LessThan and compare.
     std.dh* names = (std.dh*)Alloc(12);
     foreach (string name in new[] { "selector", "a string longer than fifteen", "block" })
-        Module1.dcx(names, Module1.construct((std.cn*)Alloc(24), Text(name)));
+        Module1.push_back(names, Module1.construct((std.cn*)Alloc(24), Text(name)));
     std.cn* first = (std.cn*)*(int*)names;
-    Console.WriteLine($"string array: {Module1.dda(names)} strings");
-    for (uint i = 0; i < Module1.dda(names); i++)
+    Console.WriteLine($"string array: {Module1.size(names)} strings");
+    for (uint i = 0; i < Module1.size(names); i++)
         Console.WriteLine($"  [{i}] \"{Read((std.cn*)((byte*)first + i * 24))}\"");
     std.cn* second = (std.cn*)((byte*)first + 24);
     Console.WriteLine($"  \"{Read(first)}\" before \"{Read(second)}\": {Module1.op_LessThan(first, second)}; compare gives {Math.Sign(Module1.compare(first, second))}");
-    Module1.det(names);
+    Module1._Tidy(names);
 
-    // A pointer array grown past its capacity by gyq.
+    // A pointer array grown past its capacity by push_back.
     std.lj* blocks = (std.lj*)Alloc(12);
     int* value = (int*)Alloc(4);
     for (int i = 1; i <= 10; i++)
     {
         *value = i * 100;
-        Module1.gyq(blocks, (Sass.Block**)value);
+        Module1.push_back(blocks, (Sass.Block**)value);
     }
     int count = (*(int*)((byte*)blocks + 4) - *(int*)blocks) / 4;
     int capacity = (*(int*)((byte*)blocks + 8) - *(int*)blocks) / 4;
@@ -48,7 +48,7 @@ unsafe
     for (int i = 0; i < count; i++)
         Console.Write($" {*(int*)(*(int*)blocks + i * 4)}");
     Console.WriteLine();
-    Module1.ebx((std.mt*)blocks);
+    Module1._Tidy((std.mt*)blocks);
 
     // Selectors: "a b" and "a > b" compared, and tested for covering.
     Sass.Compound_Selector* Compound(string text)
@@ -58,7 +58,7 @@ unsafe
         byte* compound = Alloc(96);
         int* slot = (int*)Alloc(4);
         *slot = (int)simple;
-        Module1.gyg((std.eh*)(compound + 84), (Sass.Simple_Selector**)slot);
+        Module1.push_back_rv((std.eh*)(compound + 84), (Sass.Simple_Selector**)slot);
         return (Sass.Compound_Selector*)compound;
     }
     Sass.Complex_Selector* Complex(string outer, int combinator, string subject)

@@ -525,24 +525,24 @@ internal partial class Module1
 		return new ReadOnlySpan<byte>(data + _Off, (int)_N0).SequenceCompareTo(new ReadOnlySpan<byte>(_Ptr, (int)_Count));
 	}
 
-	internal unsafe static void dcs(std.dp *self)
+	internal unsafe static void destroy(std.dp *self)
 	{
-		dej(self);
+		_Tidy(self);
 	}
 
-	internal unsafe static void dcu(std.dq *self)
+	internal unsafe static void destroy(std.dq *self)
 	{
-		del(self);
+		_Tidy(self);
 	}
 
-	internal unsafe static std.dh *gyd(std.dh *self, std.dh *_Right)
+	internal unsafe static std.dh *construct_rv(std.dh *self, std.dh *_Right)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
 		*(int *)((nint)self + 8) = 0;
 		// After the three pointers are taken over, _Right's are zeroed, so only self owns the
 		// buffer and releasing _Right frees nothing.
-		gto((std._Container_base0 *)self, (std._Container_base0 *)_Right);
+		_Swap_all((std._Container_base0 *)self, (std._Container_base0 *)_Right);
 		*(int *)self = *(int *)_Right;
 		*(int *)((nint)self + 4) = *(int *)((nint)_Right + 4);
 		*(int *)((nint)self + 8) = *(int *)((nint)_Right + 8);
@@ -552,18 +552,18 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void gtn(std._Container_base0 *self)
+	internal unsafe static void _Orphan_all(std._Container_base0 *self)
 	{
 	}
 
-	internal unsafe static void gto(std._Container_base0 *self, std._Container_base0 *_Right)
+	internal unsafe static void _Swap_all(std._Container_base0 *self, std._Container_base0 *_Right)
 	{
 	}
 
-	internal unsafe static void dcx(std.dh *self, std.cn *_Val)
+	internal unsafe static void push_back(std.dh *self, std.cn *_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
-		// When _Val points into this object's own storage, only its index is kept, because des may
+		// When _Val points into this object's own storage, only its index is kept, because _Reserve may
 		// move the storage. The source is found again from the new base after growing, so the copy
 		// never reads the old buffer.
 		bool insideStorage = (nuint)(nint)_Val < end && (uint)*(int *)self <= (nuint)(nint)_Val;
@@ -574,7 +574,7 @@ internal partial class Module1
 			// Growth happens only when end has reached the capacity word at +8.
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				des(self, 1u);
+				_Reserve(self, 1u);
 			}
 			std.cn *source = (std.cn *)(index * 24 + *(int *)self);
 			std.cn *slot = (std.cn *)*(int *)((nint)self + 4);
@@ -605,7 +605,7 @@ internal partial class Module1
 		{
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				des(self, 1u);
+				_Reserve(self, 1u);
 			}
 			std.cn *slot2 = (std.cn *)*(int *)((nint)self + 4);
 			bool constructed2 = false;
@@ -631,7 +631,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void des(std.dh *self, uint _Count)
+	internal unsafe static void _Reserve(std.dh *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 24u, out uint capacity);
 		if (ptr != null)
@@ -639,38 +639,38 @@ internal partial class Module1
 			std.cn *first = (std.cn *)*(int *)self;
 			std.cn *last = (std.cn *)*(int *)((nint)self + 4);
 			std.cn *end = _Uninitialized_move(first, last, (std.cn *)ptr, null);
-			deq(self, first, last);
+			_Destroy(self, first, last);
 			_Adopt_block(self, ptr, end, capacity * 24u);
 		}
 	}
 
-	internal unsafe static void dcy(std.dh *self)
+	internal unsafe static void destroy(std.dh *self)
 	{
-		det(self);
+		_Tidy(self);
 	}
 
-	internal unsafe static std.du *dcz(std.dh *self, std.du *b)
+	internal unsafe static std.du *end(std.dh *self, std.du *b)
 	{
 		*(int *)b = *(int *)((nint)self + 4);
 		return b;
 	}
 
-	internal unsafe static uint dda(std.dh *self)
+	internal unsafe static uint size(std.dh *self)
 	{
 		// Element count uses the 24-byte stride: 72 bytes between begin and end give 3.
 		return (uint)((*(int *)((nint)self + 4) - *(int *)self) / 24);
 	}
 
-	internal unsafe static void ddb(std.dh *self)
+	internal unsafe static void clear(std.dh *self)
 	{
-		gtn((std._Container_base0 *)self);
+		_Orphan_all((std._Container_base0 *)self);
 		// Destroys every element but keeps the buffer: end is reset to begin and the capacity word
 		// is untouched.
-		deq(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+		_Destroy(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
 		*(int *)((nint)self + 4) = *(int *)self;
 	}
 
-	internal unsafe static uint ddf(std.dc *self)
+	internal unsafe static uint size(std.dc *self)
 	{
 		// Pointer-sized elements: 12 bytes between begin and end give 3.
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
@@ -680,9 +680,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ddl(std.eh *self)
+	internal unsafe static void destroy(std.eh *self)
 	{
-		dfc(self);
+		_Tidy(self);
 	}
 
 	internal unsafe static std.eo *ddr(std.en *self, std.eo *b)
@@ -819,13 +819,13 @@ internal partial class Module1
 		*(int *)((nint)self + 24) = _End;
 	}
 
-	internal unsafe static void dej(std.dp *self)
+	internal unsafe static void _Tidy(std.dp *self)
 	{
 		// Releases only when the buffer pointer is set, then zeroes all three words so a repeated
 		// call does nothing.
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -833,11 +833,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void del(std.dq *self)
+	internal unsafe static void _Tidy(std.dq *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -845,11 +845,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void den(std.ds *self)
+	internal unsafe static void _Tidy(std.ds *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -857,11 +857,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void deo(std.dt *self)
+	internal unsafe static void _Tidy(std.dt *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -869,7 +869,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void deq(std.dh *self, std.cn *_First, std.cn *_Last)
+	internal unsafe static void _Destroy(std.dh *self, std.cn *_First, std.cn *_Last)
 	{
 		// An empty range, with _First equal to _Last, destroys nothing.
 		for (std.cn *ptr = _First; (nint)ptr != (nint)_Last; ptr = (std.cn *)((nint)ptr + 24))
@@ -878,12 +878,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void det(std.dh *self)
+	internal unsafe static void _Tidy(std.dh *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
-			deq(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+			_Orphan_all((std._Container_base0 *)self);
+			_Destroy(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -891,17 +891,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dey(std.fj *self)
+	internal unsafe static void destroy(std.fj *self)
 	{
-		dga(self);
+		_Tidy(self);
 	}
 
-	internal unsafe static uint dez(std.eh *self)
+	internal unsafe static uint size(std.eh *self)
 	{
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
 
-	internal unsafe static void dfa(std.eh *self, Sass.Simple_Selector **_Val)
+	internal unsafe static void push_back(std.eh *self, Sass.Simple_Selector **_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
 		// Same aliasing rule as the 24-byte case: keep the index, grow, then rebuild the source
@@ -912,7 +912,7 @@ internal partial class Module1
 			nint index = (nint)_Val - *(int *)self >> 2;
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				dgc(self, 1u);
+				_Reserve(self, 1u);
 			}
 			Sass.Simple_Selector **source = (Sass.Simple_Selector **)(index * 4 + *(int *)self);
 			Sass.Simple_Selector **slot = (Sass.Simple_Selector **)*(int *)((nint)self + 4);
@@ -938,7 +938,7 @@ internal partial class Module1
 		{
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				dgc(self, 1u);
+				_Reserve(self, 1u);
 			}
 			Sass.Simple_Selector **slot2 = (Sass.Simple_Selector **)*(int *)((nint)self + 4);
 			if (slot2 != null)
@@ -949,21 +949,21 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dgc(std.eh *self, uint _Count)
+	internal unsafe static void _Reserve(std.eh *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
 		if (ptr != null)
 		{
-			Sass.Simple_Selector **end = djz((Sass.Simple_Selector **)*(int *)self, (Sass.Simple_Selector **)*(int *)((nint)self + 4), (Sass.Simple_Selector **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+			Sass.Simple_Selector **end = _Uninit_move((Sass.Simple_Selector **)*(int *)self, (Sass.Simple_Selector **)*(int *)((nint)self + 4), (Sass.Simple_Selector **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
 			_Adopt_block(self, ptr, end, capacity * 4u);
 		}
 	}
 
-	internal unsafe static void dfc(std.eh *self)
+	internal unsafe static void _Tidy(std.eh *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -995,7 +995,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static uint dfi(std.fw *self)
+	internal unsafe static uint size(std.fw *self)
 	{
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
@@ -1085,11 +1085,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dga(std.fj *self)
+	internal unsafe static void _Tidy(std.fj *self)
 	{
 		if (*(int *)self != 0)
 		{
-			gtn((std._Container_base0 *)self);
+			_Orphan_all((std._Container_base0 *)self);
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -1149,9 +1149,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dgy(std.fj *self)
+	internal unsafe static void clear(std.fj *self)
 	{
-		gtn((std._Container_base0 *)self);
+		_Orphan_all((std._Container_base0 *)self);
 		*(int *)((nint)self + 4) = *(int *)self;
 	}
 
@@ -1245,7 +1245,7 @@ internal partial class Module1
 		{
 			if (*(int *)ptr == (int)np)
 			{
-				dke((Sass.AST_Node **)((nint)ptr + 4), last, ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+				_Uninit_move((Sass.AST_Node **)((nint)ptr + 4), last, ptr, null, null, default(std._Scalar_ptr_iterator_tag));
 				*(int *)((nint)self + 4) = (int)last - 4;
 				return;
 			}
@@ -1412,7 +1412,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void din(std.ha *self, Sass.AST_Node **_Val)
+	internal unsafe static void push_back(std.ha *self, Sass.AST_Node **_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
 		// Same aliasing rule: the source is located by index after any growth.
@@ -1422,7 +1422,7 @@ internal partial class Module1
 			nint index = (nint)_Val - *(int *)self >> 2;
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				dir(self, 1u);
+				_Reserve(self, 1u);
 			}
 			Sass.AST_Node **source = (Sass.AST_Node **)(index * 4 + *(int *)self);
 			Sass.AST_Node **slot = (Sass.AST_Node **)*(int *)((nint)self + 4);
@@ -1448,7 +1448,7 @@ internal partial class Module1
 		{
 			if ((int)end == *(int *)((nint)self + 8))
 			{
-				dir(self, 1u);
+				_Reserve(self, 1u);
 			}
 			Sass.AST_Node **slot2 = (Sass.AST_Node **)*(int *)((nint)self + 4);
 			if (slot2 != null)
@@ -1459,12 +1459,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dir(std.ha *self, uint _Count)
+	internal unsafe static void _Reserve(std.ha *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
 		if (ptr != null)
 		{
-			Sass.AST_Node **end = dke((Sass.AST_Node **)*(int *)self, (Sass.AST_Node **)*(int *)((nint)self + 4), (Sass.AST_Node **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
+			Sass.AST_Node **end = _Uninit_move((Sass.AST_Node **)*(int *)self, (Sass.AST_Node **)*(int *)((nint)self + 4), (Sass.AST_Node **)ptr, null, null, default(std._Scalar_ptr_iterator_tag));
 			_Adopt_block(self, ptr, end, capacity * 4u);
 		}
 	}
@@ -1607,19 +1607,19 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static std.cf *djp(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al)
+	internal unsafe static std.cf *_Uninitialized_copy(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return dka(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cf *dka(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.cf *_Uninit_copy(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		uint byteCount = (uint)((nint)_Last - (nint)_First);
 		return (std.cf *)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
 	}
 
-	internal unsafe static Sass.Simple_Selector **djz(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static Sass.Simple_Selector **_Uninit_move(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)
 	{
 		// The byte count is element count times 4, so 3 pointers give 12 bytes. memmove allows
 		// overlapping ranges, and the result points just past the last copied element.
@@ -1627,7 +1627,7 @@ internal partial class Module1
 		return (Sass.Simple_Selector **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
 	}
 
-	internal unsafe static Sass.AST_Node **dke(Sass.AST_Node **_First, Sass.AST_Node **_Last, Sass.AST_Node **_Dest, std.hb *allocator, Sass.AST_Node **destHint, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static Sass.AST_Node **_Uninit_move(Sass.AST_Node **_First, Sass.AST_Node **_Last, Sass.AST_Node **_Dest, std.hb *allocator, Sass.AST_Node **destHint, std._Scalar_ptr_iterator_tag tag)
 	{
 		uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
 		return (Sass.AST_Node **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);

@@ -26,13 +26,13 @@ internal partial class Module1
         }
         return dat(one, two);
     }
-    internal unsafe static void emf(uint* _Left, uint* _Right)
+    internal unsafe static void swap(uint* _Left, uint* _Right)
     {
         uint temp = (uint)(*(int*)_Left);
         *(int*)_Left = *(int*)_Right;
         *(int*)_Right = (int)temp;
     }
-    internal unsafe static void emg(int* _First, int * _Last, std.qe* _Al)
+    internal unsafe static void _Destroy_range(int* _First, int * _Last, std.qe* _Al)
     {
     }
     /// <summary>
@@ -60,15 +60,15 @@ internal partial class Module1
         return (std.qh*)memory;
     }
     /// <summary>
-    /// Move-constructs a three-word container. self is zeroed first so it is valid before gto runs.
+    /// Move-constructs a three-word container. self is zeroed first so it is valid before _Swap_all runs.
     /// _Right is emptied afterwards so the buffer has only one owner.
     /// </summary>
-    internal unsafe static std.nj* gyw(std.nj* self, std.nj* _Right)
+    internal unsafe static std.nj* construct_rv(std.nj* self, std.nj* _Right)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
-        gto((std._Container_base0*)self, (std._Container_base0*)_Right);
+        _Swap_all((std._Container_base0*)self, (std._Container_base0*)_Right);
         *(int*)self = *(int*)_Right;
         *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
         *(int*)((nint)self + 8) = *(int*)((nint)_Right + 8);
@@ -77,9 +77,9 @@ internal partial class Module1
         *(int*)((nint)_Right + 8) = 0;
         return self;
     }
-    internal unsafe static void emr(std.qv* self)
+    internal unsafe static void destroy(std.qv* self)
     {
-        emz(self);
+        _Tidy(self);
     }
     internal unsafe static void emv(std.ra* self)
     {
@@ -93,12 +93,12 @@ internal partial class Module1
     /// Frees the buffer only when the first pointer is set. The elements are destroyed before
     /// delete, and all three pointers are reset so a second call does nothing.
     /// </summary>
-    internal unsafe static void emz(std.qv* self)
+    internal unsafe static void _Tidy(std.qv* self)
     {
         if (*(int*)self != 0)
         {
-            gtn((std._Container_base0*)self);
-            enh(self, (std.qw*)*(int*)self, (std.qw*)*(int*)((nint)self + 4));
+            _Orphan_all((std._Container_base0*)self);
+            _Destroy(self, (std.qw*)*(int*)self, (std.qw*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -135,14 +135,14 @@ internal partial class Module1
     /// Destroys the dh member at offset 8 of each 20-byte element in [_First, _Last). An empty
     /// range does nothing.
     /// </summary>
-    internal unsafe static void enh(std.qv* self, std.qw* _First, std.qw* _Last)
+    internal unsafe static void _Destroy(std.qv* self, std.qw* _First, std.qw* _Last)
     {
         std.qw* current = _First;
         if (_First != _Last)
         {
             do
             {
-                det((std.dh*)((nint)current + 8));
+                _Tidy((std.dh*)((nint)current + 8));
                 current = (std.qw*)((nint)current + 20);
             }
             while ((long)current != (long)_Last);
@@ -216,16 +216,16 @@ internal partial class Module1
         *(int*)self = (int)_Pnode;
         return self;
     }
-    internal unsafe static std.pi* eol(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
+    internal unsafe static std.pi* _Uninitialized_move(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return equ(_First, _Last, _Dest, _Al, tag);
+        return _Uninit_move(_First, _Last, _Dest, _Al, tag);
     }
-    internal unsafe static std.pi* equ(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal unsafe static std.pi* _Uninit_move(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (std.pi*)((nint)_First + 12))
         {
-            gyw((std.nj*)_Dest, (std.nj*)_First);
+            construct_rv((std.nj*)_Dest, (std.nj*)_First);
             _Dest = (std.pi*)((nint)_Dest + 12);
         }
         return _Dest;
@@ -276,19 +276,19 @@ internal partial class Module1
         }
         return (std.rl*)memory;
     }
-    internal unsafe static void eos(std.rw* self)
+    internal unsafe static void destroy(std.rw* self)
     {
-        det((std.dh*)((nint)self + 4));
+        _Tidy((std.dh*)((nint)self + 4));
     }
-    internal unsafe static void eot(std.qw* self)
+    internal unsafe static void destroy(std.qw* self)
     {
-        det((std.dh*)((nint)self + 8));
+        _Tidy((std.dh*)((nint)self + 8));
     }
     /// <summary>
-    /// Grows the array of 20-byte elements, moving each key pair with ees and its string array with
-    /// gyd.
+    /// Grows the array of 20-byte elements, moving each key pair with construct and its string array with
+    /// construct_rv.
     /// </summary>
-    internal unsafe static void epf(std.qv* self, uint _Count)
+    internal unsafe static void _Reserve(std.qv* self, uint _Count)
     {
         byte* ptr = _Grow_block(self, _Count, 20, out uint capacity);
         if (ptr != null)
@@ -298,18 +298,18 @@ internal partial class Module1
             byte* dest = ptr;
             for (std.qw* current = first; current != last; current = (std.qw*)((nint)current + 20), dest += 20)
             {
-                ees((std.nh*)dest, (std.nh*)current);
-                gyd((std.dh*)(dest + 8), (std.dh*)((nint)current + 8));
+                construct((std.nh*)dest, (std.nh*)current);
+                construct_rv((std.dh*)(dest + 8), (std.dh*)((nint)current + 8));
             }
-            enh(self, first, last);
+            _Destroy(self, first, last);
             _Adopt_block(self, ptr, dest, capacity * 20);
         }
     }
     /// <summary>
     /// Appends a copy of *_Val, 20 bytes. If _Val points into this vector, its index is saved
-    /// first, because epf may reallocate and leave _Val dangling.
+    /// first, because _Reserve may reallocate and leave _Val dangling.
     /// </summary>
-    internal unsafe static void eow(std.qv* self, std.qw* _Val)
+    internal unsafe static void push_back(std.qv* self, std.qw* _Val)
     {
         std.qw* target, destination;
         uint lastPtr = (uint)(*(int*)((nint)self + 4));
@@ -331,7 +331,7 @@ internal partial class Module1
             int index = ((int)_Val - *(int*)self) / 20;
             if (lastPtr == *(uint*)((nint)self + 8))
             {
-                epf(self, 1);
+                _Reserve(self, 1);
             }
             // The source address is recomputed from the index, since the buffer base may have
             // moved during growth.
@@ -343,8 +343,8 @@ internal partial class Module1
             {
                 if (destination != null)
                 {
-                    ees((std.nh*)destination, (std.nh*)source);
-                    gyd((std.dh*)((nint)destination + 8), (std.dh*)((nint)source + 8));
+                    construct((std.nh*)destination, (std.nh*)source);
+                    construct_rv((std.dh*)((nint)destination + 8), (std.dh*)((nint)source + 8));
                 }
                 constructed = true;
             }
@@ -363,7 +363,7 @@ internal partial class Module1
         {
             if (lastPtr == *(uint*)((nint)self + 8))
             {
-                epf(self, 1);
+                _Reserve(self, 1);
             }
             target = (std.qw*)*(int*)((nint)self + 4);
             targetCopy = target;
@@ -374,7 +374,7 @@ internal partial class Module1
                 {
                     *(int*)target = *(int*)_Val;
                     *(int*)((nint)target + 4) = *(int*)((nint)_Val + 4);
-                    gyd((std.dh*)((nint)target + 8), (std.dh*)((nint)_Val + 8));
+                    construct_rv((std.dh*)((nint)target + 8), (std.dh*)((nint)_Val + 8));
                 }
                 constructedTarget = true;
             }
@@ -388,7 +388,7 @@ internal partial class Module1
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 20;
         }
     }
-    internal unsafe static void epg(std.rx* self, uint _Count)
+    internal unsafe static void _Reserve(std.rx* self, uint _Count)
     {
         byte* ptr = _Grow_block(self, _Count, 16, out uint capacity);
         if (ptr != null)
@@ -399,17 +399,17 @@ internal partial class Module1
             for (std.rw* current = first; current != last; current = (std.rw*)((nint)current + 16), dest += 16)
             {
                 *(int*)dest = *(int*)current;
-                gyd((std.dh*)(dest + 4), (std.dh*)((nint)current + 4));
+                construct_rv((std.dh*)(dest + 4), (std.dh*)((nint)current + 4));
             }
-            epl(self, first, last);
+            _Destroy(self, first, last);
             _Adopt_block(self, ptr, dest, capacity * 16);
         }
     }
     /// <summary>
-    /// Same append as eow for 16-byte elements. Here the shift by 4 gives the index, so a byte
+    /// Same append as push_back for 16-byte elements. Here the shift by 4 gives the index, so a byte
     /// offset of 48 becomes index 3.
     /// </summary>
-    internal unsafe static void eox(std.rx* self, std.rw* _Val)
+    internal unsafe static void push_back(std.rx* self, std.rw* _Val)
     {
         std.rw* target, destination;
         uint lastPtr = (uint)(*(int*)((nint)self + 4));
@@ -429,7 +429,7 @@ internal partial class Module1
             int index = ((int)_Val - *(int*)self) >> 4;
             if (lastPtr == *(uint*)((nint)self + 8))
             {
-                epg(self, 1);
+                _Reserve(self, 1);
             }
             source = (std.rw*)(index * 16 + *(int*)self);
             destination = (std.rw*)*(int*)((nint)self + 4);
@@ -440,7 +440,7 @@ internal partial class Module1
                 if (destination != null)
                 {
                     *(int*)destination = *(int*)source;
-                    gyd((std.dh*)((nint)destination + 4), (std.dh*)((nint)source + 4));
+                    construct_rv((std.dh*)((nint)destination + 4), (std.dh*)((nint)source + 4));
                 }
                 constructed = true;
             }
@@ -457,7 +457,7 @@ internal partial class Module1
         {
             if (lastPtr == *(uint*)((nint)self + 8))
             {
-                epg(self, 1);
+                _Reserve(self, 1);
             }
             target = (std.rw*)*(int*)((nint)self + 4);
             targetCopy = target;
@@ -467,7 +467,7 @@ internal partial class Module1
                 if (target != null)
                 {
                     *(int*)target = *(int*)_Val;
-                    gyd((std.dh*)((nint)target + 4), (std.dh*)((nint)_Val + 4));
+                    construct_rv((std.dh*)((nint)target + 4), (std.dh*)((nint)_Val + 4));
                 }
                 constructedTarget = true;
             }
@@ -481,21 +481,21 @@ internal partial class Module1
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 16;
         }
     }
-    internal unsafe static void eoy(std.rx* self)
+    internal unsafe static void destroy(std.rx* self)
     {
-        eph(self);
+        _Tidy(self);
     }
-    internal unsafe static std.om* eoz(std.rx* self, std.om * result)
+    internal unsafe static std.om* begin(std.rx* self, std.om * result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
-    internal unsafe static std.om* epa(std.rx* self, std.om * result)
+    internal unsafe static std.om* end(std.rx* self, std.om * result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
-    internal unsafe static uint epc(std.rx* self)
+    internal unsafe static uint size(std.rx* self)
     {
         // Element count: the byte span shifted right by 4. A span of 64 bytes gives 4.
         return (uint)(((int)(*(int*)((nint)self + 4)) - *(int*)self) >> 4);
@@ -503,31 +503,31 @@ internal partial class Module1
     /// <summary>
     /// Clears by setting the end pointer to the start. No element destructors run here.
     /// </summary>
-    internal unsafe static void epe(std.pi* self)
+    internal unsafe static void clear(std.pi* self)
     {
-        gtn((std._Container_base0*)self);
+        _Orphan_all((std._Container_base0*)self);
         *(int*)((nint)self + 4) = *(int*)self;
     }
-    internal unsafe static void eph(std.rx* self)
+    internal unsafe static void _Tidy(std.rx* self)
     {
         if (*(int*)self != 0)
         {
-            gtn((std._Container_base0*)self);
-            epl(self, (std.rw*)*(int*)self, (std.rw*)*(int*)((nint)self + 4));
+            _Orphan_all((std._Container_base0*)self);
+            _Destroy(self, (std.rw*)*(int*)self, (std.rw*)*(int*)((nint)self + 4));
             delete((void*)*(int*)self);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
             *(int*)((nint)self + 8) = 0;
         }
     }
-    internal unsafe static void epl(std.rx* self, std.rw* _First, std.rw* _Last)
+    internal unsafe static void _Destroy(std.rx* self, std.rw* _First, std.rw* _Last)
     {
         std.rw* current = _First;
         if (_First != _Last)
         {
             do
             {
-                det((std.dh*)((nint)current + 4));
+                _Tidy((std.dh*)((nint)current + 4));
                 current = (std.rw*)((nint)current + 16);
             }
             while ((long)current != (long)_Last);
@@ -538,19 +538,19 @@ internal partial class Module1
         *(int*)self = (int)_Parg;
         return self;
     }
-    internal unsafe static std.pi* eqf(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
+    internal unsafe static std.pi* _Umove(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return equ(_First, _Last, _Dest, _Al, tag);
+        return _Uninit_move(_First, _Last, _Dest, _Al, tag);
     }
-    internal unsafe static Sass.Node ** eqg(Sass.Node ** _First, Sass.Node ** _Last, Sass.Node ** _Dest, std.qo* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
+    internal unsafe static Sass.Node ** _Uninit_move(Sass.Node ** _First, Sass.Node ** _Last, Sass.Node ** _Dest, std.qo* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
     {
         // Bulk copy for trivially copyable pointer elements. memmove permits overlapping ranges,
         // and the return value points one past the last copied element.
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (Sass.Node **)((nint)memmove(_Dest, _First, byteCount) + byteCount);
     }
-    internal unsafe static Sass.Complex_Selector *** eqh(Sass.Complex_Selector *** _First, Sass.Complex_Selector *** _Last, Sass.Complex_Selector *** _Dest, std.qp* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
+    internal unsafe static Sass.Complex_Selector *** _Uninit_move(Sass.Complex_Selector *** _First, Sass.Complex_Selector *** _Last, Sass.Complex_Selector *** _Dest, std.qp* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
     {
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (Sass.Complex_Selector ***)((nint)memmove(_Dest, _First, byteCount) + byteCount);
@@ -560,7 +560,7 @@ internal partial class Module1
         erb((std.ro*)((nint)_Newnode + 16));
         delete((void*)_Newnode);
     }
-    internal unsafe static int * eqy(int * _First, int* _Last, int * _Dest, std.qe* _Al)
+    internal unsafe static int * _Uninitialized_move(int * _First, int* _Last, int * _Dest, std.qe* _Al)
     {
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
@@ -568,7 +568,7 @@ internal partial class Module1
     /// <summary>
     /// Equal string arrays: the same count, and each string equal by op_Equality.
     /// </summary>
-    internal unsafe static bool esf(std.dh* self, std.dh* _Right)
+    internal unsafe static bool op_Equality(std.dh* self, std.dh* _Right)
     {
         int first = *(int*)self;
         int first2 = *(int*)_Right;
@@ -590,20 +590,20 @@ internal partial class Module1
     /// Move-assigns a string array: self's own strings are released first, unless both are the
     /// same array.
     /// </summary>
-    internal unsafe static std.dh* gyk(std.dh* self, std.dh* _Right)
+    internal unsafe static std.dh* op_Assign_rv(std.dh* self, std.dh* _Right)
     {
         if (self != _Right)
         {
-            det(self);
-            erm(self, _Right, default(std.ce));
+            _Tidy(self);
+            _Assign_rv(self, _Right, default(std.ce));
         }
         return self;
     }
     /// <summary>
-    /// Removes consecutive duplicates in place, comparing the key and then esf on the payload. It
+    /// Removes consecutive duplicates in place, comparing the key and then op_Equality on the payload. It
     /// returns the new logical end, and elements past it are left for the caller to destroy.
     /// </summary>
-    internal unsafe static std.rw* erh(std.rw* _First, std.rw* _Last, std.os _Pred)
+    internal unsafe static std.rw* unique(std.rw* _First, std.rw* _Last, std.os _Pred)
     {
         if (_First != _Last)
         {
@@ -619,7 +619,7 @@ internal partial class Module1
                 do
                 {
                     byte equal;
-                    if (*(int*)kept == *(int*)_First && esf((std.dh*)((nint)kept + 4), (std.dh*)((nint)_First + 4)))
+                    if (*(int*)kept == *(int*)_First && op_Equality((std.dh*)((nint)kept + 4), (std.dh*)((nint)_First + 4)))
                     {
                         equal = 1;
                     }
@@ -639,14 +639,14 @@ internal partial class Module1
                 if (found)
                 {
                     // From here, each element that differs from the last kept one is moved into
-                    // the slot after it with gyk.
+                    // the slot after it with op_Assign_rv.
                     _First = (std.rw*)((nint)_First + 16);
                     if (_First != _Last)
                     {
                         nextValue = (std.rw*)((nint)_First + 4);
                         do
                         {
-                            if (*(int*)kept == *(int*)_First && esf((std.dh*)((nint)kept + 4), (std.dh*)nextValue))
+                            if (*(int*)kept == *(int*)_First && op_Equality((std.dh*)((nint)kept + 4), (std.dh*)nextValue))
                             {
                                 nextEqual = 1;
                             }
@@ -658,7 +658,7 @@ internal partial class Module1
                             {
                                 kept = (std.rw*)((nint)kept + 16);
                                 *(int*)kept = *(int*)_First;
-                                gyk((std.dh*)((nint)kept + 4), (std.dh*)nextValue);
+                                op_Assign_rv((std.dh*)((nint)kept + 4), (std.dh*)nextValue);
                             }
                             _First = (std.rw*)((nint)_First + 16);
                             nextValue = (std.rw*)((nint)nextValue + 16);
@@ -672,7 +672,7 @@ internal partial class Module1
         // Empty, single-element and duplicate-free ranges return _Last unchanged.
         return _Last;
     }
-    internal unsafe static int* erk(int* _First, int* _Last, int* _Dest, std.qe* _Al)
+    internal unsafe static int* _Umove(int* _First, int* _Last, int* _Dest, std.qe* _Al)
     {
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (int*)((nint)memmove(_Dest, _First, byteCount) + byteCount);
@@ -680,9 +680,9 @@ internal partial class Module1
     /// <summary>
     /// Move-assigns. _Right ends empty so the buffer is not freed twice.
     /// </summary>
-    internal unsafe static void erm(std.dh* self, std.dh* _Right, std.ce unusedTag)
+    internal unsafe static void _Assign_rv(std.dh* self, std.dh* _Right, std.ce unusedTag)
     {
-        gto((std._Container_base0*)self, (std._Container_base0*)_Right);
+        _Swap_all((std._Container_base0*)self, (std._Container_base0*)_Right);
         *(int*)self = *(int*)_Right;
         *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
         *(int*)((nint)self + 8) = *(int*)((nint)_Right + 8);
@@ -695,7 +695,7 @@ internal partial class Module1
         // A string holds no pointer to itself, so its six words can be swapped as they are.
         for (int offset = 0; offset < 24; offset += 4)
         {
-            emf((uint*)((nint)_Left + offset), (uint*)((nint)_Right + offset));
+            swap((uint*)((nint)_Left + offset), (uint*)((nint)_Right + offset));
         }
     }
     /// <summary>
@@ -703,15 +703,15 @@ internal partial class Module1
     /// Returns the pair (pfirst, plast) in self: [pfirst, plast) holds elements equivalent to the
     /// pivot, everything before is less and everything after is greater.
     /// </summary>
-    internal unsafe static std.sc* ern(std.sc* self, std.cn* _First, std.cn* _Last, std.ci _Pred)
+    internal unsafe static std.sc* _Unguarded_partition(std.sc* self, std.cn* _First, std.cn* _Last, std.ci _Pred)
     {
         std.cn* pfirst, plast, gfirst, glast, gprev;
         // The midpoint is found by element count, not bytes. For 240 bytes, 240 / 24 = 10
         // elements, 10 / 2 = 5, so mid is _First + 120.
         std.cn* mid = (std.cn*)(((long)_Last - (long)_First) / 24 / 2 * 24 + (long)_First);
-        // The last argument is _Last - 24 because ers and esb take the last element itself, not
+        // The last argument is _Last - 24 because _Median and _Med3 take the last element itself, not
         // one past it.
-        ers(_First, (std.cn*)mid, (std.cn*)((long)((std.cn*)_Last) - 24), _Pred);
+        _Median(_First, (std.cn*)mid, (std.cn*)((long)((std.cn*)_Last) - 24), _Pred);
         pfirst = mid;
         plast = (std.cn*)((long)mid + 24);
         if (_First < (std.cn*)mid)
@@ -844,7 +844,7 @@ internal partial class Module1
     /// Lexicographic order of two string arrays by op_LessThan; an array that is a prefix of the other
     /// orders first.
     /// </summary>
-    internal unsafe static bool esl(std.dh* self, std.dh* _Right)
+    internal unsafe static bool op_LessThan(std.dh* self, std.dh* _Right)
     {
         int first = *(int*)self;
         int first2 = *(int*)_Right;
@@ -863,18 +863,18 @@ internal partial class Module1
         }
         return first == last && first2 != last2;
     }
-    internal unsafe static void esp(std.dh* self, std.dh* _Right)
+    internal unsafe static void swap(std.dh* self, std.dh* _Right)
     {
-        emf((uint*)self, (uint*)_Right);
-        emf((uint*)((nint)self + 4), (uint*)((nint)_Right + 4));
-        emf((uint*)((nint)self + 8), (uint*)((nint)_Right + 8));
+        swap((uint*)self, (uint*)_Right);
+        swap((uint*)((nint)self + 4), (uint*)((nint)_Right + 4));
+        swap((uint*)((nint)self + 8), (uint*)((nint)_Right + 8));
     }
     /// <summary>
-    /// Same three-way partition as ern, for 16-byte elements ordered by an unsigned key at offset
-    /// 0, with esl on the field at offset 4 breaking ties. Each comparison is spelled out in both
+    /// Same three-way partition as _Unguarded_partition, for 16-byte elements ordered by an unsigned key at offset
+    /// 0, with op_LessThan on the field at offset 4 breaking ties. Each comparison is spelled out in both
     /// directions.
     /// </summary>
-    internal unsafe static std.sd* ero(std.sd* self, std.rw* _First, std.rw* _Last, std.ci _Pred)
+    internal unsafe static std.sd* _Unguarded_partition(std.sd* self, std.rw* _First, std.rw* _Last, std.ci _Pred)
     {
         std.rw* pfirst, gfirst, plast, glast, gprev;
         uint glastPivotKey, gprevKey, gfirstKey, gfirstPivotKey;
@@ -882,7 +882,7 @@ internal partial class Module1
         // The shift by 4 divides by the 16-byte element size. For 160 bytes that gives 10
         // elements, so mid is _First + 80.
         std.rw* mid = (std.rw*)(((long)_Last - (long)_First >> 4) / 2 * 16 + (long)_First);
-        erv(_First, (std.rw*)mid, (std.rw*)((long)((std.rw*)_Last) - 16), _Pred);
+        _Median(_First, (std.rw*)mid, (std.rw*)((long)((std.rw*)_Last) - 16), _Pred);
         pfirst = mid;
         plast = (std.rw*)((long)mid + 16);
         std.rw* swapLeft, swapRight;
@@ -901,9 +901,9 @@ internal partial class Module1
                 uint previousKey = (uint)(*(int*)((nint)pfirst - 16));
                 currentKey = (uint)(*(int*)pfirst);
                 // previousBeforeCurrent is set when the previous key is smaller, or when the keys
-                // are equal and esl orders the previous payload first. The key comparison must
-                // come first, because esl only decides ties.
-                if (previousKey >= currentKey && (currentKey < previousKey || !esl((std.dh*)((nint)pfirst - 12), (std.dh*)((nint)pfirst + 4))))
+                // are equal and op_LessThan orders the previous payload first. The key comparison must
+                // come first, because op_LessThan only decides ties.
+                if (previousKey >= currentKey && (currentKey < previousKey || !op_LessThan((std.dh*)((nint)pfirst - 12), (std.dh*)((nint)pfirst + 4))))
                 {
                     previousBeforeCurrent = 0;
                 }
@@ -917,7 +917,7 @@ internal partial class Module1
                 }
                 currentKeyAgain = (uint)(*(int*)pfirst);
                 previousKeyAgain = (uint)(*(int*)((nint)pfirst - 16));
-                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)pfirst - 12))))
+                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)pfirst - 12))))
                 {
                     currentBeforePrevious = 0;
                 }
@@ -940,7 +940,7 @@ internal partial class Module1
             {
                 plastKey = (uint)(*(int*)plast);
                 pivotKey = (uint)(*(int*)pfirst);
-                if (plastKey >= pivotKey && (pivotKey < plastKey || !esl((std.dh*)plastValue, (std.dh*)((nint)pfirst + 4))))
+                if (plastKey >= pivotKey && (pivotKey < plastKey || !op_LessThan((std.dh*)plastValue, (std.dh*)((nint)pfirst + 4))))
                 {
                     plastBeforePivot = 0;
                 }
@@ -954,7 +954,7 @@ internal partial class Module1
                 }
                 pivotKeyNext = (uint)(*(int*)pfirst);
                 plastKeyNext = (uint)(*(int*)plast);
-                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)plastValue)))
+                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)plastValue)))
                 {
                     pivotBeforePlast = 0;
                 }
@@ -983,7 +983,7 @@ internal partial class Module1
                 {
                     gfirstPivotKey = (uint)(*(int*)pfirst);
                     gfirstKey = (uint)(*(int*)gfirst);
-                    if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gfirst + 4))))
+                    if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gfirst + 4))))
                     {
                         pivotBeforeGfirst = 0;
                     }
@@ -995,7 +995,7 @@ internal partial class Module1
                     {
                         gfirstKey = (uint)(*(int*)gfirst);
                         gfirstPivotKey = (uint)(*(int*)pfirst);
-                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !esl((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)pfirst + 4))))
+                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !op_LessThan((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)pfirst + 4))))
                         {
                             gfirstBeforePivot = 0;
                         }
@@ -1011,12 +1011,12 @@ internal partial class Module1
                         std.rw* gfirstOld = (std.rw*)gfirst;
                         plast = (std.rw*)((nint)plast + 16);
                         plastPrev = (std.rw*)((nint)plastPrev + 16);
-                        // A swap is skipped when both slots are the same element, since esp
+                        // A swap is skipped when both slots are the same element, since swap
                         // swapping a value with itself is unnecessary.
                         if (plastOld != gfirstOld && plastPrev != gfirst)
                         {
-                            emf((uint*)plastPrev, (uint*)gfirst);
-                            esp((std.dh*)((nint)plastPrev + 4), (std.dh*)((nint)gfirst + 4));
+                            swap((uint*)plastPrev, (uint*)gfirst);
+                            swap((std.dh*)((nint)plastPrev + 4), (std.dh*)((nint)gfirst + 4));
                         }
                     }
                     gfirst = (std.rw*)((nint)gfirst + 16);
@@ -1030,7 +1030,7 @@ internal partial class Module1
                 {
                     gprevKey = (uint)(*(int*)gprev);
                     glastPivotKey = (uint)(*(int*)pfirst);
-                    if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !esl((std.dh*)((nint)gprev + 4), (std.dh*)((nint)pfirst + 4))))
+                    if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !op_LessThan((std.dh*)((nint)gprev + 4), (std.dh*)((nint)pfirst + 4))))
                     {
                         gprevBeforePivot = 0;
                     }
@@ -1042,7 +1042,7 @@ internal partial class Module1
                     {
                         glastPivotKey = (uint)(*(int*)pfirst);
                         gprevKey = (uint)(*(int*)gprev);
-                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !esl((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4))))
+                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4))))
                         {
                             pivotBeforeGprev = 0;
                         }
@@ -1057,8 +1057,8 @@ internal partial class Module1
                         pfirst = (std.rw*)((nint)pfirst - 16);
                         if (pfirst != gprev)
                         {
-                            emf((uint*)pfirst, (uint*)gprev);
-                            esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4));
+                            swap((uint*)pfirst, (uint*)gprev);
+                            swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4));
                         }
                     }
                     glast = (std.rw*)((nint)glast - 16);
@@ -1076,8 +1076,8 @@ internal partial class Module1
                 // by one slot, then the smaller element lands at its old start.
                 if (plast != gfirst && pfirst != plast)
                 {
-                    emf((uint*)pfirst, (uint*)plast);
-                    esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                    swap((uint*)pfirst, (uint*)plast);
+                    swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
                 }
                 plast = (std.rw*)((nint)plast + 16);
                 swapRight = gfirst;
@@ -1086,8 +1086,8 @@ internal partial class Module1
                 gfirst = (std.rw*)((nint)gfirst + 16);
                 if (swapLeft != swapRight)
                 {
-                    emf((uint*)swapLeft, (uint*)swapRight);
-                    esp((std.dh*)((nint)swapLeft + 4), (std.dh*)((nint)swapRight + 4));
+                    swap((uint*)swapLeft, (uint*)swapRight);
+                    swap((std.dh*)((nint)swapLeft + 4), (std.dh*)((nint)swapRight + 4));
                 }
             }
             else if (gfirst == _Last)
@@ -1096,14 +1096,14 @@ internal partial class Module1
                 pfirst = (std.rw*)((nint)pfirst - 16);
                 if (glast != pfirst)
                 {
-                    emf((uint*)glast, (uint*)pfirst);
-                    esp((std.dh*)((nint)glast + 4), (std.dh*)((nint)pfirst + 4));
+                    swap((uint*)glast, (uint*)pfirst);
+                    swap((std.dh*)((nint)glast + 4), (std.dh*)((nint)pfirst + 4));
                 }
                 plast = (std.rw*)((nint)plast - 16);
                 if (pfirst != plast)
                 {
-                    emf((uint*)pfirst, (uint*)plast);
-                    esp((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                    swap((uint*)pfirst, (uint*)plast);
+                    swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
                 }
             }
             else
@@ -1111,12 +1111,12 @@ internal partial class Module1
                 glast = (std.rw*)((nint)glast - 16);
                 if (gfirst != glast)
                 {
-                    // The key is swapped by hand and the payload through esp. This matches what
-                    // emf does elsewhere.
+                    // The key is swapped by hand and the payload through swap. This matches what
+                    // swap does elsewhere.
                     savedKey = (uint)(*(int*)gfirst);
                     *(int*)gfirst = *(int*)glast;
                     *(int*)glast = (int)savedKey;
-                    esp((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)glast + 4));
+                    swap((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)glast + 4));
                 }
                 gfirst = (std.rw*)((nint)gfirst + 16);
             }
@@ -1126,10 +1126,10 @@ internal partial class Module1
         return self;
     }
     /// <summary>
-    /// Pivot choice for ern. Up to 40 elements use a median of three. Larger ranges use a median of
+    /// Pivot choice for _Unguarded_partition. Up to 40 elements use a median of three. Larger ranges use a median of
     /// three medians (ninther) sampled at spacing count/8.
     /// </summary>
-    internal unsafe static void ers(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    internal unsafe static void _Median(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
     {
         int step;
         std.cn* lastMinusStep;
@@ -1145,22 +1145,22 @@ internal partial class Module1
             eighth = (count + 1) / 8;
             doubleStep = (int)eighth * 48;
             step = (int)eighth * 24;
-            esb(_First, (std.cn*)((long)_First + step), (std.cn*)(doubleStep + (long)_First), _Pred);
-            esb((std.cn*)((long)_Mid - step), _Mid, (std.cn*)(step + (long)_Mid), _Pred);
+            _Med3(_First, (std.cn*)((long)_First + step), (std.cn*)(doubleStep + (long)_First), _Pred);
+            _Med3((std.cn*)((long)_Mid - step), _Mid, (std.cn*)(step + (long)_Mid), _Pred);
             lastMinusStep = (std.cn*)((long)_Last - step);
-            esb((std.cn*)((long)_Last - doubleStep), lastMinusStep, _Last, _Pred);
+            _Med3((std.cn*)((long)_Last - doubleStep), lastMinusStep, _Last, _Pred);
             // The final median of the three group medians leaves the chosen pivot at _Mid.
-            esb((std.cn*)((long)_First + step), _Mid, lastMinusStep, _Pred);
+            _Med3((std.cn*)((long)_First + step), _Mid, lastMinusStep, _Pred);
         }
         else
         {
-            esb(_First, _Mid, _Last, _Pred);
+            _Med3(_First, _Mid, _Last, _Pred);
         }
     }
     /// <summary>
-    /// Same ninther pivot choice as ers, for 16-byte elements. The shift by 4 counts elements.
+    /// Same ninther pivot choice as _Median, for 16-byte elements. The shift by 4 counts elements.
     /// </summary>
-    internal unsafe static void erv(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
+    internal unsafe static void _Median(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
     {
         int step;
         std.rw* lastMinusStep;
@@ -1173,15 +1173,15 @@ internal partial class Module1
             // With eighth 10, step is 160 bytes and doubleStep 320 bytes.
             doubleStep = (int)eighth * 32;
             step = (int)eighth * 16;
-            esd(_First, (std.rw*)((nint)_First + step), (std.rw*)(doubleStep + (nint)_First), _Pred);
-            esd((std.rw*)((nint)_Mid - step), _Mid, (std.rw*)(step + (nint)_Mid), _Pred);
+            _Med3(_First, (std.rw*)((nint)_First + step), (std.rw*)(doubleStep + (nint)_First), _Pred);
+            _Med3((std.rw*)((nint)_Mid - step), _Mid, (std.rw*)(step + (nint)_Mid), _Pred);
             lastMinusStep = (std.rw*)((nint)_Last - step);
-            esd((std.rw*)((nint)_Last - doubleStep), lastMinusStep, (std.rw*)_Last, _Pred);
-            esd((std.rw*)((nint)_First + step), _Mid, lastMinusStep, _Pred);
+            _Med3((std.rw*)((nint)_Last - doubleStep), lastMinusStep, (std.rw*)_Last, _Pred);
+            _Med3((std.rw*)((nint)_First + step), _Mid, lastMinusStep, _Pred);
         }
         else
         {
-            esd(_First, _Mid, _Last, _Pred);
+            _Med3(_First, _Mid, _Last, _Pred);
         }
     }
     /// <summary>
@@ -1189,7 +1189,7 @@ internal partial class Module1
     /// _Mid against _First is needed because the swap with _Last can bring a smaller value into
     /// _Mid.
     /// </summary>
-    internal unsafe static void esb(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    internal unsafe static void _Med3(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
     {
         if (op_LessThan((std.cn*)_Mid, (std.cn*)_First))
         {
@@ -1205,10 +1205,10 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Heap sift-down. The hole at _Hole moves to a leaf by always promoting the larger child. esj
+    /// Heap sift-down. The hole at _Hole moves to a leaf by always promoting the larger child. _Push_heap
     /// then sifts _Val back up, stopping no higher than the original hole.
     /// </summary>
-    internal unsafe static void esc(std.cn* _First, int _Hole, int _Bottom, std.cn* _Val, std.ci _Pred)
+    internal unsafe static void _Adjust_heap(std.cn* _First, int _Hole, int _Bottom, std.cn* _Val, std.ci _Pred)
     {
         int child;
         int top = _Hole;
@@ -1237,13 +1237,13 @@ internal partial class Module1
             op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + _Bottom * 24 - 24));
             _Hole = _Bottom - 1;
         }
-        esj(_First, _Hole, top, _Val, _Pred);
+        _Push_heap(_First, _Hole, top, _Val, _Pred);
     }
     /// <summary>
-    /// Heap sift-up, the other half of esc: _Val rises from _Hole toward _Top while its parent
+    /// Heap sift-up, the other half of _Adjust_heap: _Val rises from _Hole toward _Top while its parent
     /// orders before it.
     /// </summary>
-    internal unsafe static void esj(std.cn* _First, int _Hole, int _Top, std.cn* _Val, std.ci _Pred)
+    internal unsafe static void _Push_heap(std.cn* _First, int _Hole, int _Top, std.cn* _Val, std.ci _Pred)
     {
         for (int parent = (_Hole - 1) / 2; _Top < _Hole && op_LessThan((std.cn*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
         {
@@ -1253,10 +1253,10 @@ internal partial class Module1
         op_Assign((std.cn*)((nint)_First + _Hole * 24), _Val);
     }
     /// <summary>
-    /// Median of three for 16-byte elements. The key comparison is followed by esl on ties, and the
-    /// final re-check of _Mid against _First mirrors esb.
+    /// Median of three for 16-byte elements. The key comparison is followed by op_LessThan on ties, and the
+    /// final re-check of _Mid against _First mirrors _Med3.
     /// </summary>
-    internal unsafe static void esd(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
+    internal unsafe static void _Med3(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
     {
         uint midKey, firstKey;
         byte midBeforeFirstAgain, lastBeforeMid;
@@ -1264,7 +1264,7 @@ internal partial class Module1
         byte midBeforeFirst;
         uint initialMidKey = (uint)(*(int*)_Mid);
         firstKey = (uint)(*(int*)_First);
-        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !esl((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !op_LessThan((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
         {
             midBeforeFirst = 0;
         }
@@ -1278,11 +1278,11 @@ internal partial class Module1
             uint firstSwap = (uint)(*(int*)_Mid);
             *(int*)_Mid = *(int*)_First;
             *(int*)_First = (int)firstSwap;
-            esp((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+            swap((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
         }
         lastKey = (uint)(*(int*)_Last);
         midKey = (uint)(*(int*)_Mid);
-        if (lastKey >= midKey && (midKey < lastKey || !esl((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4))))
+        if (lastKey >= midKey && (midKey < lastKey || !op_LessThan((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4))))
         {
             lastBeforeMid = 0;
         }
@@ -1297,11 +1297,11 @@ internal partial class Module1
                 secondSwap = (uint)(*(int*)_Last);
                 *(int*)_Last = *(int*)_Mid;
                 *(int*)_Mid = (int)secondSwap;
-                esp((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4));
+                swap((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4));
             }
             midKey = (uint)(*(int*)_Mid);
             firstKey = (uint)(*(int*)_First);
-            if (midKey >= firstKey && (firstKey < midKey || !esl((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+            if (midKey >= firstKey && (firstKey < midKey || !op_LessThan((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
             {
                 midBeforeFirstAgain = 0;
             }
@@ -1314,7 +1314,7 @@ internal partial class Module1
                 thirdSwap = (uint)(*(int*)_Mid);
                 *(int*)_Mid = *(int*)_First;
                 *(int*)_First = (int)thirdSwap;
-                esp((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+                swap((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
             }
         }
     }

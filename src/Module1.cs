@@ -14,9 +14,9 @@ internal partial class Module1
 
     /// <summary>
     /// Appends *_Val to the 32-bit pointer array at a: word 0 is the first element, word 4 the end,
-    /// word 8 the capacity end. A full array grows by one slot via ebv before the write.
+    /// word 8 the capacity end. A full array grows by one slot via _Reserve before the write.
     /// </summary>
-    internal static unsafe void gyq(std.lj* a, Sass.Block** _Val)
+    internal static unsafe void push_back(std.lj* a, Sass.Block** _Val)
     {
         Sass.Block** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -32,8 +32,8 @@ internal partial class Module1
             // When end equals capacity there is no free slot, so capacity must grow before end is
             // written.
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ebv(a, 1);
-            // Rebuilt from the possibly moved base, so the source stays valid after ebv.
+                _Reserve(a, 1);
+            // Rebuilt from the possibly moved base, so the source stays valid after _Reserve.
             Sass.Block** _Src = (Sass.Block**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Block**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -47,7 +47,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ebv(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Block**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -62,7 +62,7 @@ internal partial class Module1
     /// Removes the last element by moving end back one 4-byte slot. Nothing is freed, and an empty
     /// array is not checked, so the caller must ensure at least one element.
     /// </summary>
-    internal static unsafe void ebg(std.lj* a)
+    internal static unsafe void pop_back(std.lj* a)
     {
         // pop_back
         *(int*)((byte*)a + 4) += -4;
@@ -99,17 +99,17 @@ internal partial class Module1
         *(int*)((byte*)a + 8) = (int)(_Ptr + _Bytes);
     }
 
-    internal static unsafe void ebv(std.lj* a, uint _Count)
+    internal static unsafe void _Reserve(std.lj* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
-            _Adopt_block(a, _Ptr, eea((Sass.Block**)(*(int*)a), (Sass.Block**)(*(int*)((byte*)a + 4)), (Sass.Block**)_Ptr, null, null, default), _Newcapacity * 4);
+            _Adopt_block(a, _Ptr, _Uninit_move((Sass.Block**)(*(int*)a), (Sass.Block**)(*(int*)((byte*)a + 4)), (Sass.Block**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
     /// <summary>
-    /// Same self-aliasing-aware append as gyq, for String pointers, with ebw growing the array.
+    /// Same self-aliasing-aware append as push_back, for String pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void ebh(std.mt* a, Sass.String** _Val)
+    internal static unsafe void push_back(std.mt* a, Sass.String** _Val)
     {
         Sass.String** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -117,7 +117,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ebw(a, 1);
+                _Reserve(a, 1);
             Sass.String** _Src = (Sass.String**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -131,7 +131,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ebw(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -142,22 +142,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ebw(std.mt* a, uint _Count)
+    internal static unsafe void _Reserve(std.mt* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
-            _Adopt_block(a, _Ptr, eeb((Sass.String**)(*(int*)a), (Sass.String**)(*(int*)((byte*)a + 4)), (Sass.String**)_Ptr, null, null, default), _Newcapacity * 4);
+            _Adopt_block(a, _Ptr, _Uninit_move((Sass.String**)(*(int*)a), (Sass.String**)(*(int*)((byte*)a + 4)), (Sass.String**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
-    internal static unsafe void ebi(std.mt* a)
+    internal static unsafe void destroy(std.mt* a)
     {
-        ebx(a);
+        _Tidy(a);
     }
 
     /// <summary>
-    /// Same self-aliasing-aware append for Selector pointers, with eby growing the array.
+    /// Same self-aliasing-aware append for Selector pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void ebk(std.mu* a, Sass.Selector** _Val)
+    internal static unsafe void push_back(std.mu* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -165,7 +165,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                eby(a, 1);
+                _Reserve(a, 1);
             Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -179,7 +179,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                eby(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -190,22 +190,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void eby(std.mu* a, uint _Count)
+    internal static unsafe void _Reserve(std.mu* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
-            _Adopt_block(a, _Ptr, eec((Sass.Selector**)(*(int*)a), (Sass.Selector**)(*(int*)((byte*)a + 4)), (Sass.Selector**)_Ptr, null, null, default), _Newcapacity * 4);
+            _Adopt_block(a, _Ptr, _Uninit_move((Sass.Selector**)(*(int*)a), (Sass.Selector**)(*(int*)((byte*)a + 4)), (Sass.Selector**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
-    internal static unsafe void ebl(std.mu* a)
+    internal static unsafe void destroy(std.mu* a)
     {
-        ebz(a);
+        _Tidy(a);
     }
 
     /// <summary>
-    /// Same body as ebk; both append a Selector pointer and grow through eby.
+    /// Same body as push_back; both append a Selector pointer and grow through _Reserve.
     /// </summary>
-    internal static unsafe void gyr(std.mu* a, Sass.Selector** _Val)
+    internal static unsafe void push_back_rv(std.mu* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -214,7 +214,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                eby(a, 1);
+                _Reserve(a, 1);
             Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -228,7 +228,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                eby(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -241,9 +241,9 @@ internal partial class Module1
 
     /// <summary>
     /// Appends a 4-byte Syntactic_Context, guarding against _Val pointing into the array being
-    /// grown by ecb.
+    /// grown by _Reserve.
     /// </summary>
-    internal static unsafe void ebo(std.lk* a, Sass.Parser.Syntactic_Context* _Val)
+    internal static unsafe void push_back(std.lk* a, Sass.Parser.Syntactic_Context* _Val)
     {
         Sass.Parser.Syntactic_Context* _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -251,7 +251,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ecb(a, 1);
+                _Reserve(a, 1);
             Sass.Parser.Syntactic_Context* _Src = (Sass.Parser.Syntactic_Context*)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -265,7 +265,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ecb(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -276,11 +276,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ecb(std.lk* a, uint _Count)
+    internal static unsafe void _Reserve(std.lk* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
-            _Adopt_block(a, _Ptr, eed((Sass.Parser.Syntactic_Context*)(*(int*)a), (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4)), (Sass.Parser.Syntactic_Context*)_Ptr, null, null, default), _Newcapacity * 4);
+            _Adopt_block(a, _Ptr, _Uninit_move((Sass.Parser.Syntactic_Context*)(*(int*)a), (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4)), (Sass.Parser.Syntactic_Context*)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
     /// <summary>
@@ -292,16 +292,16 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void ebq(std.fl* a)
+    internal static unsafe void destroy(std.fl* a)
     {
-        ecg(a);
+        _Tidy(a);
     }
 
     /// <summary>
-    /// Appends a Statement pointer, re-finding an aliased source by index after ecf grows the
+    /// Appends a Statement pointer, re-finding an aliased source by index after _Reserve grows the
     /// array.
     /// </summary>
-    internal static unsafe void ebr(std.fl* a, Sass.Statement** _Val)
+    internal static unsafe void push_back(std.fl* a, Sass.Statement** _Val)
     {
         Sass.Statement** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -310,7 +310,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ecf(a, 1);
+                _Reserve(a, 1);
             Sass.Statement** _Src = (Sass.Statement**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -324,7 +324,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                ecf(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -335,22 +335,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ecf(std.fl* a, uint _Count)
+    internal static unsafe void _Reserve(std.fl* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
-            _Adopt_block(a, _Ptr, edy((Sass.Statement**)(*(int*)a), (Sass.Statement**)(*(int*)((byte*)a + 4)), (Sass.Statement**)_Ptr, null, null, default), _Newcapacity * 4);
+            _Adopt_block(a, _Ptr, _Uninit_move((Sass.Statement**)(*(int*)a), (Sass.Statement**)(*(int*)((byte*)a + 4)), (Sass.Statement**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
-    internal static unsafe void ebs(std.fo* a)
+    internal static unsafe void destroy(std.fo* a)
     {
-        eci(a);
+        _Tidy(a);
     }
 
     /// <summary>
     /// Produces an iterator holding the end pointer (word 4) of the array.
     /// </summary>
-    internal static unsafe std.my* ebt(std.lj* a, std.my* b)
+    internal static unsafe std.my* end(std.lj* a, std.my* b)
     {
         *(int*)b = *(int*)((byte*)a + 4);
         return b;
@@ -360,11 +360,11 @@ internal partial class Module1
     /// Releases storage and zeroes first, end and capacity, leaving an empty array that can be
     /// released again. An array with no storage is left alone.
     /// </summary>
-    internal static unsafe void ebx(std.mt* a)
+    internal static unsafe void _Tidy(std.mt* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -372,11 +372,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ebz(std.mu* a)
+    internal static unsafe void _Tidy(std.mu* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -392,11 +392,11 @@ internal partial class Module1
         return *(int*)a == *(int*)_Right;
     }
 
-    internal static unsafe void ecg(std.fl* a)
+    internal static unsafe void _Tidy(std.fl* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -404,11 +404,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void eci(std.fo* a)
+    internal static unsafe void _Tidy(std.fo* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -457,51 +457,51 @@ internal partial class Module1
     /// The byte count is the element count times 4. For 3 pointers the span is 12 bytes, and the
     /// result points just past the last copied slot. memmove permits overlapping ranges.
     /// </summary>
-    internal static unsafe Sass.Statement** edo(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* _Al)
+    internal static unsafe Sass.Statement** _Uninitialized_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* _Al)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Statement** edy(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* __unnamed003, Sass.Statement** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Statement** _Uninit_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* __unnamed003, Sass.Statement** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Parameter** edz(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* __unnamed003, Sass.Parameter** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Parameter** _Uninit_move(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* __unnamed003, Sass.Parameter** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Parameter**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Block** eea(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* __unnamed003, Sass.Block** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Block** _Uninit_move(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* __unnamed003, Sass.Block** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Block**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.String** eeb(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* __unnamed003, Sass.String** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.String** _Uninit_move(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* __unnamed003, Sass.String** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.String**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Selector** eec(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* __unnamed003, Sass.Selector** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Selector** _Uninit_move(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* __unnamed003, Sass.Selector** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Selector**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Parser.Syntactic_Context* eed(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* __unnamed003, Sass.Parser.Syntactic_Context* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Parser.Syntactic_Context* _Uninit_move(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* __unnamed003, Sass.Parser.Syntactic_Context* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Parser.Syntactic_Context*)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe void eep(std.nl* a)
+    internal static unsafe void destroy(std.nl* a)
     {
-        eeq(a);
+        _Tidy(a);
     }
 
     internal static unsafe void destroy(Sass.ni* a, uint __flags)
@@ -513,11 +513,11 @@ internal partial class Module1
     /// Each 24-byte element is torn down by destroy before the block is freed, then all three words are
     /// zeroed so a repeated call does nothing.
     /// </summary>
-    internal static unsafe void eeq(std.nl* a)
+    internal static unsafe void _Tidy(std.nl* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             Sass.ni* _First;
             Sass.ni* _Last = (Sass.ni*)(*(int*)((byte*)a + 4));
             // An empty range skips the loop because the do-while would otherwise run once.
@@ -539,7 +539,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nh* ees(std.nh* a, std.nh* _Right)
+    internal static unsafe std.nh* construct(std.nh* a, std.nh* _Right)
     {
         *(int*)a = *(int*)_Right;
         *(int*)((byte*)a + 4) = *(int*)((byte*)_Right + 4);
@@ -598,10 +598,10 @@ internal partial class Module1
 
     /// <summary>
     /// The elements here are 8 bytes, a byte flag at offset 0 and an int at offset 4, so the index
-    /// shifts by 3 and the end steps by 8. A value inside the array is re-read by index after efz
+    /// shifts by 3 and the end steps by 8. A value inside the array is re-read by index after _Reserve
     /// grows it.
     /// </summary>
-    internal static unsafe void efw(std.od* a, std.oe* _Val)
+    internal static unsafe void push_back(std.od* a, std.oe* _Val)
     {
         // var to be inserted might be a deep refence to us ... make a copy of it
         std.oe* _Dest;
@@ -613,7 +613,7 @@ internal partial class Module1
             nint _Off = ( ( nint )_Val - *(int*)a ) >> 3;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
             {
-                efz(a, 1);
+                _Reserve(a, 1);
             }
             std.oe* _Src = (std.oe*)(_Off * 8 + *(int*)a);
             _Dest = (std.oe*)(*(int*)((byte*)a + 4));
@@ -631,7 +631,7 @@ internal partial class Module1
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
             {
-                efz(a, 1);
+                _Reserve(a, 1);
             }
             _Dest = (std.oe*)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -648,7 +648,7 @@ internal partial class Module1
     /// <summary>
     /// Grows an array of 8-byte elements, which memmove carries over.
     /// </summary>
-    internal static unsafe void efz(std.od* a, uint _Count)
+    internal static unsafe void _Reserve(std.od* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 8, out uint _Newcapacity);
         if (_Ptr != null)
@@ -659,16 +659,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void efx(std.od* a)
+    internal static unsafe void destroy(std.od* a)
     {
-        ega(a);
+        _Tidy(a);
     }
 
-    internal static unsafe void ega(std.od* a)
+    internal static unsafe void _Tidy(std.od* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -680,7 +680,7 @@ internal partial class Module1
     /// Writes *_Val into _Count consecutive slots and returns the slot past the last one. A count
     /// of 0 writes nothing and returns _Dest unchanged.
     /// </summary>
-    internal static unsafe Sass.Statement** ege(Sass.Statement** _Dest, uint _Count, Sass.Statement** _Val)
+    internal static unsafe Sass.Statement** _Fill_n(Sass.Statement** _Dest, uint _Count, Sass.Statement** _Val)
     {
         if (0 < _Count)
         {
@@ -906,15 +906,15 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void eik(std.nj* a)
+    internal static unsafe void destroy(std.nj* a)
     {
-        ejs(a);
+        _Tidy(a);
     }
 
     /// <summary>
-    /// Self-aliasing-aware append for Simple_Selector pointers, with dgc growing the array.
+    /// Self-aliasing-aware append for Simple_Selector pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void gyg(std.eh* a, Sass.Simple_Selector** _Val)
+    internal static unsafe void push_back_rv(std.eh* a, Sass.Simple_Selector** _Val)
     {
         Sass.Simple_Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -923,7 +923,7 @@ internal partial class Module1
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                dgc(a, 1);
+                _Reserve(a, 1);
             Sass.Simple_Selector** _Src = (Sass.Simple_Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -937,7 +937,7 @@ internal partial class Module1
         {
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
-                dgc(a, 1);
+                _Reserve(a, 1);
             _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
                 // construct
@@ -963,14 +963,14 @@ internal partial class Module1
         return (std.ph*)(*(int*)a);
     }
 
-    internal static unsafe void ejg(std.pa* a)
+    internal static unsafe void destroy(std.pa* a)
     {
-        eki(a);
+        _Tidy(a);
     }
 
-    internal static unsafe void ejj(std.pi* a)
+    internal static unsafe void destroy(std.pi* a)
     {
-        ekk(a);
+        _Tidy(a);
     }
 
     /// <summary>
@@ -990,16 +990,16 @@ internal partial class Module1
         return (std.qh*)_Head_node(emh(1, null));
     }
 
-    internal static unsafe void ejm(std.pl* a)
+    internal static unsafe void destroy(std.pl* a)
     {
-        ekp(a);
+        _Tidy(a);
     }
 
     /// <summary>
-    /// Appends an 8-byte pair of ints. The index shifts by 3, and ekq grows the array before an
+    /// Appends an 8-byte pair of ints. The index shifts by 3, and _Reserve grows the array before an
     /// aliased source is re-read.
     /// </summary>
-    internal static unsafe void ejn(std.pn* a, std.po* _Val)
+    internal static unsafe void push_back(std.pn* a, std.po* _Val)
     {
         std.po* _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -1009,7 +1009,7 @@ internal partial class Module1
             nint _Off = (nint)_Val - *(int*)a >> 3;
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
             {
-                ekq(a, 1);
+                _Reserve(a, 1);
             }
             std.po* _Src = (std.po*)(_Off * 8 + *(int*)a);
             _Dest = (std.po*)(*(int*)((byte*)a + 4));
@@ -1027,7 +1027,7 @@ internal partial class Module1
             // push_back
             if ((int)_Oldsize == *(int*)((byte*)a + 8))
             {
-                ekq(a, 1);
+                _Reserve(a, 1);
             }
             _Dest = (std.po*)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -1041,14 +1041,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ekq(std.pn* a, uint _Count)
+    internal static unsafe void _Reserve(std.pn* a, uint _Count)
     {
-        efz((std.od*)a, _Count);
+        _Reserve((std.od*)a, _Count);
     }
 
-    internal static unsafe void ejo(std.pn* a)
+    internal static unsafe void destroy(std.pn* a)
     {
-        ekr(a);
+        _Tidy(a);
     }
 
     internal static unsafe void ejp(std.pu* a)
@@ -1060,11 +1060,11 @@ internal partial class Module1
         delete((void*)(*(int*)a));
     }
 
-    internal static unsafe void ejs(std.nj* a)
+    internal static unsafe void _Tidy(std.nj* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -1091,15 +1091,15 @@ internal partial class Module1
     /// Destroys every 12-byte element, then sets end back to first. Capacity and storage are kept
     /// for reuse.
     /// </summary>
-    internal static unsafe void ekf(std.pa* a)
+    internal static unsafe void clear(std.pa* a)
     {
-        gtn((std._Container_base0*)a);
-        ekh(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
+        _Orphan_all((std._Container_base0*)a);
+        _Destroy(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
         *(int*)((byte*)a + 4) = *(int*)a;
 
     }
 
-    internal static unsafe void ekh(std.pa* a, std.pi* _First, std.pi* _Last)
+    internal static unsafe void _Destroy(std.pa* a, std.pi* _First, std.pi* _Last)
     {
         std.pi* _Pnode = _First;
         if (_First != _Last)
@@ -1107,7 +1107,7 @@ internal partial class Module1
             // destroy all elements
             do
             {
-                ekk(_Pnode);
+                _Tidy(_Pnode);
                 _Pnode = (std.pi*)((byte*)_Pnode + 12);
             }
             while (_Pnode != _Last);
@@ -1118,12 +1118,12 @@ internal partial class Module1
     /// Each element is destroyed before the block is freed, because the elements own storage of
     /// their own.
     /// </summary>
-    internal static unsafe void eki(std.pa* a)
+    internal static unsafe void _Tidy(std.pa* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
-            ekh(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
+            _Orphan_all((std._Container_base0*)a);
+            _Destroy(a, (std.pi*)(*(int*)a), (std.pi*)(*(int*)((byte*)a + 4)));
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -1131,11 +1131,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ekk(std.pi* a)
+    internal static unsafe void _Tidy(std.pi* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -1153,12 +1153,12 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void ekp(std.pl* a)
+    internal static unsafe void _Tidy(std.pl* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
-            elc(a, (std.pq*)(*(int*)a), (std.pq*)(*(int*)((byte*)a + 4)));
+            _Orphan_all((std._Container_base0*)a);
+            _Destroy(a, (std.pq*)(*(int*)a), (std.pq*)(*(int*)((byte*)a + 4)));
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -1166,11 +1166,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ekr(std.pn* a)
+    internal static unsafe void _Tidy(std.pn* a)
     {
         if (*(int*)a != 0)
         {
-            gtn((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)(*(int*)a));
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -1183,16 +1183,16 @@ internal partial class Module1
         return *(int*)a == *(int*)_Right;
     }
 
-    internal static unsafe void eku(std.qb* a)
+    internal static unsafe void destroy(std.qb* a)
     {
-        gve((std._Container_base12*)a);
+        destroy((std._Container_base12*)a);
     }
 
-    internal static unsafe void gve(std._Container_base12* a)
+    internal static unsafe void destroy(std._Container_base12* a)
     {
     }
 
-    internal static unsafe void gvf(std._Container_base12* a)
+    internal static unsafe void _Orphan_all(std._Container_base12* a)
     {
     }
 
@@ -1200,7 +1200,7 @@ internal partial class Module1
     /// Decrements the count at offset 16. When it reaches zero the word at offset 12 is cleared, so
     /// a count that was already zero goes negative.
     /// </summary>
-    internal static unsafe void ekw(std.ow* a)
+    internal static unsafe void pop_back(std.ow* a)
     {
         *(int*)((byte*)a + 16) += -1;
         if (*(int*)((byte*)a + 16) == 0)
@@ -1210,11 +1210,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Detaches through gvf before freeing, then nulls the pointer so a later free does nothing.
+    /// Detaches through _Orphan_all before freeing, then nulls the pointer so a later free does nothing.
     /// </summary>
-    internal static unsafe void eky(std.qa* a)
+    internal static unsafe void destroy(std.qa* a)
     {
-        gvf((std._Container_base12*)a);
+        _Orphan_all((std._Container_base12*)a);
         delete((void*)(*(int*)a));
         *(int*)a = 0;
     }
@@ -1225,10 +1225,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Elements are 104 bytes apart and each is destroyed by emm. The range must be a whole number
+    /// Elements are 104 bytes apart and each is destroyed by destroy. The range must be a whole number
     /// of elements or the loop never meets _Last.
     /// </summary>
-    internal static unsafe void elc(std.pl* a, std.pq* _First, std.pq* _Last)
+    internal static unsafe void _Destroy(std.pl* a, std.pq* _First, std.pq* _Last)
     {
         std.pq* _Pnode = _First;
         if (_First != _Last)
@@ -1236,14 +1236,14 @@ internal partial class Module1
             // destroy all elements
             do
             {
-                emm(_Pnode);
+                destroy(_Pnode);
                 _Pnode = (std.pq*)((byte*)_Pnode + 104);
             }
             while (_Pnode != _Last);
         }
     }
 
-    internal static unsafe void emm(std.pq* a)
+    internal static unsafe void destroy(std.pq* a)
     {
         erb((std.ro*)a);
     }

@@ -66,17 +66,17 @@ public unsafe class ArrayStringTests
     [Fact]
     public void PointerAndValueArraysGrowAndAppendOwnElement()
     {
-        Words(4, (a, v) => Module1.gyq((std.lj*)a, (Sass.Block**)v), null);
-        Words(4, (a, v) => Module1.ebh((std.mt*)a, (Sass.String**)v), a => Module1.ebx((std.mt*)a));
-        Words(4, (a, v) => Module1.ebk((std.mu*)a, (Sass.Selector**)v), a => Module1.ebz((std.mu*)a));
-        Words(4, (a, v) => Module1.gyr((std.mu*)a, (Sass.Selector**)v), a => Module1.ebz((std.mu*)a));
-        Words(4, (a, v) => Module1.ebo((std.lk*)a, (Sass.Parser.Syntactic_Context*)v), null);
-        Words(4, (a, v) => Module1.ebr((std.fl*)a, (Sass.Statement**)v), a => Module1.ecg((std.fl*)a));
-        Words(4, (a, v) => Module1.gyg((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1.dfc((std.eh*)a));
-        Words(4, (a, v) => Module1.dfa((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1.dfc((std.eh*)a));
-        Words(4, (a, v) => Module1.din((std.ha*)a, (Sass.AST_Node**)v), null);
-        Words(8, (a, v) => Module1.efw((std.od*)a, (std.oe*)v), a => Module1.ega((std.od*)a));
-        Words(8, (a, v) => Module1.ejn((std.pn*)a, (std.po*)v), a => Module1.ekr((std.pn*)a));
+        Words(4, (a, v) => Module1.push_back((std.lj*)a, (Sass.Block**)v), null);
+        Words(4, (a, v) => Module1.push_back((std.mt*)a, (Sass.String**)v), a => Module1._Tidy((std.mt*)a));
+        Words(4, (a, v) => Module1.push_back((std.mu*)a, (Sass.Selector**)v), a => Module1._Tidy((std.mu*)a));
+        Words(4, (a, v) => Module1.push_back_rv((std.mu*)a, (Sass.Selector**)v), a => Module1._Tidy((std.mu*)a));
+        Words(4, (a, v) => Module1.push_back((std.lk*)a, (Sass.Parser.Syntactic_Context*)v), null);
+        Words(4, (a, v) => Module1.push_back((std.fl*)a, (Sass.Statement**)v), a => Module1._Tidy((std.fl*)a));
+        Words(4, (a, v) => Module1.push_back_rv((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.eh*)a));
+        Words(4, (a, v) => Module1.push_back((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.eh*)a));
+        Words(4, (a, v) => Module1.push_back((std.ha*)a, (Sass.AST_Node**)v), null);
+        Words(8, (a, v) => Module1.push_back((std.od*)a, (std.oe*)v), a => Module1._Tidy((std.od*)a));
+        Words(8, (a, v) => Module1.push_back((std.pn*)a, (std.po*)v), a => Module1._Tidy((std.pn*)a));
     }
 
     [Fact]
@@ -146,22 +146,22 @@ public unsafe class ArrayStringTests
         for (; n < 20 || !Full(a); n++)
         {
             std.cn* s = S(Txt(n));
-            Module1.dcx(h, s);
+            Module1.push_back(h, s);
             Free(s);
         }
-        Module1.dcx(h, (std.cn*)At(a, 3, 24));
-        Assert.Equal((uint)n + 1, Module1.dda(h));
+        Module1.push_back(h, (std.cn*)At(a, 3, 24));
+        Assert.Equal((uint)n + 1, Module1.size(h));
         for (int i = 0; i <= n; i++)
             Assert.Equal(i == 3 ? "" : Txt(i == n ? 3 : i), Heap.Read((std.cn*)At(a, i, 24)));
         int cap = Heap.Word(a, 8);
-        Module1.ddb(h);
-        Assert.Equal(0u, Module1.dda(h));
+        Module1.clear(h);
+        Assert.Equal(0u, Module1.size(h));
         Assert.Equal(cap, Heap.Word(a, 8));
         std.cn* x = S(Txt(1));
-        Module1.dcx(h, x);
+        Module1.push_back(h, x);
         Assert.Equal(Txt(1), Heap.Read((std.cn*)At(a, 0, 24)));
         Free(x);
-        Module1.det(h);
+        Module1._Tidy(h);
         Module1.delete(a);
         Assert.Equal(before, Module1._Blocks_in_use);
     }
@@ -179,7 +179,7 @@ public unsafe class ArrayStringTests
             if (off == 8)
                 *(int*)(v + 4) = 100 + n;
             std.cn* s = S(Txt(n));
-            Module1.dcx((std.dh*)(v + off), s);
+            Module1.push_back((std.dh*)(v + off), s);
             Free(s);
             app(a, v);
         }
@@ -193,7 +193,7 @@ public unsafe class ArrayStringTests
             Assert.Equal(k, Heap.Word(e, 0));
             if (off == 8)
                 Assert.Equal(100 + k, Heap.Word(e, 4));
-            Assert.Equal(i == 2 ? 0u : 1u, Module1.dda(h));
+            Assert.Equal(i == 2 ? 0u : 1u, Module1.size(h));
             if (i != 2)
                 Assert.Equal(Txt(k), Heap.Read((std.cn*)Heap.Word(h, 0)));
         }
@@ -206,8 +206,8 @@ public unsafe class ArrayStringTests
     [Fact]
     public void PairArraysHoldingStringArraysGrow()
     {
-        Pairs(20, (a, v) => Module1.eow((std.qv*)a, (std.qw*)v), a => Module1.emz((std.qv*)a));
-        Pairs(16, (a, v) => Module1.eox((std.rx*)a, (std.rw*)v), a => Module1.eph((std.rx*)a));
+        Pairs(20, (a, v) => Module1.push_back((std.qv*)a, (std.qw*)v), a => Module1._Tidy((std.qv*)a));
+        Pairs(16, (a, v) => Module1.push_back((std.rx*)a, (std.rw*)v), a => Module1._Tidy((std.rx*)a));
     }
 
     [Fact]
@@ -234,7 +234,7 @@ public unsafe class ArrayStringTests
         byte* f = Heap.Alloc<byte>(24), g = Heap.Alloc<byte>(24);
         for (int i = 0; i < 6; i++)
             *(int*)(f + 4 * i) = i + 1;
-        Assert.Equal((nint)(g + 24), (nint)Module1.eol((std.pi*)f, (std.pi*)(f + 24), (std.pi*)g, null));
+        Assert.Equal((nint)(g + 24), (nint)Module1._Uninitialized_move((std.pi*)f, (std.pi*)(f + 24), (std.pi*)g, null));
         for (int i = 0; i < 6; i++)
         {
             Assert.Equal(i + 1, Heap.Word(g, 4 * i));

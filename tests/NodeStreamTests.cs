@@ -81,9 +81,9 @@ public unsafe class NodeStreamTests
     {
         var q = Heap.Alloc<std.ow>(20);
         Set(q, 12, 5); Set(q, 16, 2);
-        Module1.ekw(q);
+        Module1.pop_back(q);
         Assert.Equal((1, 5), (W(q, 16), W(q, 12)));
-        Module1.ekw(q);
+        Module1.pop_back(q);
         Assert.Equal((0, 0), (W(q, 16), W(q, 12)));
         int before = Live;
         var p = Heap.Alloc<std.qa>(4);
@@ -96,8 +96,8 @@ public unsafe class NodeStreamTests
         Module1.cyr(it, parent);
         Assert.Equal((int)p, W(it, 0));
         Set(p, 0, (int)Heap.Alloc<byte>(8));
-        Module1.eku((std.qb*)p);
-        Module1.eky(p);
+        Module1.destroy((std.qb*)p);
+        Module1.destroy(p);
         Assert.Equal(0, W(p, 0));
         Module1.delete(p); Module1.delete(parent); Module1.delete(it);
         Assert.Equal(before, Live);
@@ -115,10 +115,10 @@ public unsafe class NodeStreamTests
         {
             n[i] = (int)Heap.Alloc<byte>(16);
             *v = n[i];
-            Module1.din((std.ha*)mm, (Sass.AST_Node**)v);
+            Module1.push_back((std.ha*)mm, (Sass.AST_Node**)v);
         }
         Assert.Equal(W(mm, 4), W(mm, 8));
-        Module1.din((std.ha*)mm, (Sass.AST_Node**)(W(mm, 0) + 4));
+        Module1.push_back((std.ha*)mm, (Sass.AST_Node**)(W(mm, 0) + 4));
         int[] Items() { var r = new int[(W(mm, 4) - W(mm, 0)) / 4]; for (int i = 0; i < r.Length; i++) r[i] = W((void*)W(mm, 0), 4 * i); return r; }
         Assert.Equal(new[] { n[0], n[1], n[2], n[1] }, Items());
         int live = Live;
@@ -226,11 +226,11 @@ public unsafe class NodeStreamTests
                 Put((void*)(W(ni, 0) + 24 * i), i == 1 ? "short" : "a string longer than fifteen " + i);
                 Put((void*)(W(pl, 0) + 104 * i + 16), "selector state text number " + i);
             }
-            Module1.eep((std.nl*)ni);
-            Module1.ejm((std.pl*)pl);
+            Module1.destroy((std.nl*)ni);
+            Module1.destroy((std.pl*)pl);
             Assert.Equal(new int[6], new[] { W(ni, 0), W(ni, 4), W(ni, 8), W(pl, 0), W(pl, 4), W(pl, 8) });
-            Module1.eep((std.nl*)ni);
-            Module1.ejm((std.pl*)pl);
+            Module1.destroy((std.nl*)ni);
+            Module1.destroy((std.pl*)pl);
             Module1.delete(ni); Module1.delete(pl);
             Assert.Equal(before, Live);
         }

@@ -52,7 +52,7 @@ public unsafe class SortTests
             foreach (string s in v[i].a)
             {
                 std.cn* t = Str(s);
-                Module1.dcx((std.dh*)(p + 16 * i + 4), t);
+                Module1.push_back((std.dh*)(p + 16 * i + 4), t);
                 Free(t);
             }
         }
@@ -70,7 +70,7 @@ public unsafe class SortTests
     static void FreePairs(byte* p, int n)
     {
         for (int i = 0; i < n; i++)
-            Module1.det((std.dh*)(p + 16 * i + 4));
+            Module1._Tidy((std.dh*)(p + 16 * i + 4));
         Module1.delete(p);
     }
 
@@ -105,7 +105,7 @@ public unsafe class SortTests
             .Select(x => x % 3 == 0 ? "a-long-string-over-fifteen-" + x : "k" + x).ToArray();
         byte* p = Strings(v);
         std.sc* r = Heap.Alloc<std.sc>(8);
-        Module1.ern(r, (std.cn*)p, (std.cn*)(p + 24 * 60), default);
+        Module1._Unguarded_partition(r, (std.cn*)p, (std.cn*)(p + 24 * 60), default);
         string[] after = ReadStrings(p, 60);
         CheckPartition(after, (Heap.Word(r, 0) - (int)p) / 24, (Heap.Word(r, 4) - (int)p) / 24, string.CompareOrdinal);
         Assert.Equal(v.OrderBy(s => s, StringComparer.Ordinal), after.OrderBy(s => s, StringComparer.Ordinal));
@@ -120,7 +120,7 @@ public unsafe class SortTests
         int before = Module1._Blocks_in_use;
         byte* p = Strings("zz", "yy", "xx", "pp", "tt-long-string-value", "ww", "vv", "aa", "bb", "ss");
         std.cn* val = Str("rr-another-long-string");
-        Module1.esc((std.cn*)p, 0, 10, val, default);
+        Module1._Adjust_heap((std.cn*)p, 0, 10, val, default);
         string[] h = ReadStrings(p, 10);
         for (int i = 1; i < 10; i++)
             Assert.True(string.CompareOrdinal(h[(i - 1) / 2], h[i]) >= 0, string.Join(" ", h));
@@ -129,7 +129,7 @@ public unsafe class SortTests
         Free(val);
         // The hole at 2 is the top: a larger value stops there.
         val = Str("zzz-larger-than-the-root");
-        Module1.esc((std.cn*)p, 2, 10, val, default);
+        Module1._Adjust_heap((std.cn*)p, 2, 10, val, default);
         h = ReadStrings(p, 10);
         Assert.Equal("zzz-larger-than-the-root", h[2]);
         Assert.Equal("ww", h[5]);
@@ -149,7 +149,7 @@ public unsafe class SortTests
         var v = Enumerable.Range(0, 60).Select(i => (keys[i % 3], arrs[(i / 3) % 6])).ToArray();
         byte* p = Pairs(v);
         std.sd* r = Heap.Alloc<std.sd>(8);
-        Module1.ero(r, (std.rw*)p, (std.rw*)(p + 16 * 60), default);
+        Module1._Unguarded_partition(r, (std.rw*)p, (std.rw*)(p + 16 * 60), default);
         var after = Enumerable.Range(0, 60).Select(i => ReadPair(p + 16 * i)).ToList();
         CheckPartition(after, (Heap.Word(r, 0) - (int)p) / 16, (Heap.Word(r, 4) - (int)p) / 16, PairCmp);
         Assert.Equal(v.Select(Show).OrderBy(s => s), after.Select(Show).OrderBy(s => s));
@@ -164,7 +164,7 @@ public unsafe class SortTests
         int before = Module1._Blocks_in_use;
         string[] a = { "a" }, ab = { "a", "b" }, ac = { "a", "c-long-string-over-fifteen" }, none = { };
         byte* p = Pairs((1, a), (1, a), (1, ab), (2, ab), (2, ab), (2, ab), (2, ac), (0x80000000, none), (0x80000000, none));
-        var end = Module1.erh((std.rw*)p, (std.rw*)(p + 16 * 9), default);
+        var end = Module1.unique((std.rw*)p, (std.rw*)(p + 16 * 9), default);
         Assert.Equal(16 * 5, (int)((byte*)end - p));
         Assert.Equal(new[] { "1:a", "1:a,b", "2:a,b", "2:a,c-long-string-over-fifteen", "2147483648:" },
             Enumerable.Range(0, 5).Select(i => Show(ReadPair(p + 16 * i))));
@@ -176,9 +176,9 @@ public unsafe class SortTests
     public void ErhReturnsLastWithoutRepeats()
     {
         byte* p = Pairs((1, new[] { "a" }), (1, new[] { "b" }), (2, new[] { "b" }));
-        Assert.True((byte*)Module1.erh((std.rw*)p, (std.rw*)(p + 48), default) == p + 48);
-        Assert.True((byte*)Module1.erh((std.rw*)p, (std.rw*)(p + 16), default) == p + 16);
-        Assert.True((byte*)Module1.erh((std.rw*)p, (std.rw*)p, default) == p);
+        Assert.True((byte*)Module1.unique((std.rw*)p, (std.rw*)(p + 48), default) == p + 48);
+        Assert.True((byte*)Module1.unique((std.rw*)p, (std.rw*)(p + 16), default) == p + 16);
+        Assert.True((byte*)Module1.unique((std.rw*)p, (std.rw*)p, default) == p);
         Assert.Equal(new[] { "1:a", "1:b", "2:b" }, Enumerable.Range(0, 3).Select(i => Show(ReadPair(p + 16 * i))));
         FreePairs(p, 3);
     }

@@ -240,7 +240,7 @@ public unsafe class TreeHashTests
     {
         nint d = Table(2f), dest = (nint)Heap.Alloc<byte>(64);
         int src = W(d, 8);
-        nint end = (nint)Module1.djp((std.cf*)(nint)src, (std.cf*)(nint)(src + 64), (std.cf*)dest, null);
+        nint end = (nint)Module1._Uninitialized_copy((std.cf*)(nint)src, (std.cf*)(nint)(src + 64), (std.cf*)dest, null);
         Assert.Equal(dest + 64, end);
         for (int i = 0; i < 64; i += 4)
             Assert.Equal(W(src, i), W(dest, i));
