@@ -685,23 +685,23 @@ internal partial class Module1
 		_Tidy(self);
 	}
 
-	internal unsafe static std.eo *ddr(std.en *self, std.eo *b)
+	internal unsafe static std.eo *end(std.en *self, std.eo *b)
 	{
 		*(int *)b = *(int *)self;
 		return b;
 	}
 
-	internal unsafe static void ddu(std.ep *self)
+	internal unsafe static void destroy(std.ep *self)
 	{
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static void ddv(std.eq *self)
+	internal unsafe static void destroy(std.eq *self)
 	{
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static void ddw(std.er *self)
+	internal unsafe static void destroy(std.er *self)
 	{
 		delete((void *)*(int *)self);
 	}
@@ -971,7 +971,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dfe(std.ej *self, std.fr *_Rootnode)
+	internal unsafe static void _Erase(std.ej *self, std.fr *_Rootnode)
 	{
 		std.fr *ptr2 = _Rootnode;
 		// A nonzero byte at +13 marks the end node. The child at +8 is freed recursively and the
@@ -981,7 +981,7 @@ internal partial class Module1
 		{
 			do
 			{
-				dfe(self, (std.fr *)*(int *)((nint)ptr2 + 8));
+				_Erase(self, (std.fr *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.fr *)*(int *)ptr2;
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
@@ -1012,39 +1012,39 @@ internal partial class Module1
 		return node;
 	}
 
-	internal unsafe static std.fx *dhk(std.fy *self)
+	internal unsafe static std.fx *_Buyheadnode(std.fy *self)
 	{
-		return (std.fx *)_Head_node(dig(1u, null));
+		return (std.fx *)_Head_node(_Allocate(1u, (std.fx *)null));
 	}
 
-	internal unsafe static std.em *dfj(std.em *self, std.fc *_Parg, std.fa *_Al)
+	internal unsafe static std.em *construct(std.em *self, std.fc *_Parg, std.fa *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
-		*(int *)self = (int)dhk((std.fy *)self);
+		*(int *)self = (int)_Buyheadnode((std.fy *)self);
 		return self;
 	}
 
-	internal unsafe static std.en *dfl(std.en *self, std.fc *_Parg, std.ga *_Al)
+	internal unsafe static std.en *construct(std.en *self, std.fc *_Parg, std.ga *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
-		*(int *)self = (int)dhm((std.gc *)self);
+		*(int *)self = (int)_Buyheadnode((std.gc *)self);
 		return self;
 	}
 
-	internal unsafe static std.gb *dhm(std.gc *self)
+	internal unsafe static std.gb *_Buyheadnode(std.gc *self)
 	{
-		return (std.gb *)_Head_node(dih(1u, null));
+		return (std.gb *)_Head_node(_Allocate(1u, (std.gb *)null));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dfn(std.ca *self, std.ca *_Right)
+	internal unsafe static bool op_Equality(std.ca *self, std.ca *_Right)
 	{
 		return *(int *)self == *(int *)_Right;
 	}
 
-	internal unsafe static void dfq(std.gg *self)
+	internal unsafe static void destroy(std.gg *self)
 	{
 		delete((void *)*(int *)self);
 	}
@@ -1079,7 +1079,7 @@ internal partial class Module1
 		return num;
 	}
 
-	internal unsafe static std.bq *dfu(std.bq *self, sbyte *_Parg, std._Container_base0 *_Pstring)
+	internal unsafe static std.bq *construct(std.bq *self, sbyte *_Parg, std._Container_base0 *_Pstring)
 	{
 		*(int *)self = (int)_Parg;
 		return self;
@@ -1097,53 +1097,53 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ep *dge(std.ep *self, Sass.Complex_Selector_Pointer_Compare *comparer, std.fq *_Al)
+	internal unsafe static std.ep *construct(std.ep *self, Sass.Complex_Selector_Pointer_Compare *comparer, std.fq *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
-		*(int *)self = (int)dhj((std.fs *)self);
+		*(int *)self = (int)_Buyheadnode((std.fs *)self);
 		return self;
 	}
 
-	internal unsafe static std.fr *dhj(std.fs *self)
+	internal unsafe static std.fr *_Buyheadnode(std.fs *self)
 	{
-		return (std.fr *)_Head_node(dif(1u, null));
+		return (std.fr *)_Head_node(_Allocate(1u, (std.fr *)null));
 	}
 
-	internal unsafe static void dgf(std.fs *self, std.fr *_Pnode)
+	internal unsafe static void deallocate(std.fs *self, std.fr *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.fv *dgg(std.fv *self, std.fr *_Pnode, std.fu *_Plist)
+	internal unsafe static std.fv *construct(std.fv *self, std.fr *_Pnode, std.fu *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
 	}
 
-	internal unsafe static void dgi(std.fy *self, std.fx *_Pnode)
+	internal unsafe static void deallocate(std.fy *self, std.fx *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.cl *dgj(std.cl *self, std.fx *_Pnode, std.fz *_Plist)
+	internal unsafe static std.cl *construct(std.cl *self, std.fx *_Pnode, std.fz *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
 	}
 
-	internal unsafe static void dgm(std.gc *self, std.gb *_Pnode)
+	internal unsafe static void deallocate(std.gc *self, std.gb *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.bv *dgn(std.bv *self, std.cn *_Parg, std._Container_base0 *_Pvector)
+	internal unsafe static std.bv *construct(std.bv *self, std.cn *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int *)self = (int)_Parg;
 		return self;
 	}
 
-	internal unsafe static std.ge *dgx(std.ge *self, std.gb *_Pnode, std.gd *_Plist)
+	internal unsafe static std.ge *construct(std.ge *self, std.gb *_Pnode, std.gd *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
@@ -1155,14 +1155,14 @@ internal partial class Module1
 		*(int *)((nint)self + 4) = *(int *)self;
 	}
 
-	internal unsafe static void dhb(std.em *self, std.fx *_Rootnode)
+	internal unsafe static void _Erase(std.em *self, std.fx *_Rootnode)
 	{
 		std.fx *ptr2 = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				dhb(self, (std.fx *)*(int *)((nint)ptr2 + 8));
+				_Erase(self, (std.fx *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.fx *)*(int *)ptr2;
 				// The node's value at +16 is released before the node memory itself.
 				_Tidy((std.cn *)((nint)_Rootnode + 16), true, 0u);
@@ -1173,14 +1173,14 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dhe(std.en *self, std.gb *_Rootnode)
+	internal unsafe static void _Erase(std.en *self, std.gb *_Rootnode)
 	{
 		std.gb *ptr2 = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				dhe(self, (std.gb *)*(int *)((nint)ptr2 + 8));
+				_Erase(self, (std.gb *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.gb *)*(int *)ptr2;
 				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
 				_Tidy((std.cn *)value, true, 0u);
@@ -1191,7 +1191,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cd *dhh(std.cd *self, std.gh *_Pnode, std.gi *_Plist)
+	internal unsafe static std.cd *construct(std.cd *self, std.gh *_Pnode, std.gi *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
@@ -1256,7 +1256,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.fr *dif(uint _Count, std.fr *hint)
+	internal unsafe static std.fr *_Allocate(uint _Count, std.fr *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1279,7 +1279,7 @@ internal partial class Module1
 		return (std.fr *)result;
 	}
 
-	internal unsafe static std.fx *dig(uint _Count, std.fx *hint)
+	internal unsafe static std.fx *_Allocate(uint _Count, std.fx *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1301,7 +1301,7 @@ internal partial class Module1
 		return (std.fx *)result;
 	}
 
-	internal unsafe static std.gb *dih(uint _Count, std.gb *hint)
+	internal unsafe static std.gb *_Allocate(uint _Count, std.gb *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1323,13 +1323,13 @@ internal partial class Module1
 		return (std.gb *)result;
 	}
 
-	internal unsafe static void dij(std.dw *self, std.cf _Plist)
+	internal unsafe static void erase(std.dw *self, std.cf _Plist)
 	{
 		std.bx where = _Plist;
-		delete((void *)dis((std.fh *)self, where));
+		delete((void *)_Unlinknode((std.fh *)self, where));
 	}
 
-	internal unsafe static void *dis(std.fh *self, std.bx _Where)
+	internal unsafe static void *_Unlinknode(std.fh *self, std.bx _Where)
 	{
 		int node = _Where._Ptr;
 		int next = *(int *)node;
@@ -1340,7 +1340,7 @@ internal partial class Module1
 		return (void *)node;
 	}
 
-	internal unsafe static void dil(std.dw *self)
+	internal unsafe static void _Check_size(std.dw *self)
 	{
 		float maxLoad = *(float *)((nint)self + 28);
 		uint bucketCount = (uint)*(int *)((nint)self + 24);
@@ -1358,12 +1358,12 @@ internal partial class Module1
 			{
 				num3 <<= 1;
 			}
-			dfy(self, num3);
-			dfz(self);
+			_Init(self, num3);
+			_Reinsert(self);
 		}
 	}
 
-	internal unsafe static void dfy(std.dw *self, uint _Buckets)
+	internal unsafe static void _Init(std.dw *self, uint _Buckets)
 	{
 		// Two words a bucket, its first and last node, both the list head while it is empty.
 		int *buckets = (int *)@new(_Buckets * 8u);
@@ -1379,7 +1379,7 @@ internal partial class Module1
 		*(int *)((nint)self + 24) = (int)_Buckets;
 	}
 
-	internal unsafe static void dfz(std.dw *self)
+	internal unsafe static void _Reinsert(std.dw *self)
 	{
 		int head = *(int *)self;
 		int node = *(int *)head;
@@ -1470,12 +1470,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool diu(std.bo _First1, std.bo _Last1, std.bo _First2, std.bo _Last2, std.ci _Pred)
+	internal static bool includes(std.bo _First1, std.bo _Last1, std.bo _First2, std.bo _Last2, std.ci _Pred)
 	{
 		std.cl last2 = _Last2;
 		std.cl first2 = _First2;
 		std.cl last1 = _Last1;
-		return dji(_First1, last1, first2, last2, _Pred);
+		return _Includes(_First1, last1, first2, last2, _Pred);
 	}
 
 	internal unsafe static int _Tree_next(int node)
@@ -1497,7 +1497,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dji(std.bo _First1, std.cl _Last1, std.cl _First2, std.cl _Last2, std.ci _Pred)
+	internal unsafe static bool _Includes(std.bo _First1, std.cl _Last1, std.cl _First2, std.cl _Last2, std.ci _Pred)
 	{
 		int first1 = _First1._Ptr;
 		int first2 = _First2._Ptr;
@@ -1544,7 +1544,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void djf(std.en *self, std.gb *_Newnode)
+	internal unsafe static void _Freenode(std.en *self, std.gb *_Newnode)
 	{
 		std.dj *value = (std.dj *)((nint)_Newnode + 16);
 		_Tidy((std.cn *)value, true, 0u);

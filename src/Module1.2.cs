@@ -1,6 +1,6 @@
 internal partial class Module1
 {
-    internal unsafe static std.qn* elh(std.qn* self, std.qh* _Pnode, std.ql* _Plist)
+    internal unsafe static std.qn* construct(std.qn* self, std.qh* _Pnode, std.ql* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -39,7 +39,7 @@ internal partial class Module1
     /// Allocates room for _Count nodes of 124 bytes. The bound keeps _Count * 124 within 32 bits,
     /// since 34636833 * 124 = 4294967292. guv is called on overflow or on a failed allocation.
     /// </summary>
-    internal unsafe static std.qh* emh(uint _Count, std.qh* unused)
+    internal unsafe static std.qh* _Allocate(uint _Count, std.qh* unused)
     {
         void* memory = null;
         // A zero count returns null without allocating.
@@ -81,11 +81,11 @@ internal partial class Module1
     {
         _Tidy(self);
     }
-    internal unsafe static void emv(std.ra* self)
+    internal unsafe static void destroy(std.ra* self)
     {
         delete((void*)*(int*)self);
     }
-    internal unsafe static void emw(std.rb* self)
+    internal unsafe static void destroy(std.rb* self)
     {
         delete((void*)*(int*)self);
     }
@@ -105,26 +105,26 @@ internal partial class Module1
             *(int*)((nint)self + 8) = 0;
         }
     }
-    internal unsafe static std.rh* enz(std.ri* self)
+    internal unsafe static std.rh* _Buyheadnode(std.ri* self)
     {
-        return (std.rh*)_Head_node(eoq(1, null));
+        return (std.rh*)_Head_node(_Allocate(1, (std.rh*)null));
     }
-    internal unsafe static std.rl* eoa(std.rm* self)
+    internal unsafe static std.rl* _Buyheadnode(std.rm* self)
     {
-        return (std.rl*)_Head_node(eor(1, null));
+        return (std.rl*)_Head_node(_Allocate(1, (std.rl*)null));
     }
-    internal unsafe static std.qx* ena(std.qx* self, std.re* _Parg, std.rf* _Al)
+    internal unsafe static std.qx* construct(std.qx* self, std.re* _Parg, std.rf* _Al)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)enz((std.ri*)self);
+        *(int*)self = (int)_Buyheadnode((std.ri*)self);
         return self;
     }
-    internal unsafe static std.qy* enc(std.qy* self, std.rj* _Parg, std.rk* _Al)
+    internal unsafe static std.qy* construct(std.qy* self, std.rj* _Parg, std.rk* _Al)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)eoa((std.rm*)self);
+        *(int*)self = (int)_Buyheadnode((std.rm*)self);
         return self;
     }
     internal unsafe static bool enf(std.rj* self, Sass.Complex_Selector * _Left, Sass.Complex_Selector * _Right)
@@ -148,15 +148,15 @@ internal partial class Module1
             while ((long)current != (long)_Last);
         }
     }
-    internal unsafe static void enk(std.ri* self, std.rh* _Pnode)
+    internal unsafe static void deallocate(std.ri* self, std.rh* _Pnode)
     {
         delete((void*)_Pnode);
     }
-    internal unsafe static void enn(std.rm* self, std.rl* _Pnode)
+    internal unsafe static void deallocate(std.rm* self, std.rl* _Pnode)
     {
         delete((void*)_Pnode);
     }
-    internal unsafe static std.rp* enq(std.rp* self, std.rl* _Pnode, std.rn* _Plist)
+    internal unsafe static std.rp* construct(std.rp* self, std.rl* _Pnode, std.rn* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -164,11 +164,11 @@ internal partial class Module1
     /// <summary>
     /// Tears down a selector value held in a tree node; its ParserState sits at offset 4.
     /// </summary>
-    internal unsafe static void era(std.rq* self, uint flags)
+    internal unsafe static void destroy(std.rq* self, uint flags)
     {
         czg((Sass.ParserState*)((nint)self + 4));
     }
-    internal unsafe static void erb(std.ro* self)
+    internal unsafe static void destroy(std.ro* self)
     {
         czg((Sass.ParserState*)((nint)self + 4));
     }
@@ -177,41 +177,41 @@ internal partial class Module1
     /// the left child. It stops at a node whose byte at offset 13 is nonzero, which marks the
     /// sentinel.
     /// </summary>
-    internal unsafe static void enr(std.qx* self, std.rh* _Rootnode)
+    internal unsafe static void _Erase(std.qx* self, std.rh* _Rootnode)
     {
         std.rh* next = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                enr(self, (std.rh*)*(int*)((nint)next + 8));
+                _Erase(self, (std.rh*)*(int*)((nint)next + 8));
                 // The left link is read before the node is deleted, because it cannot be read
                 // afterwards.
                 next = (std.rh*)*(int*)next;
-                era((std.rq*)((nint)_Rootnode + 16), 0);
+                destroy((std.rq*)((nint)_Rootnode + 16), 0);
                 delete((void*)_Rootnode);
                 _Rootnode = next;
             }
             while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
-    internal unsafe static void enu(std.qy* self, std.rl* _Rootnode)
+    internal unsafe static void _Erase(std.qy* self, std.rl* _Rootnode)
     {
         std.rl* next = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                enu(self, (std.rl*)*(int*)((nint)next + 8));
+                _Erase(self, (std.rl*)*(int*)((nint)next + 8));
                 next = (std.rl*)*(int*)next;
-                erb((std.ro*)((nint)_Rootnode + 16));
+                destroy((std.ro*)((nint)_Rootnode + 16));
                 delete((void*)_Rootnode);
                 _Rootnode = next;
             }
             while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
-    internal unsafe static std.rr* eny(std.rr* self, std.rh* _Pnode, std.rt* _Plist)
+    internal unsafe static std.rr* construct(std.rr* self, std.rh* _Pnode, std.rt* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -231,10 +231,10 @@ internal partial class Module1
         return _Dest;
     }
     /// <summary>
-    /// Same allocation rule as emh, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
+    /// Same allocation rule as _Allocate, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
     /// fits in a uint.
     /// </summary>
-    internal unsafe static std.rh* eoq(uint _Count, std.rh* unused)
+    internal unsafe static std.rh* _Allocate(uint _Count, std.rh* unused)
     {
         void* memory = null;
         if (_Count != 0)
@@ -254,10 +254,10 @@ internal partial class Module1
         return (std.rh*)memory;
     }
     /// <summary>
-    /// Same allocation rule as emh, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
+    /// Same allocation rule as _Allocate, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
     /// fits in a uint.
     /// </summary>
-    internal unsafe static std.rl* eor(uint _Count, std.rl* unused)
+    internal unsafe static std.rl* _Allocate(uint _Count, std.rl* unused)
     {
         void* memory = null;
         if (_Count != 0)
@@ -533,7 +533,7 @@ internal partial class Module1
             while ((long)current != (long)_Last);
         }
     }
-    internal unsafe static std.sa* epn(std.sa* self, std.rw* _Parg, std._Container_base0* _Pvector)
+    internal unsafe static std.sa* construct(std.sa* self, std.rw* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
@@ -555,9 +555,9 @@ internal partial class Module1
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (Sass.Complex_Selector ***)((nint)memmove(_Dest, _First, byteCount) + byteCount);
     }
-    internal unsafe static void eqk(std.qy* self, std.rl* _Newnode)
+    internal unsafe static void _Freenode(std.qy* self, std.rl* _Newnode)
     {
-        erb((std.ro*)((nint)_Newnode + 16));
+        destroy((std.ro*)((nint)_Newnode + 16));
         delete((void*)_Newnode);
     }
     internal unsafe static int * _Uninitialized_move(int * _First, int* _Last, int * _Dest, std.qe* _Al)

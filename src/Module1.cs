@@ -286,7 +286,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the first word of a into b and returns b, so the result can be used in an expression.
     /// </summary>
-    internal static unsafe std.mw* ebp(std.mv* a, std.mw* b)
+    internal static unsafe std.mw* end(std.mv* a, std.mw* b)
     {
         *(int*)b = *(int*)a;
         return b;
@@ -387,7 +387,7 @@ internal partial class Module1
     /// <summary>
     /// Iterators are equal only when they hold the same address.
     /// </summary>
-    internal static unsafe bool ecc(std.mn* a, std.mn* _Right)
+    internal static unsafe bool op_Equality(std.mn* a, std.mn* _Right)
     {
         return *(int*)a == *(int*)_Right;
     }
@@ -419,7 +419,7 @@ internal partial class Module1
     /// <summary>
     /// Stores only the node pointer; the list argument is not kept.
     /// </summary>
-    internal static unsafe std.ne* ecn(std.ne* a, std.mx* _Pnode, std.nf* _Plist)
+    internal static unsafe std.ne* construct(std.ne* a, std.mx* _Pnode, std.nf* _Plist)
     {
         *(int*)a = (int)_Pnode;
         return a;
@@ -431,12 +431,12 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe bool ecz(std.mp* a, std.mp* _Right)
+    internal static unsafe bool op_Equality(std.mp* a, std.mp* _Right)
     {
         return *(int*)a == *(int*)_Right;
     }
 
-    internal static unsafe std.nt* edd(std.nt* a, std.nq* _Pnode, std.nu* _Plist)
+    internal static unsafe std.nt* construct(std.nt* a, std.nq* _Pnode, std.nu* _Plist)
     {
         *(int*)a = (int)_Pnode;
         return a;
@@ -446,7 +446,7 @@ internal partial class Module1
     /// Destroys the node's payload at offset 16 before freeing the node, because freeing first
     /// would leave the payload unreachable.
     /// </summary>
-    internal static unsafe void edh(std.mv* a, std.mx* _Newnode)
+    internal static unsafe void _Freenode(std.mv* a, std.mx* _Newnode)
     {
         std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
         _Tidy((std.cn*)_Scary, true, 0);
@@ -974,20 +974,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Both words are zeroed before elm runs, so elm never sees stale data, and its result becomes
+    /// Both words are zeroed before _Buyheadnode runs, so _Buyheadnode never sees stale data, and its result becomes
     /// word 0.
     /// </summary>
-    internal static unsafe std.pd* ejk(std.pd* a)
+    internal static unsafe std.pd* construct(std.pd* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
-        *(int*)a = (int)elm((std.qi*)a);
+        *(int*)a = (int)_Buyheadnode((std.qi*)a);
         return a;
     }
 
-    internal static unsafe std.qh* elm(std.qi* a)
+    internal static unsafe std.qh* _Buyheadnode(std.qi* a)
     {
-        return (std.qh*)_Head_node(emh(1, null));
+        return (std.qh*)_Head_node(_Allocate(1, (std.qh*)null));
     }
 
     internal static unsafe void destroy(std.pl* a)
@@ -1055,7 +1055,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ejr(std.pv* a)
+    internal static unsafe void destroy(std.pv* a)
     {
         delete((void*)(*(int*)a));
     }
@@ -1178,7 +1178,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe bool eks(std.oj* a, std.oj* _Right)
+    internal static unsafe bool op_Equality(std.oj* a, std.oj* _Right)
     {
         return *(int*)a == *(int*)_Right;
     }
@@ -1219,7 +1219,7 @@ internal partial class Module1
         *(int*)a = 0;
     }
 
-    internal static unsafe void elb(std.qi* a, std.qh* _Pnode)
+    internal static unsafe void deallocate(std.qi* a, std.qh* _Pnode)
     {
         delete((void*)_Pnode);
     }
@@ -1245,22 +1245,22 @@ internal partial class Module1
 
     internal static unsafe void destroy(std.pq* a)
     {
-        erb((std.ro*)a);
+        destroy((std.ro*)a);
     }
 
-    internal static unsafe std.pr* ele(std.pr* a, std.pq* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.pr* construct(std.pr* a, std.pq* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)a = (int)_Parg;
         return a;
     }
 
-    internal static unsafe std.ot* elf(std.ot* a, std.nh* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.ot* construct(std.ot* a, std.nh* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)a = (int)_Parg;
         return a;
     }
 
-    internal static unsafe std.pt* elg(std.pt* a, std.po* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.pt* construct(std.pt* a, std.po* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)a = (int)_Parg;
         return a;

@@ -69,21 +69,21 @@ public unsafe class TreeHashTests
     [Fact]
     public void EachTreeErasesItsNodesAndTheirValues()
     {
-        Case(t => Module1.dge((std.ep*)t, null, null), () => (nint)Module1.dif(1, null), -1,
-            r => Module1.dfe(null, (std.fr*)r), t => Module1.ddu((std.ep*)t));
-        Case(t => Module1.dfj((std.em*)t, null, null), () => (nint)Module1.dig(1, null), 16,
-            r => Module1.dhb(null, (std.fx*)r), t => Module1.ddv((std.eq*)t));
-        Case(t => Module1.dfl((std.en*)t, null, null), () => (nint)Module1.dih(1, null), 16,
-            r => Module1.dhe(null, (std.gb*)r), t => Module1.ddw((std.er*)t));
-        Case(t => Module1.ena((std.qx*)t, null, null), () => (nint)Module1.eoq(1, null), 32,
-            r => Module1.enr(null, (std.rh*)r), t => Module1.emv((std.ra*)t));
-        Case(t => Module1.enc((std.qy*)t, null, null), () => (nint)Module1.eor(1, null), 32,
-            r => Module1.enu(null, (std.rl*)r), t => Module1.emw((std.rb*)t));
+        Case(t => Module1.construct((std.ep*)t, null, null), () => (nint)Module1._Allocate(1, (std.fr*)null), -1,
+            r => Module1._Erase(null, (std.fr*)r), t => Module1.destroy((std.ep*)t));
+        Case(t => Module1.construct((std.em*)t, null, null), () => (nint)Module1._Allocate(1, (std.fx*)null), 16,
+            r => Module1._Erase(null, (std.fx*)r), t => Module1.destroy((std.eq*)t));
+        Case(t => Module1.construct((std.en*)t, null, null), () => (nint)Module1._Allocate(1, (std.gb*)null), 16,
+            r => Module1._Erase(null, (std.gb*)r), t => Module1.destroy((std.er*)t));
+        Case(t => Module1.construct((std.qx*)t, null, null), () => (nint)Module1._Allocate(1, (std.rh*)null), 32,
+            r => Module1._Erase(null, (std.rh*)r), t => Module1.destroy((std.ra*)t));
+        Case(t => Module1.construct((std.qy*)t, null, null), () => (nint)Module1._Allocate(1, (std.rl*)null), 32,
+            r => Module1._Erase(null, (std.rl*)r), t => Module1.destroy((std.rb*)t));
         int before = Module1._Blocks_in_use;
         nint p = (nint)Heap.Alloc<byte>(8);
-        Module1.ejk((std.pd*)p);
+        Module1.construct((std.pd*)p);
         Head(p);
-        Module1.ejr((std.pv*)p);
+        Module1.destroy((std.pv*)p);
         Del(p);
         Assert.Equal(before, Module1._Blocks_in_use);
     }
@@ -94,8 +94,8 @@ public unsafe class TreeHashTests
         int before = Module1._Blocks_in_use;
         Func<uint, nint>[] alloc =
         {
-            n => (nint)Module1.dif(n, null), n => (nint)Module1.dig(n, null), n => (nint)Module1.dih(n, null),
-            n => (nint)Module1.emh(n, null), n => (nint)Module1.eoq(n, null), n => (nint)Module1.eor(n, null),
+            n => (nint)Module1._Allocate(n, (std.fr*)null), n => (nint)Module1._Allocate(n, (std.fx*)null), n => (nint)Module1._Allocate(n, (std.gb*)null),
+            n => (nint)Module1._Allocate(n, (std.qh*)null), n => (nint)Module1._Allocate(n, (std.rh*)null), n => (nint)Module1._Allocate(n, (std.rl*)null),
         };
         uint[] limit = { 214748364, 107374182, 97612893, 34636833, 38347922, 35791394 };
         for (int i = 0; i < alloc.Length; i++)
@@ -111,13 +111,13 @@ public unsafe class TreeHashTests
     public void FreeingANodeReleasesItsValue()
     {
         int before = Module1._Blocks_in_use;
-        nint a = (nint)Module1.dih(1, null), b = (nint)Module1.eor(1, null), c = (nint)Heap.Alloc<byte>(40);
+        nint a = (nint)Module1._Allocate(1, (std.gb*)null), b = (nint)Module1._Allocate(1, (std.rl*)null), c = (nint)Heap.Alloc<byte>(40);
         Put(a + 16, Long);
         Put(b + 32, Long);
         Put(c + 16, Long);
-        Module1.djf(null, (std.gb*)a);
-        Module1.eqk(null, (std.rl*)b);
-        Module1.edh(null, (std.mx*)c);
+        Module1._Freenode(null, (std.gb*)a);
+        Module1._Freenode(null, (std.rl*)b);
+        Module1._Freenode(null, (std.mx*)c);
         Assert.Equal(before, Module1._Blocks_in_use);
     }
 
@@ -129,12 +129,12 @@ public unsafe class TreeHashTests
         nint Set(params string[] s)
         {
             nint t = (nint)Heap.Alloc<byte>(8);
-            Module1.dfj((std.em*)t, null, null);
-            Fill(t, s, () => (nint)Module1.dig(1, null), 16);
+            Module1.construct((std.em*)t, null, null);
+            Fill(t, s, () => (nint)Module1._Allocate(1, (std.fx*)null), 16);
             made.Add(t);
             return t;
         }
-        bool Diu(nint a, nint b) => Module1.diu(new std.bo { _Ptr = W(W(a, 0), 0) }, new std.bo { _Ptr = W(a, 0) },
+        bool Diu(nint a, nint b) => Module1.includes(new std.bo { _Ptr = W(W(a, 0), 0) }, new std.bo { _Ptr = W(a, 0) },
             new std.bo { _Ptr = W(W(b, 0), 0) }, new std.bo { _Ptr = W(b, 0) }, default);
         nint all = Set("a", "b", "c", "d", "e", "f", "g");
         Assert.True(Diu(all, Set("b", "d", "g")));
@@ -144,8 +144,8 @@ public unsafe class TreeHashTests
         Assert.False(Diu(Set(), Set("a")));
         foreach (nint t in made)
         {
-            Module1.dhb(null, (std.fx*)W(W(t, 0), 4));
-            Module1.ddv((std.eq*)t);
+            Module1._Erase(null, (std.fx*)W(W(t, 0), 4));
+            Module1.destroy((std.eq*)t);
             Del(t);
         }
         Assert.Equal(before, Module1._Blocks_in_use);
@@ -163,8 +163,8 @@ public unsafe class TreeHashTests
         }
         S(d, 4, Values.Length);
         *(float*)(d + 28) = load;
-        Module1.dfy((std.dw*)d, 8);
-        Module1.dfz((std.dw*)d);
+        Module1._Init((std.dw*)d, 8);
+        Module1._Reinsert((std.dw*)d);
         return d;
     }
 
@@ -209,10 +209,10 @@ public unsafe class TreeHashTests
         int before = Module1._Blocks_in_use;
         nint d = Table(1.5f);
         Check(d, Values, 8);
-        Module1.dil((std.dw*)d);
+        Module1._Check_size((std.dw*)d);
         Check(d, Values, 8);
         *(float*)(d + 28) = 1f;
-        Module1.dil((std.dw*)d);
+        Module1._Check_size((std.dw*)d);
         Check(d, Values, 64);
         Free(d);
         Assert.Equal(before, Module1._Blocks_in_use);
@@ -226,7 +226,7 @@ public unsafe class TreeHashTests
         int node = W(W(W(d, 8), 8), 0);
         uint gone = (uint)W(node, 8);
         int blocks = Module1._Blocks_in_use;
-        Module1.dij((std.dw*)d, new std.cf { _Ptr = node });
+        Module1.erase((std.dw*)d, new std.cf { _Ptr = node });
         Assert.Equal(blocks - 1, Module1._Blocks_in_use);
         var rest = Values.ToList();
         rest.Remove(gone);
