@@ -73,8 +73,8 @@ unsafe
     }
     Sass.Complex_Selector* descendant = Complex("a", 0, "b");
     Sass.Complex_Selector* child = Complex("a", 1, "b");
-    Console.WriteLine($"selectors: \"a b\" equals \"a > b\": {Module1.dat(descendant, child)}");
-    Console.WriteLine($"  \"a b\" orders before \"a > b\": {Module1.das(descendant, child)}");
-    Console.WriteLine($"  \"a b\" covers \"a > b\": {Module1.ehb(descendant, child, 0)}");
-    Console.WriteLine($"  \"a > b\" covers \"a b\": {Module1.ehb(child, descendant, 0)}");
+    Console.WriteLine($"selectors: \"a b\" equals \"a > b\": {Module1.op_Equality(descendant, child)}");
+    Console.WriteLine($"  \"a b\" orders before \"a > b\": {Module1.op_LessThan(descendant, child)}");
+    Console.WriteLine($"  \"a b\" covers \"a > b\": {Module1.covers(descendant, child, 0)}");
+    Console.WriteLine($"  \"a > b\" covers \"a b\": {Module1.covers(child, descendant, 0)}");
 }

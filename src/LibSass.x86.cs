@@ -46,19 +46,19 @@ internal partial class Module1
 		gtt((std.dl *)b);
 	}
 
-	internal unsafe static void czg(Sass.ParserState *self)
+	internal unsafe static void destroy(Sass.ParserState *self)
 	{
 		_Tidy((std.cn *)((nint)self + 12), true, 0u);
 	}
 
-	internal static uint afa;
+	internal static uint _Plain_specificity;
 
-	internal unsafe static uint czv(Sass.Selector *self)
+	internal unsafe static uint specificity(Sass.Selector *self)
 	{
-		return afa;
+		return _Plain_specificity;
 	}
 
-	internal unsafe static void dab(Sass.Compound_Selector *self, Sass.Simple_Selector *s)
+	internal unsafe static void _Propagate_flags(Sass.Compound_Selector *self, Sass.Simple_Selector *s)
 	{
 		// Flags at +64 and +65 of the added selector are only copied onto self, never cleared, so
 		// once set they stay set.
@@ -73,13 +73,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool daf(Sass.Compound_Selector *self)
+	internal unsafe static bool empty(Sass.Compound_Selector *self)
 	{
 		return *(int *)((nint)self + 84) == *(int *)((nint)self + 88);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dar(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
+	internal unsafe static bool op_LessThan(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
 	{
 		int first = *(int *)((nint)self + 84);
 		int first2 = *(int *)((nint)rhs + 84);
@@ -103,7 +103,7 @@ internal partial class Module1
 
 	internal unsafe static Sass.Complex_Selector *_Skip_empty_descendant(Sass.Complex_Selector *self)
 	{
-		if (*(int *)((nint)self + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
+		if (*(int *)((nint)self + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
 		{
 			return (Sass.Complex_Selector *)*(int *)((nint)self + 88);
 		}
@@ -111,9 +111,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool das(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
+	internal unsafe static bool op_LessThan(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
 	{
-		// As in dat, a leading descendant link with an empty head is skipped on each side.
+		// As in op_Equality, a leading descendant link with an empty head is skipped on each side.
 		Sass.Complex_Selector *ptr = _Skip_empty_descendant(self);
 		Sass.Complex_Selector *ptr2 = _Skip_empty_descendant(rhs);
 		while (ptr != null && ptr2 != null)
@@ -126,11 +126,11 @@ internal partial class Module1
 			}
 			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr + 84);
 			Sass.Compound_Selector *head2 = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
-			if (dar(head, head2))
+			if (op_LessThan(head, head2))
 			{
 				return true;
 			}
-			if (dar(head2, head))
+			if (op_LessThan(head2, head))
 			{
 				return false;
 			}
@@ -141,21 +141,21 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dat(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
+	internal unsafe static bool op_Equality(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
 	{
 		Sass.Complex_Selector *ptr = self;
 		Sass.Complex_Selector *ptr2 = rhs;
-		// A leading link with combinator 0 whose head satisfies daf is skipped on each side
+		// A leading link with combinator 0 whose head satisfies empty is skipped on each side
 		// independently, so such a prefix does not affect equality.
-		if (*(int *)((nint)self + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
+		if (*(int *)((nint)self + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
 		{
 			ptr = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
 		}
-		if (*(int *)((nint)rhs + 80) == 0 && daf((Sass.Compound_Selector *)*(int *)((nint)rhs + 84)))
+		if (*(int *)((nint)rhs + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)rhs + 84)))
 		{
 			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)rhs + 88);
 		}
-		// Links must match pairwise on combinator and on head via dbc. The selectors are equal
+		// Links must match pairwise on combinator and on head via op_Equality. The selectors are equal
 		// only when both chains end at the same length.
 		while (ptr != null)
 		{
@@ -168,7 +168,7 @@ internal partial class Module1
 				return false;
 			}
 			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
-			if (!dbc((Sass.Compound_Selector *)*(int *)((nint)ptr + 84), head))
+			if (!op_Equality((Sass.Compound_Selector *)*(int *)((nint)ptr + 84), head))
 			{
 				return false;
 			}
@@ -179,7 +179,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dbc(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
+	internal unsafe static bool op_Equality(Sass.Compound_Selector *self, Sass.Compound_Selector *rhs)
 	{
 		int first = *(int *)((nint)self + 84);
 		int first2 = *(int *)((nint)rhs + 84);
@@ -199,12 +199,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool dbd(Sass.Complex_Selector_Pointer_Compare *self, Sass.Complex_Selector *pLeft, Sass.Complex_Selector *pRight)
+	internal static unsafe bool op_FunctionCall(Sass.Complex_Selector_Pointer_Compare *self, Sass.Complex_Selector *pLeft, Sass.Complex_Selector *pRight)
 	{
-		return das(pLeft, pRight);
+		return op_LessThan(pLeft, pRight);
 	}
 
-	internal unsafe static uint dbf(Sass.Complex_Selector *self)
+	internal unsafe static uint length(Sass.Complex_Selector *self)
 	{
 		// Counts links recursively: a single link gives 1, and recursion depth equals chain
 		// length.
@@ -213,10 +213,10 @@ internal partial class Module1
 		{
 			return 1u;
 		}
-		return dbf(tail) + 1u;
+		return length(tail) + 1u;
 	}
 
-	internal unsafe static Sass.Compound_Selector *dbg(Sass.Complex_Selector *self)
+	internal unsafe static Sass.Compound_Selector *last_head(Sass.Complex_Selector *self)
 	{
 		// Follows tails to the last link and returns that link's head.
 		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
@@ -232,7 +232,7 @@ internal partial class Module1
 		return (Sass.Compound_Selector *)*(int *)((nint)self + 84);
 	}
 
-	internal unsafe static Sass.Complex_Selector *dbh(Sass.Complex_Selector *self)
+	internal unsafe static Sass.Complex_Selector *last(Sass.Complex_Selector *self)
 	{
 		Sass.Complex_Selector *tail = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
 		if (tail != null)
@@ -247,7 +247,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dbj(Sass.Complex_Selector *self, Sass.Complex_Selector *innermost, Sass.Complex_Selector.Combinator combinator)
+	internal unsafe static void set_innermost(Sass.Complex_Selector *self, Sass.Complex_Selector *innermost, Sass.Complex_Selector.Combinator combinator)
 	{
 		// Walks to the last link and appends innermost there. The combinator is stored on that old
 		// last link, not on innermost, and innermost keeps its own tail.
@@ -265,7 +265,7 @@ internal partial class Module1
 		*(int *)((nint)self + 80) = (int)combinator;
 	}
 
-	internal unsafe static void dbn(Sass.Selector_List *self, Sass.Complex_Selector *c)
+	internal unsafe static void _Propagate_flags(Sass.Selector_List *self, Sass.Complex_Selector *c)
 	{
 		// Same one-way flag propagation for a complex selector added to a list.
 		if (*(byte *)((nint)c + 64) != 0)
@@ -279,7 +279,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dbo(Sass.Selector_List *self, Sass.Selector_List *sub)
+	internal unsafe static bool covers(Sass.Selector_List *self, Sass.Selector_List *sub)
 	{
 		uint num = 0u;
 		Sass.Selector_List *elements = (Sass.Selector_List *)((nint)sub + 84);
@@ -290,7 +290,7 @@ internal partial class Module1
 			do
 			{
 				Sass.Complex_Selector **ptr2 = (Sass.Complex_Selector **)((int)(num * 4u) + *(int *)elements);
-				if (!dbo(self, (Sass.Complex_Selector *)*(int *)ptr2))
+				if (!covers(self, (Sass.Complex_Selector *)*(int *)ptr2))
 				{
 					return false;
 				}
@@ -302,12 +302,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dbo(Sass.Selector_List *self, Sass.Complex_Selector *sub)
+	internal unsafe static bool covers(Sass.Selector_List *self, Sass.Complex_Selector *sub)
 	{
 		int last = *(int *)((nint)self + 88);
 		for (int ptr = *(int *)((nint)self + 84); ptr != last; ptr += 4)
 		{
-			if (ehb((Sass.Complex_Selector *)*(int *)ptr, sub, 0))
+			if (covers((Sass.Complex_Selector *)*(int *)ptr, sub, 0))
 			{
 				return true;
 			}
@@ -676,7 +676,7 @@ internal partial class Module1
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
 
-	internal unsafe static void ddg(Sass.df *self, Sass.Simple_Selector *element)
+	internal unsafe static void _Propagate_flags(Sass.df *self, Sass.Simple_Selector *element)
 	{
 	}
 

@@ -6,15 +6,15 @@ internal partial class Module1
         return self;
     }
     /// <summary>
-    /// With order-dependent simple selectors, two selectors count as equal only when das holds in
-    /// neither direction. Otherwise dat decides.
+    /// With order-dependent simple selectors, two selectors count as equal only when op_LessThan holds in
+    /// neither direction. Otherwise op_Equality decides.
     /// </summary>
-    internal unsafe static bool elr(Sass.Complex_Selector * one, Sass.Complex_Selector * two, bool simpleSelectorOrderDependent)
+    internal unsafe static bool selectors_equal(Sass.Complex_Selector * one, Sass.Complex_Selector * two, bool simpleSelectorOrderDependent)
     {
         if (simpleSelectorOrderDependent)
         {
             byte result;
-            if (!das(one, two) && !das(two, one))
+            if (!op_LessThan(one, two) && !op_LessThan(two, one))
             {
                 result = 1;
             }
@@ -24,7 +24,7 @@ internal partial class Module1
             }
             return result != 0;
         }
-        return dat(one, two);
+        return op_Equality(one, two);
     }
     internal unsafe static void swap(uint* _Left, uint* _Right)
     {
@@ -127,9 +127,9 @@ internal partial class Module1
         *(int*)self = (int)_Buyheadnode((std.rm*)self);
         return self;
     }
-    internal unsafe static bool enf(std.rj* self, Sass.Complex_Selector * _Left, Sass.Complex_Selector * _Right)
+    internal unsafe static bool op_FunctionCall(std.rj* self, Sass.Complex_Selector * _Left, Sass.Complex_Selector * _Right)
     {
-        return das(_Left, _Right);
+        return op_LessThan(_Left, _Right);
     }
     /// <summary>
     /// Destroys the dh member at offset 8 of each 20-byte element in [_First, _Last). An empty
@@ -166,11 +166,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void destroy(std.rq* self, uint flags)
     {
-        czg((Sass.ParserState*)((nint)self + 4));
+        destroy((Sass.ParserState*)((nint)self + 4));
     }
     internal unsafe static void destroy(std.ro* self)
     {
-        czg((Sass.ParserState*)((nint)self + 4));
+        destroy((Sass.ParserState*)((nint)self + 4));
     }
     /// <summary>
     /// Frees a tree node by node. The right subtree is freed recursively, then the loop moves to

@@ -831,21 +831,21 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when a covers b: every element that b matches, a matches too. As in das, a leading
+    /// True when a covers b: every element that b matches, a matches too. As in op_LessThan, a leading
     /// descendant link with an empty head is skipped on each side. Both chains are walked back from
     /// their subjects; after a descendant link a's head may match any earlier link of b that is an
     /// ancestor (joined to the next by a descendant or child link, 0 or 1), the nearest that it
     /// covers, after another combinator only the link right before, joined by the same combinator.
     /// </summary>
-    internal static unsafe bool ehb(Sass.Complex_Selector* a, Sass.Complex_Selector* b, int context)
+    internal static unsafe bool covers(Sass.Complex_Selector* a, Sass.Complex_Selector* b, int context)
     {
         if (*(int*)((byte*)a + 88) != 0)
             a = _Skip_empty_descendant(a);
         if (*(int*)((byte*)b + 88) != 0)
             b = _Skip_empty_descendant(b);
-        int[] _Left = new int[dbf(a)];
-        int[] _Right = new int[dbf(b)];
-        if (_Left.Length > _Right.Length || !_Compound_covers(dbg(a), dbg(b)))
+        int[] _Left = new int[length(a)];
+        int[] _Right = new int[length(b)];
+        if (_Left.Length > _Right.Length || !_Compound_covers(last_head(a), last_head(b)))
             return false;
         for (int i = 0; i < _Left.Length; i++, a = (Sass.Complex_Selector*)(*(int*)((byte*)a + 88)))
             _Left[i] = (int)a;
@@ -871,25 +871,25 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Picks the selector to keep when two lists are merged. Selectors that elr reports as equal
-    /// yield pOne. Otherwise, only when the word at offset 80 is zero on both is ehb tried in each
+    /// Picks the selector to keep when two lists are merged. Selectors that selectors_equal reports as equal
+    /// yield pOne. Otherwise, only when the word at offset 80 is zero on both is covers tried in each
     /// direction: the first direction to succeed yields pTwo, the second yields pOne. Any other
     /// case returns false and leaves *pOut untouched.
     /// </summary>
-    internal static unsafe bool ehj(Sass.LcsCollectionComparator* a, Sass.Complex_Selector* pOne, Sass.Complex_Selector* pTwo, Sass.Complex_Selector** pOut)
+    internal static unsafe bool op_FunctionCall(Sass.LcsCollectionComparator* a, Sass.Complex_Selector* pOne, Sass.Complex_Selector* pTwo, Sass.Complex_Selector** pOut)
     {
-        if (elr(pOne, pTwo, true )) 
+        if (selectors_equal(pOne, pTwo, true )) 
         {
             *(int*)pOut = (int)pOne;
             return true;
         }
         else if (*(int*)((byte*)pOne + 80) == 0
             && *(int*)((byte*)pTwo + 80) == 0) {
-            if (ehb(pOne, pTwo, *(int*)a)) {
+            if (covers(pOne, pTwo, *(int*)a)) {
                 *(int*)pOut = (int)pTwo;
                 return true;
             }
-            else if (ehb(pTwo, pOne, *(int*)a)) {
+            else if (covers(pTwo, pOne, *(int*)a)) {
                 *(int*)pOut = (int)pOne;
                 return true;
             }
@@ -1143,9 +1143,9 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe bool ekn(std.qf* a, Sass.Compound_Selector* _Left, Sass.Compound_Selector* _Right)
+    internal static unsafe bool op_FunctionCall(std.qf* a, Sass.Compound_Selector* _Left, Sass.Compound_Selector* _Right)
     {
-        return dar(_Left, _Right);
+        return op_LessThan(_Left, _Right);
     }
 
     internal static unsafe std.qj* eko(std.qj* a, std.qj* b)

@@ -57,21 +57,21 @@ public unsafe class SelectorTests
     static void Same(string x, string y, bool eq)
     {
         Sass.Complex_Selector* l = Sel(x), r = Sel(y);
-        Assert.True(eq == Module1.dat(l, r), $"dat({x}, {y})");
-        Assert.True(eq == Module1.dat(r, l), $"dat({y}, {x})");
-        Assert.True(eq == Module1.elr(l, r, false), $"elr({x}, {y}, false)");
-        Assert.True(eq == Module1.elr(l, r, true), $"elr({x}, {y}, true)");
+        Assert.True(eq == Module1.op_Equality(l, r), $"op_Equality({x}, {y})");
+        Assert.True(eq == Module1.op_Equality(r, l), $"op_Equality({y}, {x})");
+        Assert.True(eq == Module1.selectors_equal(l, r, false), $"selectors_equal({x}, {y}, false)");
+        Assert.True(eq == Module1.selectors_equal(l, r, true), $"selectors_equal({x}, {y}, true)");
     }
 
     static bool Less(string x, string y)
     {
         Sass.Complex_Selector* l = Sel(x), r = Sel(y);
-        bool v = Module1.dbd(null, l, r);
-        Assert.Equal(v, Module1.enf(null, l, r));
+        bool v = Module1.op_FunctionCall((Sass.Complex_Selector_Pointer_Compare*)null, l, r);
+        Assert.Equal(v, Module1.op_FunctionCall((std.rj*)null, l, r));
         return v;
     }
 
-    static bool Covers(string[] a, params string[] b) => Module1.dbo(List(a), List(b));
+    static bool Covers(string[] a, params string[] b) => Module1.covers(List(a), List(b));
 
     [Fact]
     public void EqualityInBothModes()
@@ -109,13 +109,13 @@ public unsafe class SelectorTests
     [Fact]
     public void CompoundOrder()
     {
-        Assert.True(Module1.ekn(null, Comp("a"), Comp("a.x")));
-        Assert.False(Module1.ekn(null, Comp("a.x"), Comp("a")));
-        Assert.True(Module1.ekn(null, Comp("a.y"), Comp("b")));
-        Assert.False(Module1.ekn(null, Comp("b"), Comp("a.y")));
-        Assert.True(Module1.ekn(null, Comp("a.x"), Comp("a.y")));
-        Assert.False(Module1.ekn(null, Comp("a.x"), Comp("a.x")));
-        Assert.True(Module1.ekn(null, Comp("_"), Comp("a")));
+        Assert.True(Module1.op_FunctionCall(null, Comp("a"), Comp("a.x")));
+        Assert.False(Module1.op_FunctionCall(null, Comp("a.x"), Comp("a")));
+        Assert.True(Module1.op_FunctionCall(null, Comp("a.y"), Comp("b")));
+        Assert.False(Module1.op_FunctionCall(null, Comp("b"), Comp("a.y")));
+        Assert.True(Module1.op_FunctionCall(null, Comp("a.x"), Comp("a.y")));
+        Assert.False(Module1.op_FunctionCall(null, Comp("a.x"), Comp("a.x")));
+        Assert.True(Module1.op_FunctionCall(null, Comp("_"), Comp("a")));
     }
 
     [Fact]
@@ -148,7 +148,7 @@ public unsafe class SelectorTests
         Assert.False(Covers(new string[0], "a"));
         Sass.Selector_List* l = List("a b", ".x"), s = List("a c b", "a.x", "a > b");
         int blocks = Module1._Blocks_in_use;
-        Assert.True(Module1.dbo(l, s));
+        Assert.True(Module1.covers(l, s));
         Assert.Equal(blocks, Module1._Blocks_in_use);
     }
 
@@ -159,25 +159,25 @@ public unsafe class SelectorTests
         var pOut = Heap.Alloc<Sass.Complex_Selector>(4);
         var o = (Sass.Complex_Selector**)pOut;
         Sass.Complex_Selector* ab = Sel("a b"), acb = Sel("a c b");
-        Assert.True(Module1.ehj(cmp, ab, acb, o));
+        Assert.True(Module1.op_FunctionCall(cmp, ab, acb, o));
         Assert.Equal((int)acb, Heap.Word(pOut, 0));
-        Assert.True(Module1.ehj(cmp, acb, ab, o));
+        Assert.True(Module1.op_FunctionCall(cmp, acb, ab, o));
         Assert.Equal((int)acb, Heap.Word(pOut, 0));
-        Assert.True(Module1.ehj(cmp, ab, Sel("a b"), o));
+        Assert.True(Module1.op_FunctionCall(cmp, ab, Sel("a b"), o));
         Assert.Equal((int)ab, Heap.Word(pOut, 0));
         var eab = Sel("_ a b");
-        Assert.True(Module1.ehj(cmp, eab, ab, o));
+        Assert.True(Module1.op_FunctionCall(cmp, eab, ab, o));
         Assert.Equal((int)eab, Heap.Word(pOut, 0));
         *(int*)pOut = 77;
-        Assert.False(Module1.ehj(cmp, ab, Sel("c d"), o));
-        Assert.False(Module1.ehj(cmp, ab, Sel("a > b"), o));
+        Assert.False(Module1.op_FunctionCall(cmp, ab, Sel("c d"), o));
+        Assert.False(Module1.op_FunctionCall(cmp, ab, Sel("a > b"), o));
         Assert.Equal(77, Heap.Word(pOut, 0));
     }
 
     static void Add(bool list, byte* owner, byte* s)
     {
-        if (list) Module1.dbn((Sass.Selector_List*)(owner + 80), (Sass.Complex_Selector*)s);
-        else Module1.dab((Sass.Compound_Selector*)(owner + 80), (Sass.Simple_Selector*)s);
+        if (list) Module1._Propagate_flags((Sass.Selector_List*)(owner + 80), (Sass.Complex_Selector*)s);
+        else Module1._Propagate_flags((Sass.Compound_Selector*)(owner + 80), (Sass.Simple_Selector*)s);
     }
 
     [Fact]
@@ -202,7 +202,7 @@ public unsafe class SelectorTests
     [Fact]
     public void PlainSelectorSpecificity()
     {
-        Assert.Equal(0u, Module1.czv((Sass.Selector*)Heap.Alloc<byte>(96)));
+        Assert.Equal(0u, Module1.specificity((Sass.Selector*)Heap.Alloc<byte>(96)));
     }
 
     [Fact]
@@ -210,11 +210,11 @@ public unsafe class SelectorTests
     {
         Sass.Complex_Selector* s = Sel("a b"), c = Sel("c.x");
         var b = (Sass.Complex_Selector*)Heap.Word(s, 88);
-        Module1.dbj(s, c, (Sass.Complex_Selector.Combinator)1);
-        Assert.Equal(3u, Module1.dbf(s));
-        Assert.Equal((nint)c, (nint)Module1.dbh(s));
-        Assert.Equal(Heap.Word(c, 84), (int)Module1.dbg(s));
+        Module1.set_innermost(s, c, (Sass.Complex_Selector.Combinator)1);
+        Assert.Equal(3u, Module1.length(s));
+        Assert.Equal((nint)c, (nint)Module1.last(s));
+        Assert.Equal(Heap.Word(c, 84), (int)Module1.last_head(s));
         Assert.Equal((1, 0), (Heap.Word(b, 80), Heap.Word(s, 80)));
-        Assert.True(Module1.dat(s, Sel("a b > c.x")));
+        Assert.True(Module1.op_Equality(s, Sel("a b > c.x")));
     }
 }
