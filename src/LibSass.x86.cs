@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static void cyp(LibSassNet.CallbackManager *self)
+	internal unsafe static void construct(LibSassNet.CallbackManager *self)
 	{
 		*(int *)self = 0;
 	}
@@ -13,7 +13,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void cyr(std._Iterator_base12 *self, std._Container_base12 *_Parent)
+	internal unsafe static void _Adopt(std._Iterator_base12 *self, std._Container_base12 *_Parent)
 	{
 		// A null parent leaves self unchanged.
 		if (_Parent != null)
@@ -22,9 +22,9 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void cyt(std.runtime_error *self)
+	internal unsafe static void destroy(std.runtime_error *self)
 	{
-		guu((std.exception *)self);
+		_Tidy((std.exception *)self);
 	}
 
 	internal static double ym;
@@ -35,15 +35,15 @@ internal partial class Module1
 		ym = Math.Acos(-1.0);
 	}
 
-	internal unsafe static void dco(std.cu *self)
+	internal unsafe static void destroy(std.cu *self)
 	{
 	}
 
-	internal unsafe static void cze(std.cu *self)
+	internal unsafe static void __vbaseDtor(std.cu *self)
 	{
 		std.cu *b = (std.cu *)((nint)self + 104);
-		dco(b);
-		gtt((std.dl *)b);
+		destroy(b);
+		_Ios_base_dtor((std.dl *)b);
 	}
 
 	internal unsafe static void destroy(Sass.ParserState *self)
@@ -762,57 +762,57 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static void deh(std.dn *self)
+	internal unsafe static void _Tidy(std.dn *self)
 	{
 		// Buffers are released only when bit 0 of the word at +60 is set. The pointers and +56 are
 		// then reset and the bit cleared, so a second call releases nothing.
 		if ((*(int *)((nint)self + 60) & 1) != 0)
 		{
-			if (gub((std.dk *)self) != null)
+			if (pptr((std.dk *)self) != null)
 			{
-				gue((std.dk *)self);
+				epptr((std.dk *)self);
 			}
 			else
 			{
-				guc((std.dk *)self);
+				egptr((std.dk *)self);
 			}
-			gty((std.dk *)self);
-			delete((void *)gty((std.dk *)self));
+			eback((std.dk *)self);
+			delete((void *)eback((std.dk *)self));
 		}
-		gud((std.dk *)self, 0, 0, 0);
-		guf((std.dk *)self, 0, 0);
+		setg((std.dk *)self, 0, 0, 0);
+		setp((std.dk *)self, 0, 0);
 		*(int *)((nint)self + 56) = 0;
 		*(int *)((nint)self + 60) = *(int *)((nint)self + 60) & -2;
 	}
 
-	internal unsafe static sbyte *gty(std.dk *self)
+	internal unsafe static sbyte *eback(std.dk *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 4);
 	}
 
-	internal unsafe static sbyte *guc(std.dk *self)
+	internal unsafe static sbyte *egptr(std.dk *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 12);
 	}
 
-	internal unsafe static sbyte *gub(std.dk *self)
+	internal unsafe static sbyte *pptr(std.dk *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 20);
 	}
 
-	internal unsafe static sbyte *gue(std.dk *self)
+	internal unsafe static sbyte *epptr(std.dk *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 24);
 	}
 
-	internal unsafe static void gud(std.dk *self, int _First, int _Next, int _End)
+	internal unsafe static void setg(std.dk *self, int _First, int _Next, int _End)
 	{
 		*(int *)((nint)self + 4) = _First;
 		*(int *)((nint)self + 8) = _Next;
 		*(int *)((nint)self + 12) = _End;
 	}
 
-	internal unsafe static void guf(std.dk *self, int _First, int _End)
+	internal unsafe static void setp(std.dk *self, int _First, int _End)
 	{
 		*(int *)((nint)self + 16) = _First;
 		*(int *)((nint)self + 20) = _First;
@@ -1049,7 +1049,7 @@ internal partial class Module1
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static int dft(std.dn *self, int _Mode)
+	internal unsafe static int _Getstate(std.dn *self, int _Mode)
 	{
 		// Bit mapping: bit 1 clear gives 4, bit 2 clear adds 2, bit 8 passes through as 8, and bit
 		// 4 becomes 16. For example, mode 0 gives 6, mode 3 gives 0, and mode 12 gives 30.
@@ -1231,14 +1231,14 @@ internal partial class Module1
 		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
 	}
 
-	internal unsafe static void dhr(void *np, Sass.gw *mem_mgr)
+	internal unsafe static void delete(void *np, Sass.gw *mem_mgr)
 	{
-		// dii runs before delete, so it sees the node while its memory is still valid.
-		dii(mem_mgr, (Sass.AST_Node *)np);
+		// remove runs before delete, so it sees the node while its memory is still valid.
+		remove(mem_mgr, (Sass.AST_Node *)np);
 		delete(np);
 	}
 
-	internal unsafe static void dii(Sass.gw *self, Sass.AST_Node *np)
+	internal unsafe static void remove(Sass.gw *self, Sass.AST_Node *np)
 	{
 		Sass.AST_Node **last = (Sass.AST_Node **)*(int *)((nint)self + 4);
 		for (Sass.AST_Node **ptr = (Sass.AST_Node **)*(int *)self; (nint)ptr != (nint)last; ptr = (Sass.AST_Node **)((nint)ptr + 4))
@@ -1252,7 +1252,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dhz(std.ev *self, sbyte **_Ptr)
+	internal unsafe static void destroy(std.ev *self, sbyte **_Ptr)
 	{
 	}
 
@@ -1262,17 +1262,17 @@ internal partial class Module1
 		if (_Count != 0u)
 		{
 			// Keeps _Count * 20 within 32 bits: 214748364 * 20 = 4294967280, and one more would
-			// wrap to a small size. Over the limit, or when allocation returns null, guv is called
+			// wrap to a small size. Over the limit, or when allocation returns null, _Xbad_alloc is called
 			// and null is returned. A zero count returns null without allocating.
 			if (_Count > 214748364u)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 			result = @new(_Count * 20u);
 			if (result == null)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -1288,13 +1288,13 @@ internal partial class Module1
 			// that still fits in 32 bits.
 			if (_Count > 107374182u)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 			result = @new(_Count * 40u);
 			if (result == null)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -1310,13 +1310,13 @@ internal partial class Module1
 			// would overflow.
 			if (_Count > 97612893u)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 			result = @new(_Count * 44u);
 			if (result == null)
 			{
-				guv();
+				_Xbad_alloc();
 				return null;
 			}
 		}

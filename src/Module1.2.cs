@@ -37,7 +37,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Allocates room for _Count nodes of 124 bytes. The bound keeps _Count * 124 within 32 bits,
-    /// since 34636833 * 124 = 4294967292. guv is called on overflow or on a failed allocation.
+    /// since 34636833 * 124 = 4294967292. _Xbad_alloc is called on overflow or on a failed allocation.
     /// </summary>
     internal unsafe static std.qh* _Allocate(uint _Count, std.qh* unused)
     {
@@ -47,13 +47,13 @@ internal partial class Module1
         {
             if (_Count > 34636833)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 124);
             if (memory == null)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -241,13 +241,13 @@ internal partial class Module1
         {
             if (_Count > 38347922)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 112);
             if (memory == null)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -264,13 +264,13 @@ internal partial class Module1
         {
             if (_Count > 35791394)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
             memory = @new(_Count * 120);
             if (memory == null)
             {
-                guv();
+                _Xbad_alloc();
                 return null;
             }
         }

@@ -84,7 +84,7 @@ internal partial class Module1
             _Newcapacity = _Oldsize + _Count;
         void* _Ptr = @new(_Newcapacity * _Size);
         if (_Ptr == null)
-            guv();
+            _Xbad_alloc();
         return (byte*)_Ptr;
     }
 
@@ -711,7 +711,7 @@ internal partial class Module1
         return (Sass.Expression*)n;
     }
 
-    internal static unsafe void ego(std._Iterator_base12* a)
+    internal static unsafe void destroy(std._Iterator_base12* a)
     {
     }
 
@@ -721,15 +721,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the four header fields, then copy-assigns the container at offset 16 through eim.
+    /// Copies the four header fields, then copy-assigns the container at offset 16 through op_Assign.
     /// </summary>
-    internal static unsafe Sass.Node* eha(Sass.Node* a, Sass.Node* A_0)
+    internal static unsafe Sass.Node* op_Assign(Sass.Node* a, Sass.Node* A_0)
     {
         *(byte*)a = *(byte*)A_0;
         *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
         *(int*)((byte*)a + 8) = *(int*)((byte*)A_0 + 8);
         *(int*)((byte*)a + 12) = *(int*)((byte*)A_0 + 12);
-        eim((std.ov*)((byte*)a + 16), (std.ov*)((byte*)A_0 + 16));
+        op_Assign((std.ov*)((byte*)a + 16), (std.ov*)((byte*)A_0 + 16));
         return a;
     }
 
@@ -737,35 +737,35 @@ internal partial class Module1
     /// Copy-assigns a collection handle: the right's block gains an owner before self's old block
     /// loses one, so assigning a handle to itself keeps it alive.
     /// </summary>
-    internal static unsafe std.ov* eim(std.ov* a, std.ov* _Right)
+    internal static unsafe std.ov* op_Assign(std.ov* a, std.ov* _Right)
     {
         int _Block = *(int*)((byte*)_Right + 4);
         if (_Block != 0)
             *(int*)_Block += 1;
-        eil(a);
+        destroy(a);
         *(int*)a = *(int*)_Right;
         *(int*)((byte*)a + 4) = _Block;
         return a;
     }
 
-    internal static unsafe void ehd(std.ox* a)
+    internal static unsafe void destroy(std.ox* a)
     {
     }
 
-    internal static unsafe void ehe(std.oy* a)
+    internal static unsafe void destroy(std.oy* a)
     {
     }
 
     /// <summary>
-    /// Calls egy with the element count of the container at offset 16; an empty container skips the
+    /// Calls _Decref with the element count of the container at offset 16; an empty container skips the
     /// call.
     /// </summary>
-    internal static unsafe void ehg(Sass.Node* a)
+    internal static unsafe void destroy(Sass.Node* a)
     {
         uint _Oldsize = (uint)(*(int*)((byte*)a + 16 + 4));
         if (_Oldsize != 0)
         {
-            egy(_Oldsize);
+            _Decref(_Oldsize);
         }
     }
 
@@ -773,7 +773,7 @@ internal partial class Module1
     /// Releases one owner of a handle block (owner count at 0, storage at 4); the last owner frees
     /// the storage and the block.
     /// </summary>
-    internal static unsafe void egy(uint _Handle)
+    internal static unsafe void _Decref(uint _Handle)
     {
         *(int*)_Handle -= 1;
         if (*(int*)_Handle == 0)
@@ -783,15 +783,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ehh(std.oz* a)
+    internal static unsafe void destroy(std.oz* a)
     {
     }
 
     /// <summary>
-    /// The destination container at offset 16 is zeroed before emb fills it, so emb starts from
+    /// The destination container at offset 16 is zeroed before construct fills it, so construct starts from
     /// empty instead of treating leftover words as owned storage.
     /// </summary>
-    internal static unsafe Sass.Node* ehi(Sass.Node* a, Sass.Node* A_0)
+    internal static unsafe Sass.Node* construct(Sass.Node* a, Sass.Node* A_0)
     {
         *(byte*)a = *(byte*)A_0;
         *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
@@ -801,11 +801,11 @@ internal partial class Module1
         std.ov* _Left = (std.ov*)((byte*)a + 16);
         *(int*)_Left = 0;
         *(int*)((byte*)_Left + 4) = 0;
-        emb((std.px*)_Left, (std.px*)_Right);
+        construct((std.px*)_Left, (std.px*)_Right);
         return a;
     }
 
-    internal static unsafe std.px* emb(std.px* a, std.px* _Right)
+    internal static unsafe std.px* construct(std.px* a, std.px* _Right)
     {
         *(int*)a = *(int*)_Right;
         *(int*)((byte*)a + 4) = *(int*)((byte*)_Right + 4);
@@ -902,7 +902,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ehv(std.pb* a)
+    internal static unsafe void destroy(std.pb* a)
     {
     }
 
@@ -948,16 +948,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void eil(std.ov* a)
+    internal static unsafe void destroy(std.ov* a)
     {
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
         if (_Oldsize != 0)
         {
-            egy(_Oldsize);
+            _Decref(_Oldsize);
         }
     }
 
-    internal static unsafe std.ph* ein(std.ov* a)
+    internal static unsafe std.ph* get(std.ov* a)
     {
         // get beginning
         return (std.ph*)(*(int*)a);
@@ -1051,7 +1051,7 @@ internal partial class Module1
         _Tidy(a);
     }
 
-    internal static unsafe void ejp(std.pu* a)
+    internal static unsafe void destroy(std.pu* a)
     {
     }
 
@@ -1072,18 +1072,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ph* ejt(std.px* a)
+    internal static unsafe std.ph* get(std.px* a)
     {
         // get beginning
         return (std.ph*)(*(int*)a);
     }
 
-    internal static unsafe void eju(std.px* a)
+    internal static unsafe void destroy(std.px* a)
     {
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
         if (_Oldsize != 0)
         {
-            egy(_Oldsize);
+            _Decref(_Oldsize);
         }
     }
 

@@ -101,7 +101,7 @@ internal partial class Module1
     /// <summary>
     /// A failed or oversized allocation.
     /// </summary>
-    internal static void guv()
+    internal static void _Xbad_alloc()
     {
         throw new OutOfMemoryException("bad allocation");
     }
@@ -109,7 +109,7 @@ internal partial class Module1
     /// <summary>
     /// Exception teardown: the message at +4 is freed when the flag at +8 says the exception owns it.
     /// </summary>
-    internal static unsafe void guu(std.exception* self)
+    internal static unsafe void _Tidy(std.exception* self)
     {
         if (*(byte*)((byte*)self + 8) != 0)
             delete((void*)*(int*)((byte*)self + 4));
@@ -118,7 +118,7 @@ internal partial class Module1
     /// <summary>
     /// Stream-base teardown: frees the block kept at +4 and clears the word.
     /// </summary>
-    internal static unsafe void gtt(std.dl* self)
+    internal static unsafe void _Ios_base_dtor(std.dl* self)
     {
         delete((void*)*(int*)((byte*)self + 4));
         *(int*)((byte*)self + 4) = 0;

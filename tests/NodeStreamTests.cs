@@ -35,19 +35,19 @@ public unsafe class NodeStreamTests
         var b = Heap.Alloc<Sass.Node>(24);
         var c = Heap.Alloc<Sass.Node>(24);
         Set(b, 16, 99); Set(b, 20, 0);
-        Module1.ehi(b, a);
-        Module1.eha(c, a);
+        Module1.construct(b, a);
+        Module1.op_Assign(c, a);
         Assert.Equal(3, W((void*)h, 0));
         Assert.Equal(7, *(byte*)c);
         Assert.Equal(new[] { 11, 22, 33, s, h }, new[] { W(b, 4), W(b, 8), W(b, 12), W(b, 16), W(b, 20) });
-        Assert.Equal(s, (int)Module1.ein((std.ov*)((byte*)c + 16)));
-        Assert.Equal(s, (int)Module1.ejt((std.px*)((byte*)b + 16)));
+        Assert.Equal(s, (int)Module1.get((std.ov*)((byte*)c + 16)));
+        Assert.Equal(s, (int)Module1.get((std.px*)((byte*)b + 16)));
         int mid = Live;
-        Module1.ehg(a);
-        Module1.eju((std.px*)((byte*)b + 16));
+        Module1.destroy(a);
+        Module1.destroy((std.px*)((byte*)b + 16));
         Assert.Equal(mid, Live);
         Assert.Equal(1, W((void*)h, 0));
-        Module1.eil((std.ov*)((byte*)c + 16));
+        Module1.destroy((std.ov*)((byte*)c + 16));
         Assert.Equal(mid - 2, Live);
         Module1.delete(a); Module1.delete(b); Module1.delete(c);
         Assert.Equal(before, Live);
@@ -60,18 +60,18 @@ public unsafe class NodeStreamTests
         var a = NewNode(1);
         var b = NewNode(2);
         int h = W(a, 20), mid = Live;
-        Module1.eha(a, a);
+        Module1.op_Assign(a, a);
         Assert.Equal((1, mid), (W((void*)h, 0), Live));
-        Module1.eha(b, a);
+        Module1.op_Assign(b, a);
         Assert.Equal(mid - 2, Live);
         Assert.Equal(h, W(b, 20));
         Assert.Equal(2, W((void*)h, 0));
         var e = Heap.Alloc<Sass.Node>(24);
-        Module1.eha(b, e);
+        Module1.op_Assign(b, e);
         Assert.Equal(0, W(b, 20));
         Assert.Equal(1, W((void*)h, 0));
-        Module1.ehg(b);
-        Module1.ehg(a);
+        Module1.destroy(b);
+        Module1.destroy(a);
         Module1.delete(a); Module1.delete(b); Module1.delete(e);
         Assert.Equal(before, Live);
     }
@@ -91,9 +91,9 @@ public unsafe class NodeStreamTests
         Set(parent, 0, (int)p);
         var it = Heap.Alloc<std._Iterator_base12>(4);
         Set(it, 0, 3);
-        Module1.cyr(it, null);
+        Module1._Adopt(it, null);
         Assert.Equal(3, W(it, 0));
-        Module1.cyr(it, parent);
+        Module1._Adopt(it, parent);
         Assert.Equal((int)p, W(it, 0));
         Set(p, 0, (int)Heap.Alloc<byte>(8));
         Module1.destroy((std.qb*)p);
@@ -122,9 +122,9 @@ public unsafe class NodeStreamTests
         int[] Items() { var r = new int[(W(mm, 4) - W(mm, 0)) / 4]; for (int i = 0; i < r.Length; i++) r[i] = W((void*)W(mm, 0), 4 * i); return r; }
         Assert.Equal(new[] { n[0], n[1], n[2], n[1] }, Items());
         int live = Live;
-        Module1.dhr((void*)n[2], mm);
+        Module1.delete((void*)n[2], mm);
         Assert.Equal(new[] { n[0], n[1], n[1] }, Items());
-        Module1.dhr((void*)n[0], mm);
+        Module1.delete((void*)n[0], mm);
         Assert.Equal(new[] { n[1], n[1] }, Items());
         Assert.Equal(live - 2, Live);
         Module1.delete((void*)n[1]); Module1.delete((void*)W(mm, 0));
@@ -144,8 +144,8 @@ public unsafe class NodeStreamTests
             for (int i = 0; i < 6; i++) Set(sb, 4 + 4 * i, words[i]);
             Set(sb, 56, (int)buf + 10); Set(sb, 60, state);
             int live = Live;
-            Module1.deh(sb);
-            Module1.deh(sb);
+            Module1._Tidy(sb);
+            Module1._Tidy(sb);
             Assert.Equal(live - (state & 1), Live);
             for (int o = 4; o <= 56; o += 4)
                 if (o <= 24 || o == 56) Assert.Equal(0, W(sb, o));
@@ -163,7 +163,7 @@ public unsafe class NodeStreamTests
         int[] modes = { 0, 1, 2, 3, 4, 8, 12, 15 };
         int[] want = { 6, 2, 4, 0, 22, 14, 30, 24 };
         for (int i = 0; i < modes.Length; i++)
-            Assert.Equal(want[i], Module1.dft(sb, modes[i]));
+            Assert.Equal(want[i], Module1._Getstate(sb, modes[i]));
         Module1.delete(sb);
     }
 
@@ -174,7 +174,7 @@ public unsafe class NodeStreamTests
         var st = Heap.Alloc<std.cu>(120);
         Set(st, 4, 77);
         Set(st, 108, (int)Heap.Alloc<byte>(40));
-        Module1.cze(st);
+        Module1.__vbaseDtor(st);
         Assert.Equal((0, 77), (W(st, 108), W(st, 4)));
         Module1.delete(st);
         Assert.Equal(before, Live);
@@ -184,7 +184,7 @@ public unsafe class NodeStreamTests
             var msg = Heap.Text("boom");
             Set(e, 4, (int)msg);
             *((byte*)e + 8) = owned;
-            Module1.cyt(e);
+            Module1.destroy(e);
             if (owned == 0) Module1.delete(msg);
             Module1.delete(e);
             Assert.Equal(before, Live);
@@ -200,7 +200,7 @@ public unsafe class NodeStreamTests
         Assert.Equal(Math.PI, Module1.bfj);
         var cm = Heap.Alloc<LibSassNet.CallbackManager>(4);
         Set(cm, 0, 9);
-        Module1.cyp(cm);
+        Module1.construct(cm);
         Assert.Equal(0, W(cm, 0));
         Module1.delete(cm);
     }
