@@ -16,26 +16,26 @@ unsafe
         Encoding.ASCII.GetBytes(s, new Span<byte>(p, s.Length));
         return (sbyte*)p;
     }
-    string Read(std.cn* s)
+    string Read(std.basic_string* s)
     {
         byte* data = *(uint*)((byte*)s + 20) >= 16 ? (byte*)*(int*)s : (byte*)s;
         return Encoding.ASCII.GetString(data, *(int*)((byte*)s + 16));
     }
 
     // A string array, filled by push_back and compared by op_LessThan and compare.
-    std.dh* names = (std.dh*)Alloc(12);
+    std.vector_string* names = (std.vector_string*)Alloc(12);
     foreach (string name in new[] { "selector", "a string longer than fifteen", "block" })
-        Module1.push_back(names, Module1.construct((std.cn*)Alloc(24), Text(name)));
-    std.cn* first = (std.cn*)*(int*)names;
+        Module1.push_back(names, Module1.construct((std.basic_string*)Alloc(24), Text(name)));
+    std.basic_string* first = (std.basic_string*)*(int*)names;
     Console.WriteLine($"string array: {Module1.size(names)} strings");
     for (uint i = 0; i < Module1.size(names); i++)
-        Console.WriteLine($"  [{i}] \"{Read((std.cn*)((byte*)first + i * 24))}\"");
-    std.cn* second = (std.cn*)((byte*)first + 24);
+        Console.WriteLine($"  [{i}] \"{Read((std.basic_string*)((byte*)first + i * 24))}\"");
+    std.basic_string* second = (std.basic_string*)((byte*)first + 24);
     Console.WriteLine($"  \"{Read(first)}\" before \"{Read(second)}\": {Module1.op_LessThan(first, second)}; compare gives {Math.Sign(Module1.compare(first, second))}");
     Module1._Tidy(names);
 
     // A pointer array grown past its capacity by push_back.
-    std.lj* blocks = (std.lj*)Alloc(12);
+    std.vector_Block_ptr* blocks = (std.vector_Block_ptr*)Alloc(12);
     int* value = (int*)Alloc(4);
     for (int i = 1; i <= 10; i++)
     {
@@ -48,17 +48,17 @@ unsafe
     for (int i = 0; i < count; i++)
         Console.Write($" {*(int*)(*(int*)blocks + i * 4)}");
     Console.WriteLine();
-    Module1._Tidy((std.mt*)blocks);
+    Module1._Tidy((std.vector_String_ptr*)blocks);
 
     // Selectors: "a b" and "a > b" compared, and tested for covering.
     Sass.Compound_Selector* Compound(string text)
     {
         byte* simple = Alloc(104);
-        Module1.construct((std.cn*)(simple + 80), Text(text));
+        Module1.construct((std.basic_string*)(simple + 80), Text(text));
         byte* compound = Alloc(96);
         int* slot = (int*)Alloc(4);
         *slot = (int)simple;
-        Module1.push_back_rv((std.eh*)(compound + 84), (Sass.Simple_Selector**)slot);
+        Module1.push_back_rv((std.vector_Simple_Selector_ptr*)(compound + 84), (Sass.Simple_Selector**)slot);
         return (Sass.Compound_Selector*)compound;
     }
     Sass.Complex_Selector* Complex(string outer, int combinator, string subject)

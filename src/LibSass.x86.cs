@@ -43,12 +43,12 @@ internal partial class Module1
 	{
 		std.cu *b = (std.cu *)((nint)self + 104);
 		destroy(b);
-		_Ios_base_dtor((std.dl *)b);
+		_Ios_base_dtor((std.ios_base *)b);
 	}
 
 	internal unsafe static void destroy(Sass.ParserState *self)
 	{
-		_Tidy((std.cn *)((nint)self + 12), true, 0u);
+		_Tidy((std.basic_string *)((nint)self + 12), true, 0u);
 	}
 
 	internal static uint _Plain_specificity;
@@ -87,8 +87,8 @@ internal partial class Module1
 		int last2 = *(int *)((nint)rhs + 88);
 		for (; first != last && first2 != last2; first += 4, first2 += 4)
 		{
-			std.cn *text = (std.cn *)(*(int *)first + 80);
-			std.cn *text2 = (std.cn *)(*(int *)first2 + 80);
+			std.basic_string *text = (std.basic_string *)(*(int *)first + 80);
+			std.basic_string *text2 = (std.basic_string *)(*(int *)first2 + 80);
 			if (op_LessThan(text, text2))
 			{
 				return true;
@@ -190,7 +190,7 @@ internal partial class Module1
 		}
 		for (int offset = 0; offset < count; offset += 4)
 		{
-			if (!op_Equality((std.cn *)(*(int *)(first + offset) + 80), (std.cn *)(*(int *)(first2 + offset) + 80)))
+			if (!op_Equality((std.basic_string *)(*(int *)(first + offset) + 80), (std.basic_string *)(*(int *)(first2 + offset) + 80)))
 			{
 				return false;
 			}
@@ -283,7 +283,7 @@ internal partial class Module1
 	{
 		uint num = 0u;
 		Sass.Selector_List *elements = (Sass.Selector_List *)((nint)sub + 84);
-		std.fw *vector = (std.fw *)elements;
+		std.vector_Complex_Selector_ptr *vector = (std.vector_Complex_Selector_ptr *)elements;
 		uint num2 = (uint)(*(int *)((nint)vector + 4) - *(int *)vector >> 2);
 		if (num < num2)
 		{
@@ -328,11 +328,11 @@ internal partial class Module1
 
 	internal unsafe static void destroy(std.dj *self)
 	{
-		_Tidy((std.cn *)self, true, 0u);
+		_Tidy((std.basic_string *)self, true, 0u);
 	}
 
 	[SpecialName]
-	internal unsafe static std.cn *construct(std.cn *self, std.cn *_Right)
+	internal unsafe static std.basic_string *construct(std.basic_string *self, std.basic_string *_Right)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
@@ -342,7 +342,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.cn *construct(std.cn *self)
+	internal unsafe static std.basic_string *construct(std.basic_string *self)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
@@ -350,7 +350,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.cn *construct(std.cn *self, sbyte *_Ptr)
+	internal unsafe static std.basic_string *construct(std.basic_string *self, sbyte *_Ptr)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
@@ -374,7 +374,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.cn *construct_rv(std.cn *self, std.cn *_Right)
+	internal unsafe static std.basic_string *construct_rv(std.basic_string *self, std.basic_string *_Right)
 	{
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
@@ -383,7 +383,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.cn *op_Assign(std.cn *self, std.cn *_Right)
+	internal unsafe static std.basic_string *op_Assign(std.basic_string *self, std.basic_string *_Right)
 	{
 		// Assigning an object to itself does nothing; otherwise self would be reset before it is
 		// read as the source.
@@ -395,12 +395,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void destroy(std.cn *self)
+	internal unsafe static void destroy(std.basic_string *self)
 	{
 		_Tidy(self, true, 0u);
 	}
 
-	internal unsafe static void _Tidy(std.cn *self, bool _Built, uint _Newsize)
+	internal unsafe static void _Tidy(std.basic_string *self, bool _Built, uint _Newsize)
 	{
 		if (_Built && (uint)*(int *)((nint)self + 20) >= 16u)
 		{
@@ -416,7 +416,7 @@ internal partial class Module1
 		*(sbyte *)((nint)self + (int)_Newsize) = 0;
 	}
 
-	internal unsafe static std.cn *assign(std.cn *self, std.cn *_Right, uint _Roff, uint _Count)
+	internal unsafe static std.basic_string *assign(std.basic_string *self, std.basic_string *_Right, uint _Roff, uint _Count)
 	{
 		uint length = (uint)*(int *)((nint)_Right + 16) - _Roff;
 		if (_Count > length)
@@ -435,7 +435,7 @@ internal partial class Module1
 		return assign(self, ptr + _Roff, _Count);
 	}
 
-	internal unsafe static std.cn *assign(std.cn *self, sbyte *_Ptr, uint _Count)
+	internal unsafe static std.basic_string *assign(std.basic_string *self, sbyte *_Ptr, uint _Count)
 	{
 		uint capacity = (uint)*(int *)((nint)self + 20);
 		sbyte *data;
@@ -467,7 +467,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static int compare(std.cn *self, std.cn *_Right)
+	internal unsafe static int compare(std.basic_string *self, std.basic_string *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -485,7 +485,7 @@ internal partial class Module1
 		return compare(self, 0u, (uint)*(int *)((nint)self + 16), ptr, num);
 	}
 
-	internal unsafe static int compare(std.cn *self, sbyte *_Ptr)
+	internal unsafe static int compare(std.basic_string *self, sbyte *_Ptr)
 	{
 		uint num;
 		if (*_Ptr == 0)
@@ -504,7 +504,7 @@ internal partial class Module1
 		return compare(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
 	}
 
-	internal unsafe static int compare(std.cn *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
+	internal unsafe static int compare(std.basic_string *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
 	{
 		uint length = (uint)*(int *)((nint)self + 16) - _Off;
 		if (_N0 > length)
@@ -535,7 +535,7 @@ internal partial class Module1
 		_Tidy(self);
 	}
 
-	internal unsafe static std.dh *construct_rv(std.dh *self, std.dh *_Right)
+	internal unsafe static std.vector_string *construct_rv(std.vector_string *self, std.vector_string *_Right)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
@@ -560,7 +560,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void push_back(std.dh *self, std.cn *_Val)
+	internal unsafe static void push_back(std.vector_string *self, std.basic_string *_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
 		// When _Val points into this object's own storage, only its index is kept, because _Reserve may
@@ -576,8 +576,8 @@ internal partial class Module1
 			{
 				_Reserve(self, 1u);
 			}
-			std.cn *source = (std.cn *)(index * 24 + *(int *)self);
-			std.cn *slot = (std.cn *)*(int *)((nint)self + 4);
+			std.basic_string *source = (std.basic_string *)(index * 24 + *(int *)self);
+			std.basic_string *slot = (std.basic_string *)*(int *)((nint)self + 4);
 			bool constructed = false;
 			// If construction throws, the slot goes to the placement delete and end is not
 			// advanced, so a half-built element is never counted.
@@ -607,7 +607,7 @@ internal partial class Module1
 			{
 				_Reserve(self, 1u);
 			}
-			std.cn *slot2 = (std.cn *)*(int *)((nint)self + 4);
+			std.basic_string *slot2 = (std.basic_string *)*(int *)((nint)self + 4);
 			bool constructed2 = false;
 			try
 			{
@@ -631,42 +631,42 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Reserve(std.dh *self, uint _Count)
+	internal unsafe static void _Reserve(std.vector_string *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 24u, out uint capacity);
 		if (ptr != null)
 		{
-			std.cn *first = (std.cn *)*(int *)self;
-			std.cn *last = (std.cn *)*(int *)((nint)self + 4);
-			std.cn *end = _Uninitialized_move(first, last, (std.cn *)ptr, null);
+			std.basic_string *first = (std.basic_string *)*(int *)self;
+			std.basic_string *last = (std.basic_string *)*(int *)((nint)self + 4);
+			std.basic_string *end = _Uninitialized_move(first, last, (std.basic_string *)ptr, null);
 			_Destroy(self, first, last);
 			_Adopt_block(self, ptr, end, capacity * 24u);
 		}
 	}
 
-	internal unsafe static void destroy(std.dh *self)
+	internal unsafe static void destroy(std.vector_string *self)
 	{
 		_Tidy(self);
 	}
 
-	internal unsafe static std.du *end(std.dh *self, std.du *b)
+	internal unsafe static std.du *end(std.vector_string *self, std.du *b)
 	{
 		*(int *)b = *(int *)((nint)self + 4);
 		return b;
 	}
 
-	internal unsafe static uint size(std.dh *self)
+	internal unsafe static uint size(std.vector_string *self)
 	{
 		// Element count uses the 24-byte stride: 72 bytes between begin and end give 3.
 		return (uint)((*(int *)((nint)self + 4) - *(int *)self) / 24);
 	}
 
-	internal unsafe static void clear(std.dh *self)
+	internal unsafe static void clear(std.vector_string *self)
 	{
 		_Orphan_all((std._Container_base0 *)self);
 		// Destroys every element but keeps the buffer: end is reset to begin and the capacity word
 		// is untouched.
-		_Destroy(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+		_Destroy(self, (std.basic_string *)*(int *)self, (std.basic_string *)*(int *)((nint)self + 4));
 		*(int *)((nint)self + 4) = *(int *)self;
 	}
 
@@ -680,18 +680,18 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void destroy(std.eh *self)
+	internal unsafe static void destroy(std.vector_Simple_Selector_ptr *self)
 	{
 		_Tidy(self);
 	}
 
-	internal unsafe static std.eo *end(std.en *self, std.eo *b)
+	internal unsafe static std.eo *end(std.map_string *self, std.eo *b)
 	{
 		*(int *)b = *(int *)self;
 		return b;
 	}
 
-	internal unsafe static void destroy(std.ep *self)
+	internal unsafe static void destroy(std.set_Complex_Selector_ptr *self)
 	{
 		delete((void *)*(int *)self);
 	}
@@ -706,7 +706,7 @@ internal partial class Module1
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static void _Assign_rv(std.cn *self, std.cn *_Right)
+	internal unsafe static void _Assign_rv(std.basic_string *self, std.basic_string *_Right)
 	{
 		// A word at +20 below 16 means the characters are inline, so length + 1 bytes, including
 		// the terminator, are copied. Larger values hand over their pointer, and the source
@@ -745,7 +745,7 @@ internal partial class Module1
 		_Tidy(_Right, false, 0u);
 	}
 
-	internal unsafe static std.bp *end(std.cn *self, std.bp *b)
+	internal unsafe static std.bp *end(std.basic_string *self, std.bp *b)
 	{
 		// The result is the address one past the last character: data start plus the length at
 		// +16.
@@ -762,57 +762,57 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static void _Tidy(std.dn *self)
+	internal unsafe static void _Tidy(std.basic_stringbuf *self)
 	{
 		// Buffers are released only when bit 0 of the word at +60 is set. The pointers and +56 are
 		// then reset and the bit cleared, so a second call releases nothing.
 		if ((*(int *)((nint)self + 60) & 1) != 0)
 		{
-			if (pptr((std.dk *)self) != null)
+			if (pptr((std.basic_streambuf *)self) != null)
 			{
-				epptr((std.dk *)self);
+				epptr((std.basic_streambuf *)self);
 			}
 			else
 			{
-				egptr((std.dk *)self);
+				egptr((std.basic_streambuf *)self);
 			}
-			eback((std.dk *)self);
-			delete((void *)eback((std.dk *)self));
+			eback((std.basic_streambuf *)self);
+			delete((void *)eback((std.basic_streambuf *)self));
 		}
-		setg((std.dk *)self, 0, 0, 0);
-		setp((std.dk *)self, 0, 0);
+		setg((std.basic_streambuf *)self, 0, 0, 0);
+		setp((std.basic_streambuf *)self, 0, 0);
 		*(int *)((nint)self + 56) = 0;
 		*(int *)((nint)self + 60) = *(int *)((nint)self + 60) & -2;
 	}
 
-	internal unsafe static sbyte *eback(std.dk *self)
+	internal unsafe static sbyte *eback(std.basic_streambuf *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 4);
 	}
 
-	internal unsafe static sbyte *egptr(std.dk *self)
+	internal unsafe static sbyte *egptr(std.basic_streambuf *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 12);
 	}
 
-	internal unsafe static sbyte *pptr(std.dk *self)
+	internal unsafe static sbyte *pptr(std.basic_streambuf *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 20);
 	}
 
-	internal unsafe static sbyte *epptr(std.dk *self)
+	internal unsafe static sbyte *epptr(std.basic_streambuf *self)
 	{
 		return (sbyte *)*(int *)((nint)self + 24);
 	}
 
-	internal unsafe static void setg(std.dk *self, int _First, int _Next, int _End)
+	internal unsafe static void setg(std.basic_streambuf *self, int _First, int _Next, int _End)
 	{
 		*(int *)((nint)self + 4) = _First;
 		*(int *)((nint)self + 8) = _Next;
 		*(int *)((nint)self + 12) = _End;
 	}
 
-	internal unsafe static void setp(std.dk *self, int _First, int _End)
+	internal unsafe static void setp(std.basic_streambuf *self, int _First, int _End)
 	{
 		*(int *)((nint)self + 16) = _First;
 		*(int *)((nint)self + 20) = _First;
@@ -869,21 +869,21 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Destroy(std.dh *self, std.cn *_First, std.cn *_Last)
+	internal unsafe static void _Destroy(std.vector_string *self, std.basic_string *_First, std.basic_string *_Last)
 	{
 		// An empty range, with _First equal to _Last, destroys nothing.
-		for (std.cn *ptr = _First; (nint)ptr != (nint)_Last; ptr = (std.cn *)((nint)ptr + 24))
+		for (std.basic_string *ptr = _First; (nint)ptr != (nint)_Last; ptr = (std.basic_string *)((nint)ptr + 24))
 		{
 			_Tidy(ptr, true, 0u);
 		}
 	}
 
-	internal unsafe static void _Tidy(std.dh *self)
+	internal unsafe static void _Tidy(std.vector_string *self)
 	{
 		if (*(int *)self != 0)
 		{
 			_Orphan_all((std._Container_base0 *)self);
-			_Destroy(self, (std.cn *)*(int *)self, (std.cn *)*(int *)((nint)self + 4));
+			_Destroy(self, (std.basic_string *)*(int *)self, (std.basic_string *)*(int *)((nint)self + 4));
 			delete((void *)*(int *)self);
 			*(int *)self = 0;
 			*(int *)((nint)self + 4) = 0;
@@ -896,12 +896,12 @@ internal partial class Module1
 		_Tidy(self);
 	}
 
-	internal unsafe static uint size(std.eh *self)
+	internal unsafe static uint size(std.vector_Simple_Selector_ptr *self)
 	{
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
 
-	internal unsafe static void push_back(std.eh *self, Sass.Simple_Selector **_Val)
+	internal unsafe static void push_back(std.vector_Simple_Selector_ptr *self, Sass.Simple_Selector **_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
 		// Same aliasing rule as the 24-byte case: keep the index, grow, then rebuild the source
@@ -949,7 +949,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Reserve(std.eh *self, uint _Count)
+	internal unsafe static void _Reserve(std.vector_Simple_Selector_ptr *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
 		if (ptr != null)
@@ -959,7 +959,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Tidy(std.eh *self)
+	internal unsafe static void _Tidy(std.vector_Simple_Selector_ptr *self)
 	{
 		if (*(int *)self != 0)
 		{
@@ -971,9 +971,9 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Erase(std.ej *self, std.fr *_Rootnode)
+	internal unsafe static void _Erase(std.ej *self, std.set_Complex_Selector_ptr_node *_Rootnode)
 	{
-		std.fr *ptr2 = _Rootnode;
+		std.set_Complex_Selector_ptr_node *ptr2 = _Rootnode;
 		// A nonzero byte at +13 marks the end node. The child at +8 is freed recursively and the
 		// one at +0 iteratively, so recursion follows only one side. The next pointer is read
 		// before the node is deleted.
@@ -981,8 +981,8 @@ internal partial class Module1
 		{
 			do
 			{
-				_Erase(self, (std.fr *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.fr *)*(int *)ptr2;
+				_Erase(self, (std.set_Complex_Selector_ptr_node *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.set_Complex_Selector_ptr_node *)*(int *)ptr2;
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
 			}
@@ -995,7 +995,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static uint size(std.fw *self)
+	internal unsafe static uint size(std.vector_Complex_Selector_ptr *self)
 	{
 		return (uint)(*(int *)((nint)self + 4) - *(int *)self >> 2);
 	}
@@ -1012,12 +1012,12 @@ internal partial class Module1
 		return node;
 	}
 
-	internal unsafe static std.fx *_Buyheadnode(std.fy *self)
+	internal unsafe static std.set_string_node *_Buyheadnode(std.fy *self)
 	{
-		return (std.fx *)_Head_node(_Allocate(1u, (std.fx *)null));
+		return (std.set_string_node *)_Head_node(_Allocate(1u, (std.set_string_node *)null));
 	}
 
-	internal unsafe static std.em *construct(std.em *self, std.fc *_Parg, std.fa *_Al)
+	internal unsafe static std.set_string *construct(std.set_string *self, std.fc *_Parg, std.fa *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
@@ -1025,7 +1025,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.en *construct(std.en *self, std.fc *_Parg, std.ga *_Al)
+	internal unsafe static std.map_string *construct(std.map_string *self, std.fc *_Parg, std.ga *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
@@ -1033,9 +1033,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.gb *_Buyheadnode(std.gc *self)
+	internal unsafe static std.map_string_node *_Buyheadnode(std.gc *self)
 	{
-		return (std.gb *)_Head_node(_Allocate(1u, (std.gb *)null));
+		return (std.map_string_node *)_Head_node(_Allocate(1u, (std.map_string_node *)null));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1049,7 +1049,7 @@ internal partial class Module1
 		delete((void *)*(int *)self);
 	}
 
-	internal unsafe static int _Getstate(std.dn *self, int _Mode)
+	internal unsafe static int _Getstate(std.basic_stringbuf *self, int _Mode)
 	{
 		// Bit mapping: bit 1 clear gives 4, bit 2 clear adds 2, bit 8 passes through as 8, and bit
 		// 4 becomes 16. For example, mode 0 gives 6, mode 3 gives 0, and mode 12 gives 30.
@@ -1097,7 +1097,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ep *construct(std.ep *self, Sass.Complex_Selector_Pointer_Compare *comparer, std.fq *_Al)
+	internal unsafe static std.set_Complex_Selector_ptr *construct(std.set_Complex_Selector_ptr *self, Sass.Complex_Selector_Pointer_Compare *comparer, std.fq *_Al)
 	{
 		*(int *)self = 0;
 		*(int *)((nint)self + 4) = 0;
@@ -1105,45 +1105,45 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.fr *_Buyheadnode(std.fs *self)
+	internal unsafe static std.set_Complex_Selector_ptr_node *_Buyheadnode(std.fs *self)
 	{
-		return (std.fr *)_Head_node(_Allocate(1u, (std.fr *)null));
+		return (std.set_Complex_Selector_ptr_node *)_Head_node(_Allocate(1u, (std.set_Complex_Selector_ptr_node *)null));
 	}
 
-	internal unsafe static void deallocate(std.fs *self, std.fr *_Pnode)
+	internal unsafe static void deallocate(std.fs *self, std.set_Complex_Selector_ptr_node *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.fv *construct(std.fv *self, std.fr *_Pnode, std.fu *_Plist)
+	internal unsafe static std.fv *construct(std.fv *self, std.set_Complex_Selector_ptr_node *_Pnode, std.fu *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
 	}
 
-	internal unsafe static void deallocate(std.fy *self, std.fx *_Pnode)
+	internal unsafe static void deallocate(std.fy *self, std.set_string_node *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.cl *construct(std.cl *self, std.fx *_Pnode, std.fz *_Plist)
+	internal unsafe static std.set_string_const_iterator *construct(std.set_string_const_iterator *self, std.set_string_node *_Pnode, std.fz *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
 	}
 
-	internal unsafe static void deallocate(std.gc *self, std.gb *_Pnode)
+	internal unsafe static void deallocate(std.gc *self, std.map_string_node *_Pnode)
 	{
 		delete((void *)_Pnode);
 	}
 
-	internal unsafe static std.bv *construct(std.bv *self, std.cn *_Parg, std._Container_base0 *_Pvector)
+	internal unsafe static std.bv *construct(std.bv *self, std.basic_string *_Parg, std._Container_base0 *_Pvector)
 	{
 		*(int *)self = (int)_Parg;
 		return self;
 	}
 
-	internal unsafe static std.ge *construct(std.ge *self, std.gb *_Pnode, std.gd *_Plist)
+	internal unsafe static std.ge *construct(std.ge *self, std.map_string_node *_Pnode, std.gd *_Plist)
 	{
 		*(int *)self = (int)_Pnode;
 		return self;
@@ -1155,17 +1155,17 @@ internal partial class Module1
 		*(int *)((nint)self + 4) = *(int *)self;
 	}
 
-	internal unsafe static void _Erase(std.em *self, std.fx *_Rootnode)
+	internal unsafe static void _Erase(std.set_string *self, std.set_string_node *_Rootnode)
 	{
-		std.fx *ptr2 = _Rootnode;
+		std.set_string_node *ptr2 = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				_Erase(self, (std.fx *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.fx *)*(int *)ptr2;
+				_Erase(self, (std.set_string_node *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.set_string_node *)*(int *)ptr2;
 				// The node's value at +16 is released before the node memory itself.
-				_Tidy((std.cn *)((nint)_Rootnode + 16), true, 0u);
+				_Tidy((std.basic_string *)((nint)_Rootnode + 16), true, 0u);
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
 			}
@@ -1173,17 +1173,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Erase(std.en *self, std.gb *_Rootnode)
+	internal unsafe static void _Erase(std.map_string *self, std.map_string_node *_Rootnode)
 	{
-		std.gb *ptr2 = _Rootnode;
+		std.map_string_node *ptr2 = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				_Erase(self, (std.gb *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.gb *)*(int *)ptr2;
+				_Erase(self, (std.map_string_node *)*(int *)((nint)ptr2 + 8));
+				ptr2 = (std.map_string_node *)*(int *)ptr2;
 				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
-				_Tidy((std.cn *)value, true, 0u);
+				_Tidy((std.basic_string *)value, true, 0u);
 				delete((void *)_Rootnode);
 				_Rootnode = ptr2;
 			}
@@ -1198,7 +1198,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool op_Equality(std.cn *_Left, std.cn *_Right)
+	internal unsafe static bool op_Equality(std.basic_string *_Left, std.basic_string *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -1216,7 +1216,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool op_LessThan(std.cn *_Left, std.cn *_Right)
+	internal unsafe static bool op_LessThan(std.basic_string *_Left, std.basic_string *_Right)
 	{
 		uint num = (uint)*(int *)((nint)_Right + 16);
 		sbyte *ptr;
@@ -1231,14 +1231,14 @@ internal partial class Module1
 		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
 	}
 
-	internal unsafe static void delete(void *np, Sass.gw *mem_mgr)
+	internal unsafe static void delete(void *np, Sass.Memory_Manager *mem_mgr)
 	{
 		// remove runs before delete, so it sees the node while its memory is still valid.
 		remove(mem_mgr, (Sass.AST_Node *)np);
 		delete(np);
 	}
 
-	internal unsafe static void remove(Sass.gw *self, Sass.AST_Node *np)
+	internal unsafe static void remove(Sass.Memory_Manager *self, Sass.AST_Node *np)
 	{
 		Sass.AST_Node **last = (Sass.AST_Node **)*(int *)((nint)self + 4);
 		for (Sass.AST_Node **ptr = (Sass.AST_Node **)*(int *)self; (nint)ptr != (nint)last; ptr = (Sass.AST_Node **)((nint)ptr + 4))
@@ -1256,7 +1256,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.fr *_Allocate(uint _Count, std.fr *hint)
+	internal unsafe static std.set_Complex_Selector_ptr_node *_Allocate(uint _Count, std.set_Complex_Selector_ptr_node *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1276,10 +1276,10 @@ internal partial class Module1
 				return null;
 			}
 		}
-		return (std.fr *)result;
+		return (std.set_Complex_Selector_ptr_node *)result;
 	}
 
-	internal unsafe static std.fx *_Allocate(uint _Count, std.fx *hint)
+	internal unsafe static std.set_string_node *_Allocate(uint _Count, std.set_string_node *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1298,10 +1298,10 @@ internal partial class Module1
 				return null;
 			}
 		}
-		return (std.fx *)result;
+		return (std.set_string_node *)result;
 	}
 
-	internal unsafe static std.gb *_Allocate(uint _Count, std.gb *hint)
+	internal unsafe static std.map_string_node *_Allocate(uint _Count, std.map_string_node *hint)
 	{
 		void *result = null;
 		if (_Count != 0u)
@@ -1320,16 +1320,16 @@ internal partial class Module1
 				return null;
 			}
 		}
-		return (std.gb *)result;
+		return (std.map_string_node *)result;
 	}
 
-	internal unsafe static void erase(std.dw *self, std.cf _Plist)
+	internal unsafe static void erase(std._Hash *self, std.list_iterator _Plist)
 	{
-		std.bx where = _Plist;
-		delete((void *)_Unlinknode((std.fh *)self, where));
+		std.list_const_iterator where = _Plist;
+		delete((void *)_Unlinknode((std.list *)self, where));
 	}
 
-	internal unsafe static void *_Unlinknode(std.fh *self, std.bx _Where)
+	internal unsafe static void *_Unlinknode(std.list *self, std.list_const_iterator _Where)
 	{
 		int node = _Where._Ptr;
 		int next = *(int *)node;
@@ -1340,7 +1340,7 @@ internal partial class Module1
 		return (void *)node;
 	}
 
-	internal unsafe static void _Check_size(std.dw *self)
+	internal unsafe static void _Check_size(std._Hash *self)
 	{
 		float maxLoad = *(float *)((nint)self + 28);
 		uint bucketCount = (uint)*(int *)((nint)self + 24);
@@ -1363,7 +1363,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Init(std.dw *self, uint _Buckets)
+	internal unsafe static void _Init(std._Hash *self, uint _Buckets)
 	{
 		// Two words a bucket, its first and last node, both the list head while it is empty.
 		int *buckets = (int *)@new(_Buckets * 8u);
@@ -1379,7 +1379,7 @@ internal partial class Module1
 		*(int *)((nint)self + 24) = (int)_Buckets;
 	}
 
-	internal unsafe static void _Reinsert(std.dw *self)
+	internal unsafe static void _Reinsert(std._Hash *self)
 	{
 		int head = *(int *)self;
 		int node = *(int *)head;
@@ -1412,7 +1412,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void push_back(std.ha *self, Sass.AST_Node **_Val)
+	internal unsafe static void push_back(std.vector_AST_Node_ptr *self, Sass.AST_Node **_Val)
 	{
 		uint end = (uint)*(int *)((nint)self + 4);
 		// Same aliasing rule: the source is located by index after any growth.
@@ -1459,7 +1459,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Reserve(std.ha *self, uint _Count)
+	internal unsafe static void _Reserve(std.vector_AST_Node_ptr *self, uint _Count)
 	{
 		byte *ptr = _Grow_block(self, _Count, 4u, out uint capacity);
 		if (ptr != null)
@@ -1470,11 +1470,11 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool includes(std.bo _First1, std.bo _Last1, std.bo _First2, std.bo _Last2, std.ci _Pred)
+	internal static bool includes(std.set_string_iterator _First1, std.set_string_iterator _Last1, std.set_string_iterator _First2, std.set_string_iterator _Last2, std.ci _Pred)
 	{
-		std.cl last2 = _Last2;
-		std.cl first2 = _First2;
-		std.cl last1 = _Last1;
+		std.set_string_const_iterator last2 = _Last2;
+		std.set_string_const_iterator first2 = _First2;
+		std.set_string_const_iterator last1 = _Last1;
 		return _Includes(_First1, last1, first2, last2, _Pred);
 	}
 
@@ -1497,14 +1497,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool _Includes(std.bo _First1, std.cl _Last1, std.cl _First2, std.cl _Last2, std.ci _Pred)
+	internal unsafe static bool _Includes(std.set_string_iterator _First1, std.set_string_const_iterator _Last1, std.set_string_const_iterator _First2, std.set_string_const_iterator _Last2, std.ci _Pred)
 	{
 		int first1 = _First1._Ptr;
 		int first2 = _First2._Ptr;
 		while (first1 != _Last1._Ptr && first2 != _Last2._Ptr)
 		{
-			std.cn *value = (std.cn *)(first1 + 16);
-			std.cn *value2 = (std.cn *)(first2 + 16);
+			std.basic_string *value = (std.basic_string *)(first1 + 16);
+			std.basic_string *value2 = (std.basic_string *)(first2 + 16);
 			if (op_LessThan(value2, value))
 			{
 				return false;
@@ -1518,9 +1518,9 @@ internal partial class Module1
 		return first2 == _Last2._Ptr;
 	}
 
-	internal unsafe static void construct(std.fa *self, std.cn *_Ptr, std.cn *_Val)
+	internal unsafe static void construct(std.fa *self, std.basic_string *_Ptr, std.basic_string *_Val)
 	{
-		std.cn *place = _Ptr;
+		std.basic_string *place = _Ptr;
 		bool constructed = false;
 		// If placement construction throws, the memory goes to the placement delete and nothing is
 		// left half-built.
@@ -1544,32 +1544,32 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void _Freenode(std.en *self, std.gb *_Newnode)
+	internal unsafe static void _Freenode(std.map_string *self, std.map_string_node *_Newnode)
 	{
 		std.dj *value = (std.dj *)((nint)_Newnode + 16);
-		_Tidy((std.cn *)value, true, 0u);
+		_Tidy((std.basic_string *)value, true, 0u);
 		delete((void *)_Newnode);
 	}
 
-	internal unsafe static std.cn *_Uninitialized_move(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	internal unsafe static std.basic_string *_Uninitialized_move(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
 		return _Uninit_move(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cn *_Uninit_move(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.basic_string *_Uninit_move(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
+		for (; (nint)_First != (nint)_Last; _First = (std.basic_string *)((nint)_First + 24))
 		{
 			construct_rv(_Dest, _First);
-			_Dest = (std.cn *)((nint)_Dest + 24);
+			_Dest = (std.basic_string *)((nint)_Dest + 24);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static void construct_rv(std.fa *self, std.cn *_Ptr, std.cn *b)
+	internal unsafe static void construct_rv(std.fa *self, std.basic_string *_Ptr, std.basic_string *b)
 	{
-		std.cn *place = _Ptr;
+		std.basic_string *place = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -1591,32 +1591,32 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cn *_Uninitialized_copy(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al)
+	internal unsafe static std.basic_string *_Uninitialized_copy(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
 		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cn *_Uninit_copy(std.cn *_First, std.cn *_Last, std.cn *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.basic_string *_Uninit_copy(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		for (; (nint)_First != (nint)_Last; _First = (std.cn *)((nint)_First + 24))
+		for (; (nint)_First != (nint)_Last; _First = (std.basic_string *)((nint)_First + 24))
 		{
 			construct(_Dest, _First);
-			_Dest = (std.cn *)((nint)_Dest + 24);
+			_Dest = (std.basic_string *)((nint)_Dest + 24);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static std.cf *_Uninitialized_copy(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al)
+	internal unsafe static std.list_iterator *_Uninitialized_copy(std.list_iterator *_First, std.list_iterator *_Last, std.list_iterator *_Dest, std.gj *_Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
 		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
 	}
 
-	internal unsafe static std.cf *_Uninit_copy(std.cf *_First, std.cf *_Last, std.cf *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static std.list_iterator *_Uninit_copy(std.list_iterator *_First, std.list_iterator *_Last, std.list_iterator *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		uint byteCount = (uint)((nint)_Last - (nint)_First);
-		return (std.cf *)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+		return (std.list_iterator *)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
 	}
 
 	internal unsafe static Sass.Simple_Selector **_Uninit_move(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)

@@ -105,22 +105,22 @@ internal partial class Module1
             *(int*)((nint)self + 8) = 0;
         }
     }
-    internal unsafe static std.rh* _Buyheadnode(std.ri* self)
+    internal unsafe static std.set_Complex_Selector_node* _Buyheadnode(std.ri* self)
     {
-        return (std.rh*)_Head_node(_Allocate(1, (std.rh*)null));
+        return (std.set_Complex_Selector_node*)_Head_node(_Allocate(1, (std.set_Complex_Selector_node*)null));
     }
-    internal unsafe static std.rl* _Buyheadnode(std.rm* self)
+    internal unsafe static std.map_Complex_Selector_node* _Buyheadnode(std.rm* self)
     {
-        return (std.rl*)_Head_node(_Allocate(1, (std.rl*)null));
+        return (std.map_Complex_Selector_node*)_Head_node(_Allocate(1, (std.map_Complex_Selector_node*)null));
     }
-    internal unsafe static std.qx* construct(std.qx* self, std.re* _Parg, std.rf* _Al)
+    internal unsafe static std.set_Complex_Selector* construct(std.set_Complex_Selector* self, std.re* _Parg, std.rf* _Al)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)self = (int)_Buyheadnode((std.ri*)self);
         return self;
     }
-    internal unsafe static std.qy* construct(std.qy* self, std.rj* _Parg, std.rk* _Al)
+    internal unsafe static std.map_Complex_Selector* construct(std.map_Complex_Selector* self, std.rj* _Parg, std.rk* _Al)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -142,21 +142,21 @@ internal partial class Module1
         {
             do
             {
-                _Tidy((std.dh*)((nint)current + 8));
+                _Tidy((std.vector_string*)((nint)current + 8));
                 current = (std.qw*)((nint)current + 20);
             }
             while ((long)current != (long)_Last);
         }
     }
-    internal unsafe static void deallocate(std.ri* self, std.rh* _Pnode)
+    internal unsafe static void deallocate(std.ri* self, std.set_Complex_Selector_node* _Pnode)
     {
         delete((void*)_Pnode);
     }
-    internal unsafe static void deallocate(std.rm* self, std.rl* _Pnode)
+    internal unsafe static void deallocate(std.rm* self, std.map_Complex_Selector_node* _Pnode)
     {
         delete((void*)_Pnode);
     }
-    internal unsafe static std.rp* construct(std.rp* self, std.rl* _Pnode, std.rn* _Plist)
+    internal unsafe static std.rp* construct(std.rp* self, std.map_Complex_Selector_node* _Pnode, std.rn* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -177,17 +177,17 @@ internal partial class Module1
     /// the left child. It stops at a node whose byte at offset 13 is nonzero, which marks the
     /// sentinel.
     /// </summary>
-    internal unsafe static void _Erase(std.qx* self, std.rh* _Rootnode)
+    internal unsafe static void _Erase(std.set_Complex_Selector* self, std.set_Complex_Selector_node* _Rootnode)
     {
-        std.rh* next = _Rootnode;
+        std.set_Complex_Selector_node* next = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                _Erase(self, (std.rh*)*(int*)((nint)next + 8));
+                _Erase(self, (std.set_Complex_Selector_node*)*(int*)((nint)next + 8));
                 // The left link is read before the node is deleted, because it cannot be read
                 // afterwards.
-                next = (std.rh*)*(int*)next;
+                next = (std.set_Complex_Selector_node*)*(int*)next;
                 destroy((std.rq*)((nint)_Rootnode + 16), 0);
                 delete((void*)_Rootnode);
                 _Rootnode = next;
@@ -195,15 +195,15 @@ internal partial class Module1
             while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
-    internal unsafe static void _Erase(std.qy* self, std.rl* _Rootnode)
+    internal unsafe static void _Erase(std.map_Complex_Selector* self, std.map_Complex_Selector_node* _Rootnode)
     {
-        std.rl* next = _Rootnode;
+        std.map_Complex_Selector_node* next = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
             do
             {
-                _Erase(self, (std.rl*)*(int*)((nint)next + 8));
-                next = (std.rl*)*(int*)next;
+                _Erase(self, (std.map_Complex_Selector_node*)*(int*)((nint)next + 8));
+                next = (std.map_Complex_Selector_node*)*(int*)next;
                 destroy((std.ro*)((nint)_Rootnode + 16));
                 delete((void*)_Rootnode);
                 _Rootnode = next;
@@ -211,7 +211,7 @@ internal partial class Module1
             while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
-    internal unsafe static std.rr* construct(std.rr* self, std.rh* _Pnode, std.rt* _Plist)
+    internal unsafe static std.rr* construct(std.rr* self, std.set_Complex_Selector_node* _Pnode, std.rt* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -234,7 +234,7 @@ internal partial class Module1
     /// Same allocation rule as _Allocate, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
     /// fits in a uint.
     /// </summary>
-    internal unsafe static std.rh* _Allocate(uint _Count, std.rh* unused)
+    internal unsafe static std.set_Complex_Selector_node* _Allocate(uint _Count, std.set_Complex_Selector_node* unused)
     {
         void* memory = null;
         if (_Count != 0)
@@ -251,13 +251,13 @@ internal partial class Module1
                 return null;
             }
         }
-        return (std.rh*)memory;
+        return (std.set_Complex_Selector_node*)memory;
     }
     /// <summary>
     /// Same allocation rule as _Allocate, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
     /// fits in a uint.
     /// </summary>
-    internal unsafe static std.rl* _Allocate(uint _Count, std.rl* unused)
+    internal unsafe static std.map_Complex_Selector_node* _Allocate(uint _Count, std.map_Complex_Selector_node* unused)
     {
         void* memory = null;
         if (_Count != 0)
@@ -274,15 +274,15 @@ internal partial class Module1
                 return null;
             }
         }
-        return (std.rl*)memory;
+        return (std.map_Complex_Selector_node*)memory;
     }
     internal unsafe static void destroy(std.rw* self)
     {
-        _Tidy((std.dh*)((nint)self + 4));
+        _Tidy((std.vector_string*)((nint)self + 4));
     }
     internal unsafe static void destroy(std.qw* self)
     {
-        _Tidy((std.dh*)((nint)self + 8));
+        _Tidy((std.vector_string*)((nint)self + 8));
     }
     /// <summary>
     /// Grows the array of 20-byte elements, moving each key pair with construct and its string array with
@@ -299,7 +299,7 @@ internal partial class Module1
             for (std.qw* current = first; current != last; current = (std.qw*)((nint)current + 20), dest += 20)
             {
                 construct((std.nh*)dest, (std.nh*)current);
-                construct_rv((std.dh*)(dest + 8), (std.dh*)((nint)current + 8));
+                construct_rv((std.vector_string*)(dest + 8), (std.vector_string*)((nint)current + 8));
             }
             _Destroy(self, first, last);
             _Adopt_block(self, ptr, dest, capacity * 20);
@@ -344,7 +344,7 @@ internal partial class Module1
                 if (destination != null)
                 {
                     construct((std.nh*)destination, (std.nh*)source);
-                    construct_rv((std.dh*)((nint)destination + 8), (std.dh*)((nint)source + 8));
+                    construct_rv((std.vector_string*)((nint)destination + 8), (std.vector_string*)((nint)source + 8));
                 }
                 constructed = true;
             }
@@ -374,7 +374,7 @@ internal partial class Module1
                 {
                     *(int*)target = *(int*)_Val;
                     *(int*)((nint)target + 4) = *(int*)((nint)_Val + 4);
-                    construct_rv((std.dh*)((nint)target + 8), (std.dh*)((nint)_Val + 8));
+                    construct_rv((std.vector_string*)((nint)target + 8), (std.vector_string*)((nint)_Val + 8));
                 }
                 constructedTarget = true;
             }
@@ -399,7 +399,7 @@ internal partial class Module1
             for (std.rw* current = first; current != last; current = (std.rw*)((nint)current + 16), dest += 16)
             {
                 *(int*)dest = *(int*)current;
-                construct_rv((std.dh*)(dest + 4), (std.dh*)((nint)current + 4));
+                construct_rv((std.vector_string*)(dest + 4), (std.vector_string*)((nint)current + 4));
             }
             _Destroy(self, first, last);
             _Adopt_block(self, ptr, dest, capacity * 16);
@@ -440,7 +440,7 @@ internal partial class Module1
                 if (destination != null)
                 {
                     *(int*)destination = *(int*)source;
-                    construct_rv((std.dh*)((nint)destination + 4), (std.dh*)((nint)source + 4));
+                    construct_rv((std.vector_string*)((nint)destination + 4), (std.vector_string*)((nint)source + 4));
                 }
                 constructed = true;
             }
@@ -467,7 +467,7 @@ internal partial class Module1
                 if (target != null)
                 {
                     *(int*)target = *(int*)_Val;
-                    construct_rv((std.dh*)((nint)target + 4), (std.dh*)((nint)_Val + 4));
+                    construct_rv((std.vector_string*)((nint)target + 4), (std.vector_string*)((nint)_Val + 4));
                 }
                 constructedTarget = true;
             }
@@ -527,7 +527,7 @@ internal partial class Module1
         {
             do
             {
-                _Tidy((std.dh*)((nint)current + 4));
+                _Tidy((std.vector_string*)((nint)current + 4));
                 current = (std.rw*)((nint)current + 16);
             }
             while ((long)current != (long)_Last);
@@ -555,7 +555,7 @@ internal partial class Module1
         uint byteCount = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return (Sass.Complex_Selector ***)((nint)memmove(_Dest, _First, byteCount) + byteCount);
     }
-    internal unsafe static void _Freenode(std.qy* self, std.rl* _Newnode)
+    internal unsafe static void _Freenode(std.map_Complex_Selector* self, std.map_Complex_Selector_node* _Newnode)
     {
         destroy((std.ro*)((nint)_Newnode + 16));
         delete((void*)_Newnode);
@@ -568,7 +568,7 @@ internal partial class Module1
     /// <summary>
     /// Equal string arrays: the same count, and each string equal by op_Equality.
     /// </summary>
-    internal unsafe static bool op_Equality(std.dh* self, std.dh* _Right)
+    internal unsafe static bool op_Equality(std.vector_string* self, std.vector_string* _Right)
     {
         int first = *(int*)self;
         int first2 = *(int*)_Right;
@@ -579,7 +579,7 @@ internal partial class Module1
         }
         for (int offset = 0; offset < count; offset += 24)
         {
-            if (!op_Equality((std.cn*)(first + offset), (std.cn*)(first2 + offset)))
+            if (!op_Equality((std.basic_string*)(first + offset), (std.basic_string*)(first2 + offset)))
             {
                 return false;
             }
@@ -590,7 +590,7 @@ internal partial class Module1
     /// Move-assigns a string array: self's own strings are released first, unless both are the
     /// same array.
     /// </summary>
-    internal unsafe static std.dh* op_Assign_rv(std.dh* self, std.dh* _Right)
+    internal unsafe static std.vector_string* op_Assign_rv(std.vector_string* self, std.vector_string* _Right)
     {
         if (self != _Right)
         {
@@ -619,7 +619,7 @@ internal partial class Module1
                 do
                 {
                     byte equal;
-                    if (*(int*)kept == *(int*)_First && op_Equality((std.dh*)((nint)kept + 4), (std.dh*)((nint)_First + 4)))
+                    if (*(int*)kept == *(int*)_First && op_Equality((std.vector_string*)((nint)kept + 4), (std.vector_string*)((nint)_First + 4)))
                     {
                         equal = 1;
                     }
@@ -646,7 +646,7 @@ internal partial class Module1
                         nextValue = (std.rw*)((nint)_First + 4);
                         do
                         {
-                            if (*(int*)kept == *(int*)_First && op_Equality((std.dh*)((nint)kept + 4), (std.dh*)nextValue))
+                            if (*(int*)kept == *(int*)_First && op_Equality((std.vector_string*)((nint)kept + 4), (std.vector_string*)nextValue))
                             {
                                 nextEqual = 1;
                             }
@@ -658,7 +658,7 @@ internal partial class Module1
                             {
                                 kept = (std.rw*)((nint)kept + 16);
                                 *(int*)kept = *(int*)_First;
-                                op_Assign_rv((std.dh*)((nint)kept + 4), (std.dh*)nextValue);
+                                op_Assign_rv((std.vector_string*)((nint)kept + 4), (std.vector_string*)nextValue);
                             }
                             _First = (std.rw*)((nint)_First + 16);
                             nextValue = (std.rw*)((nint)nextValue + 16);
@@ -680,7 +680,7 @@ internal partial class Module1
     /// <summary>
     /// Move-assigns. _Right ends empty so the buffer is not freed twice.
     /// </summary>
-    internal unsafe static void _Assign_rv(std.dh* self, std.dh* _Right, std.ce unusedTag)
+    internal unsafe static void _Assign_rv(std.vector_string* self, std.vector_string* _Right, std.ce unusedTag)
     {
         _Swap_all((std._Container_base0*)self, (std._Container_base0*)_Right);
         *(int*)self = *(int*)_Right;
@@ -690,7 +690,7 @@ internal partial class Module1
         *(int*)((nint)_Right + 4) = 0;
         *(int*)((nint)_Right + 8) = 0;
     }
-    internal unsafe static void swap(std.cn* _Left, std.cn* _Right)
+    internal unsafe static void swap(std.basic_string* _Left, std.basic_string* _Right)
     {
         // A string holds no pointer to itself, so its six words can be swapped as they are.
         for (int offset = 0; offset < 24; offset += 4)
@@ -703,25 +703,25 @@ internal partial class Module1
     /// Returns the pair (pfirst, plast) in self: [pfirst, plast) holds elements equivalent to the
     /// pivot, everything before is less and everything after is greater.
     /// </summary>
-    internal unsafe static std.sc* _Unguarded_partition(std.sc* self, std.cn* _First, std.cn* _Last, std.ci _Pred)
+    internal unsafe static std.sc* _Unguarded_partition(std.sc* self, std.basic_string* _First, std.basic_string* _Last, std.ci _Pred)
     {
-        std.cn* pfirst, plast, gfirst, glast, gprev;
+        std.basic_string* pfirst, plast, gfirst, glast, gprev;
         // The midpoint is found by element count, not bytes. For 240 bytes, 240 / 24 = 10
         // elements, 10 / 2 = 5, so mid is _First + 120.
-        std.cn* mid = (std.cn*)(((long)_Last - (long)_First) / 24 / 2 * 24 + (long)_First);
+        std.basic_string* mid = (std.basic_string*)(((long)_Last - (long)_First) / 24 / 2 * 24 + (long)_First);
         // The last argument is _Last - 24 because _Median and _Med3 take the last element itself, not
         // one past it.
-        _Median(_First, (std.cn*)mid, (std.cn*)((long)((std.cn*)_Last) - 24), _Pred);
+        _Median(_First, (std.basic_string*)mid, (std.basic_string*)((long)((std.basic_string*)_Last) - 24), _Pred);
         pfirst = mid;
-        plast = (std.cn*)((long)mid + 24);
-        if (_First < (std.cn*)mid)
+        plast = (std.basic_string*)((long)mid + 24);
+        if (_First < (std.basic_string*)mid)
         {
             // Grows the equal range leftward while the neighbour is neither less nor greater than
             // the pivot, so equal elements already beside it need no swapping.
-            while ((compare((std.cn*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (compare(pfirst, (std.cn*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
+            while ((compare((std.basic_string*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (compare(pfirst, (std.basic_string*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
             {
-                pfirst = (std.cn*)((long)pfirst - 24);
-                if (_First >= (std.cn*)pfirst)
+                pfirst = (std.basic_string*)((long)pfirst - 24);
+                if (_First >= (std.basic_string*)pfirst)
                 {
                     break;
                 }
@@ -732,7 +732,7 @@ internal partial class Module1
             // Grows the equal range rightward under the same "neither less nor greater" rule.
             while (!op_LessThan(plast, pfirst) && !op_LessThan(pfirst, plast))
             {
-                plast = (std.cn*)((long)plast + 24);
+                plast = (std.basic_string*)((long)plast + 24);
                 if (plast >= _Last)
                 {
                     break;
@@ -746,7 +746,7 @@ internal partial class Module1
         // side instead.
         while (true)
         {
-            std.cn* gfirstOld;
+            std.basic_string* gfirstOld;
             if (gfirst < _Last)
             {
                 do
@@ -759,21 +759,21 @@ internal partial class Module1
                         {
                             break;
                         }
-                        std.cn* plastOld = plast;
-                        std.cn* gfirstCurrent = gfirst;
-                        plast = (std.cn*)((long)plast + 24);
+                        std.basic_string* plastOld = plast;
+                        std.basic_string* gfirstCurrent = gfirst;
+                        plast = (std.basic_string*)((long)plast + 24);
                         if (plastOld != gfirstCurrent)
                         {
-                            swap((std.cn*)((long)plast - 24), gfirst);
+                            swap((std.basic_string*)((long)plast - 24), gfirst);
                         }
                     }
-                    gfirst = (std.cn*)((long)gfirst + 24);
+                    gfirst = (std.basic_string*)((long)gfirst + 24);
                 }
-                while (gfirst < (std.cn*)_Last);
+                while (gfirst < (std.basic_string*)_Last);
             }
-            if (_First < (std.cn*)glast)
+            if (_First < (std.basic_string*)glast)
             {
-                gprev = (std.cn*)((long)glast - 24);
+                gprev = (std.basic_string*)((long)glast - 24);
                 do
                 {
                     // Mirror of the right scan. Elements less than the pivot stay, equal ones join
@@ -784,16 +784,16 @@ internal partial class Module1
                         {
                             break;
                         }
-                        pfirst = (std.cn*)((long)pfirst - 24);
+                        pfirst = (std.basic_string*)((long)pfirst - 24);
                         if (pfirst != gprev)
                         {
-                            swap((std.cn*)pfirst, gprev);
+                            swap((std.basic_string*)pfirst, gprev);
                         }
                     }
-                    glast = (std.cn*)((long)glast - 24);
-                    gprev = (std.cn*)((long)gprev - 24);
+                    glast = (std.basic_string*)((long)glast - 24);
+                    gprev = (std.basic_string*)((long)gprev - 24);
                 }
-                while (_First < (std.cn*)glast);
+                while (_First < (std.basic_string*)glast);
             }
             // The left side is exhausted. If the right side is too, partitioning is done.
             // Otherwise the found smaller element is moved across by shifting the equal block one
@@ -808,32 +808,32 @@ internal partial class Module1
                 // second swap is needed.
                 if (plast != gfirst)
                 {
-                    swap((std.cn*)pfirst, plast);
+                    swap((std.basic_string*)pfirst, plast);
                 }
-                plast = (std.cn*)((long)plast + 24);
+                plast = (std.basic_string*)((long)plast + 24);
                 gfirstOld = gfirst;
-                std.cn* pfirstOld = (std.cn*)pfirst;
-                pfirst = (std.cn*)((long)pfirst + 24);
-                gfirst = (std.cn*)((long)gfirst + 24);
+                std.basic_string* pfirstOld = (std.basic_string*)pfirst;
+                pfirst = (std.basic_string*)((long)pfirst + 24);
+                gfirst = (std.basic_string*)((long)gfirst + 24);
                 swap(pfirstOld, gfirstOld);
             }
             else if (gfirst == _Last)
             {
-                glast = (std.cn*)((long)glast - 24);
-                pfirst = (std.cn*)((long)pfirst - 24);
+                glast = (std.basic_string*)((long)glast - 24);
+                pfirst = (std.basic_string*)((long)pfirst - 24);
                 if (glast != pfirst)
                 {
-                    swap(glast, (std.cn*)pfirst);
+                    swap(glast, (std.basic_string*)pfirst);
                 }
-                plast = (std.cn*)((long)plast - 24);
-                swap((std.cn*)pfirst, plast);
+                plast = (std.basic_string*)((long)plast - 24);
+                swap((std.basic_string*)pfirst, plast);
             }
             else
             {
                 // Both sides found a misplaced element, so they are swapped directly.
-                glast = (std.cn*)((long)glast - 24);
+                glast = (std.basic_string*)((long)glast - 24);
                 swap(gfirst, glast);
-                gfirst = (std.cn*)((long)gfirst + 24);
+                gfirst = (std.basic_string*)((long)gfirst + 24);
             }
         }
         *(int*)self = (int)pfirst;
@@ -844,7 +844,7 @@ internal partial class Module1
     /// Lexicographic order of two string arrays by op_LessThan; an array that is a prefix of the other
     /// orders first.
     /// </summary>
-    internal unsafe static bool op_LessThan(std.dh* self, std.dh* _Right)
+    internal unsafe static bool op_LessThan(std.vector_string* self, std.vector_string* _Right)
     {
         int first = *(int*)self;
         int first2 = *(int*)_Right;
@@ -852,18 +852,18 @@ internal partial class Module1
         int last2 = *(int*)((nint)_Right + 4);
         for (; first != last && first2 != last2; first += 24, first2 += 24)
         {
-            if (op_LessThan((std.cn*)first, (std.cn*)first2))
+            if (op_LessThan((std.basic_string*)first, (std.basic_string*)first2))
             {
                 return true;
             }
-            if (op_LessThan((std.cn*)first2, (std.cn*)first))
+            if (op_LessThan((std.basic_string*)first2, (std.basic_string*)first))
             {
                 return false;
             }
         }
         return first == last && first2 != last2;
     }
-    internal unsafe static void swap(std.dh* self, std.dh* _Right)
+    internal unsafe static void swap(std.vector_string* self, std.vector_string* _Right)
     {
         swap((uint*)self, (uint*)_Right);
         swap((uint*)((nint)self + 4), (uint*)((nint)_Right + 4));
@@ -903,7 +903,7 @@ internal partial class Module1
                 // previousBeforeCurrent is set when the previous key is smaller, or when the keys
                 // are equal and op_LessThan orders the previous payload first. The key comparison must
                 // come first, because op_LessThan only decides ties.
-                if (previousKey >= currentKey && (currentKey < previousKey || !op_LessThan((std.dh*)((nint)pfirst - 12), (std.dh*)((nint)pfirst + 4))))
+                if (previousKey >= currentKey && (currentKey < previousKey || !op_LessThan((std.vector_string*)((nint)pfirst - 12), (std.vector_string*)((nint)pfirst + 4))))
                 {
                     previousBeforeCurrent = 0;
                 }
@@ -917,7 +917,7 @@ internal partial class Module1
                 }
                 currentKeyAgain = (uint)(*(int*)pfirst);
                 previousKeyAgain = (uint)(*(int*)((nint)pfirst - 16));
-                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)pfirst - 12))))
+                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)pfirst - 12))))
                 {
                     currentBeforePrevious = 0;
                 }
@@ -940,7 +940,7 @@ internal partial class Module1
             {
                 plastKey = (uint)(*(int*)plast);
                 pivotKey = (uint)(*(int*)pfirst);
-                if (plastKey >= pivotKey && (pivotKey < plastKey || !op_LessThan((std.dh*)plastValue, (std.dh*)((nint)pfirst + 4))))
+                if (plastKey >= pivotKey && (pivotKey < plastKey || !op_LessThan((std.vector_string*)plastValue, (std.vector_string*)((nint)pfirst + 4))))
                 {
                     plastBeforePivot = 0;
                 }
@@ -954,7 +954,7 @@ internal partial class Module1
                 }
                 pivotKeyNext = (uint)(*(int*)pfirst);
                 plastKeyNext = (uint)(*(int*)plast);
-                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)plastValue)))
+                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)plastValue)))
                 {
                     pivotBeforePlast = 0;
                 }
@@ -983,7 +983,7 @@ internal partial class Module1
                 {
                     gfirstPivotKey = (uint)(*(int*)pfirst);
                     gfirstKey = (uint)(*(int*)gfirst);
-                    if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gfirst + 4))))
+                    if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gfirst + 4))))
                     {
                         pivotBeforeGfirst = 0;
                     }
@@ -995,7 +995,7 @@ internal partial class Module1
                     {
                         gfirstKey = (uint)(*(int*)gfirst);
                         gfirstPivotKey = (uint)(*(int*)pfirst);
-                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !op_LessThan((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)pfirst + 4))))
+                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !op_LessThan((std.vector_string*)((nint)gfirst + 4), (std.vector_string*)((nint)pfirst + 4))))
                         {
                             gfirstBeforePivot = 0;
                         }
@@ -1016,7 +1016,7 @@ internal partial class Module1
                         if (plastOld != gfirstOld && plastPrev != gfirst)
                         {
                             swap((uint*)plastPrev, (uint*)gfirst);
-                            swap((std.dh*)((nint)plastPrev + 4), (std.dh*)((nint)gfirst + 4));
+                            swap((std.vector_string*)((nint)plastPrev + 4), (std.vector_string*)((nint)gfirst + 4));
                         }
                     }
                     gfirst = (std.rw*)((nint)gfirst + 16);
@@ -1030,7 +1030,7 @@ internal partial class Module1
                 {
                     gprevKey = (uint)(*(int*)gprev);
                     glastPivotKey = (uint)(*(int*)pfirst);
-                    if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !op_LessThan((std.dh*)((nint)gprev + 4), (std.dh*)((nint)pfirst + 4))))
+                    if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !op_LessThan((std.vector_string*)((nint)gprev + 4), (std.vector_string*)((nint)pfirst + 4))))
                     {
                         gprevBeforePivot = 0;
                     }
@@ -1042,7 +1042,7 @@ internal partial class Module1
                     {
                         glastPivotKey = (uint)(*(int*)pfirst);
                         gprevKey = (uint)(*(int*)gprev);
-                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !op_LessThan((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4))))
+                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gprev + 4))))
                         {
                             pivotBeforeGprev = 0;
                         }
@@ -1058,7 +1058,7 @@ internal partial class Module1
                         if (pfirst != gprev)
                         {
                             swap((uint*)pfirst, (uint*)gprev);
-                            swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)gprev + 4));
+                            swap((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gprev + 4));
                         }
                     }
                     glast = (std.rw*)((nint)glast - 16);
@@ -1077,7 +1077,7 @@ internal partial class Module1
                 if (plast != gfirst && pfirst != plast)
                 {
                     swap((uint*)pfirst, (uint*)plast);
-                    swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                    swap((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)plast + 4));
                 }
                 plast = (std.rw*)((nint)plast + 16);
                 swapRight = gfirst;
@@ -1087,7 +1087,7 @@ internal partial class Module1
                 if (swapLeft != swapRight)
                 {
                     swap((uint*)swapLeft, (uint*)swapRight);
-                    swap((std.dh*)((nint)swapLeft + 4), (std.dh*)((nint)swapRight + 4));
+                    swap((std.vector_string*)((nint)swapLeft + 4), (std.vector_string*)((nint)swapRight + 4));
                 }
             }
             else if (gfirst == _Last)
@@ -1097,13 +1097,13 @@ internal partial class Module1
                 if (glast != pfirst)
                 {
                     swap((uint*)glast, (uint*)pfirst);
-                    swap((std.dh*)((nint)glast + 4), (std.dh*)((nint)pfirst + 4));
+                    swap((std.vector_string*)((nint)glast + 4), (std.vector_string*)((nint)pfirst + 4));
                 }
                 plast = (std.rw*)((nint)plast - 16);
                 if (pfirst != plast)
                 {
                     swap((uint*)pfirst, (uint*)plast);
-                    swap((std.dh*)((nint)pfirst + 4), (std.dh*)((nint)plast + 4));
+                    swap((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)plast + 4));
                 }
             }
             else
@@ -1116,7 +1116,7 @@ internal partial class Module1
                     savedKey = (uint)(*(int*)gfirst);
                     *(int*)gfirst = *(int*)glast;
                     *(int*)glast = (int)savedKey;
-                    swap((std.dh*)((nint)gfirst + 4), (std.dh*)((nint)glast + 4));
+                    swap((std.vector_string*)((nint)gfirst + 4), (std.vector_string*)((nint)glast + 4));
                 }
                 gfirst = (std.rw*)((nint)gfirst + 16);
             }
@@ -1129,10 +1129,10 @@ internal partial class Module1
     /// Pivot choice for _Unguarded_partition. Up to 40 elements use a median of three. Larger ranges use a median of
     /// three medians (ninther) sampled at spacing count/8.
     /// </summary>
-    internal unsafe static void _Median(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    internal unsafe static void _Median(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, std.ci _Pred)
     {
         int step;
-        std.cn* lastMinusStep;
+        std.basic_string* lastMinusStep;
         int doubleStep;
         uint eighth;
         // count is one less than the number of elements, because _Last here is the last element
@@ -1145,12 +1145,12 @@ internal partial class Module1
             eighth = (count + 1) / 8;
             doubleStep = (int)eighth * 48;
             step = (int)eighth * 24;
-            _Med3(_First, (std.cn*)((long)_First + step), (std.cn*)(doubleStep + (long)_First), _Pred);
-            _Med3((std.cn*)((long)_Mid - step), _Mid, (std.cn*)(step + (long)_Mid), _Pred);
-            lastMinusStep = (std.cn*)((long)_Last - step);
-            _Med3((std.cn*)((long)_Last - doubleStep), lastMinusStep, _Last, _Pred);
+            _Med3(_First, (std.basic_string*)((long)_First + step), (std.basic_string*)(doubleStep + (long)_First), _Pred);
+            _Med3((std.basic_string*)((long)_Mid - step), _Mid, (std.basic_string*)(step + (long)_Mid), _Pred);
+            lastMinusStep = (std.basic_string*)((long)_Last - step);
+            _Med3((std.basic_string*)((long)_Last - doubleStep), lastMinusStep, _Last, _Pred);
             // The final median of the three group medians leaves the chosen pivot at _Mid.
-            _Med3((std.cn*)((long)_First + step), _Mid, lastMinusStep, _Pred);
+            _Med3((std.basic_string*)((long)_First + step), _Mid, lastMinusStep, _Pred);
         }
         else
         {
@@ -1189,18 +1189,18 @@ internal partial class Module1
     /// _Mid against _First is needed because the swap with _Last can bring a smaller value into
     /// _Mid.
     /// </summary>
-    internal unsafe static void _Med3(std.cn* _First, std.cn* _Mid, std.cn* _Last, std.ci _Pred)
+    internal unsafe static void _Med3(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, std.ci _Pred)
     {
-        if (op_LessThan((std.cn*)_Mid, (std.cn*)_First))
+        if (op_LessThan((std.basic_string*)_Mid, (std.basic_string*)_First))
         {
-            swap((std.cn*)_Mid, (std.cn*)_First);
+            swap((std.basic_string*)_Mid, (std.basic_string*)_First);
         }
-        if (op_LessThan((std.cn*)_Last, (std.cn*)_Mid))
+        if (op_LessThan((std.basic_string*)_Last, (std.basic_string*)_Mid))
         {
-            swap((std.cn*)_Last, (std.cn*)_Mid);
-            if (op_LessThan((std.cn*)_Mid, (std.cn*)_First))
+            swap((std.basic_string*)_Last, (std.basic_string*)_Mid);
+            if (op_LessThan((std.basic_string*)_Mid, (std.basic_string*)_First))
             {
-                swap((std.cn*)_Mid, (std.cn*)_First);
+                swap((std.basic_string*)_Mid, (std.basic_string*)_First);
             }
         }
     }
@@ -1208,7 +1208,7 @@ internal partial class Module1
     /// Heap sift-down. The hole at _Hole moves to a leaf by always promoting the larger child. _Push_heap
     /// then sifts _Val back up, stopping no higher than the original hole.
     /// </summary>
-    internal unsafe static void _Adjust_heap(std.cn* _First, int _Hole, int _Bottom, std.cn* _Val, std.ci _Pred)
+    internal unsafe static void _Adjust_heap(std.basic_string* _First, int _Hole, int _Bottom, std.basic_string* _Val, std.ci _Pred)
     {
         int child;
         int top = _Hole;
@@ -1219,12 +1219,12 @@ internal partial class Module1
         {
             do
             {
-                std.cn* childPtr = (std.cn*)((nint)_First + child * 24);
-                if (op_LessThan(childPtr, (std.cn*)((nint)childPtr - 24)))
+                std.basic_string* childPtr = (std.basic_string*)((nint)_First + child * 24);
+                if (op_LessThan(childPtr, (std.basic_string*)((nint)childPtr - 24)))
                 {
                     child = child - 1;
                 }
-                op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + child * 24));
+                op_Assign((std.basic_string*)((nint)_First + _Hole * 24), (std.basic_string*)((nint)_First + child * 24));
                 _Hole = child;
                 child = child * 2 + 2;
             }
@@ -1234,7 +1234,7 @@ internal partial class Module1
         // is moved up separately.
         if (child == _Bottom)
         {
-            op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + _Bottom * 24 - 24));
+            op_Assign((std.basic_string*)((nint)_First + _Hole * 24), (std.basic_string*)((nint)_First + _Bottom * 24 - 24));
             _Hole = _Bottom - 1;
         }
         _Push_heap(_First, _Hole, top, _Val, _Pred);
@@ -1243,14 +1243,14 @@ internal partial class Module1
     /// Heap sift-up, the other half of _Adjust_heap: _Val rises from _Hole toward _Top while its parent
     /// orders before it.
     /// </summary>
-    internal unsafe static void _Push_heap(std.cn* _First, int _Hole, int _Top, std.cn* _Val, std.ci _Pred)
+    internal unsafe static void _Push_heap(std.basic_string* _First, int _Hole, int _Top, std.basic_string* _Val, std.ci _Pred)
     {
-        for (int parent = (_Hole - 1) / 2; _Top < _Hole && op_LessThan((std.cn*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
+        for (int parent = (_Hole - 1) / 2; _Top < _Hole && op_LessThan((std.basic_string*)((nint)_First + parent * 24), _Val); parent = (_Hole - 1) / 2)
         {
-            op_Assign((std.cn*)((nint)_First + _Hole * 24), (std.cn*)((nint)_First + parent * 24));
+            op_Assign((std.basic_string*)((nint)_First + _Hole * 24), (std.basic_string*)((nint)_First + parent * 24));
             _Hole = parent;
         }
-        op_Assign((std.cn*)((nint)_First + _Hole * 24), _Val);
+        op_Assign((std.basic_string*)((nint)_First + _Hole * 24), _Val);
     }
     /// <summary>
     /// Median of three for 16-byte elements. The key comparison is followed by op_LessThan on ties, and the
@@ -1264,7 +1264,7 @@ internal partial class Module1
         byte midBeforeFirst;
         uint initialMidKey = (uint)(*(int*)_Mid);
         firstKey = (uint)(*(int*)_First);
-        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !op_LessThan((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4))))
         {
             midBeforeFirst = 0;
         }
@@ -1278,11 +1278,11 @@ internal partial class Module1
             uint firstSwap = (uint)(*(int*)_Mid);
             *(int*)_Mid = *(int*)_First;
             *(int*)_First = (int)firstSwap;
-            swap((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+            swap((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4));
         }
         lastKey = (uint)(*(int*)_Last);
         midKey = (uint)(*(int*)_Mid);
-        if (lastKey >= midKey && (midKey < lastKey || !op_LessThan((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4))))
+        if (lastKey >= midKey && (midKey < lastKey || !op_LessThan((std.vector_string*)((nint)_Last + 4), (std.vector_string*)((nint)_Mid + 4))))
         {
             lastBeforeMid = 0;
         }
@@ -1297,11 +1297,11 @@ internal partial class Module1
                 secondSwap = (uint)(*(int*)_Last);
                 *(int*)_Last = *(int*)_Mid;
                 *(int*)_Mid = (int)secondSwap;
-                swap((std.dh*)((nint)_Last + 4), (std.dh*)((nint)_Mid + 4));
+                swap((std.vector_string*)((nint)_Last + 4), (std.vector_string*)((nint)_Mid + 4));
             }
             midKey = (uint)(*(int*)_Mid);
             firstKey = (uint)(*(int*)_First);
-            if (midKey >= firstKey && (firstKey < midKey || !op_LessThan((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4))))
+            if (midKey >= firstKey && (firstKey < midKey || !op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4))))
             {
                 midBeforeFirstAgain = 0;
             }
@@ -1314,7 +1314,7 @@ internal partial class Module1
                 thirdSwap = (uint)(*(int*)_Mid);
                 *(int*)_Mid = *(int*)_First;
                 *(int*)_First = (int)thirdSwap;
-                swap((std.dh*)((nint)_Mid + 4), (std.dh*)((nint)_First + 4));
+                swap((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4));
             }
         }
     }

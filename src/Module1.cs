@@ -16,7 +16,7 @@ internal partial class Module1
     /// Appends *_Val to the 32-bit pointer array at a: word 0 is the first element, word 4 the end,
     /// word 8 the capacity end. A full array grows by one slot via _Reserve before the write.
     /// </summary>
-    internal static unsafe void push_back(std.lj* a, Sass.Block** _Val)
+    internal static unsafe void push_back(std.vector_Block_ptr* a, Sass.Block** _Val)
     {
         Sass.Block** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -62,7 +62,7 @@ internal partial class Module1
     /// Removes the last element by moving end back one 4-byte slot. Nothing is freed, and an empty
     /// array is not checked, so the caller must ensure at least one element.
     /// </summary>
-    internal static unsafe void pop_back(std.lj* a)
+    internal static unsafe void pop_back(std.vector_Block_ptr* a)
     {
         // pop_back
         *(int*)((byte*)a + 4) += -4;
@@ -99,7 +99,7 @@ internal partial class Module1
         *(int*)((byte*)a + 8) = (int)(_Ptr + _Bytes);
     }
 
-    internal static unsafe void _Reserve(std.lj* a, uint _Count)
+    internal static unsafe void _Reserve(std.vector_Block_ptr* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
@@ -109,7 +109,7 @@ internal partial class Module1
     /// <summary>
     /// Same self-aliasing-aware append as push_back, for String pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void push_back(std.mt* a, Sass.String** _Val)
+    internal static unsafe void push_back(std.vector_String_ptr* a, Sass.String** _Val)
     {
         Sass.String** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -142,14 +142,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void _Reserve(std.mt* a, uint _Count)
+    internal static unsafe void _Reserve(std.vector_String_ptr* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
             _Adopt_block(a, _Ptr, _Uninit_move((Sass.String**)(*(int*)a), (Sass.String**)(*(int*)((byte*)a + 4)), (Sass.String**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
-    internal static unsafe void destroy(std.mt* a)
+    internal static unsafe void destroy(std.vector_String_ptr* a)
     {
         _Tidy(a);
     }
@@ -157,7 +157,7 @@ internal partial class Module1
     /// <summary>
     /// Same self-aliasing-aware append for Selector pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void push_back(std.mu* a, Sass.Selector** _Val)
+    internal static unsafe void push_back(std.vector_Selector_ptr* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -190,14 +190,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void _Reserve(std.mu* a, uint _Count)
+    internal static unsafe void _Reserve(std.vector_Selector_ptr* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
             _Adopt_block(a, _Ptr, _Uninit_move((Sass.Selector**)(*(int*)a), (Sass.Selector**)(*(int*)((byte*)a + 4)), (Sass.Selector**)_Ptr, null, null, default), _Newcapacity * 4);
     }
 
-    internal static unsafe void destroy(std.mu* a)
+    internal static unsafe void destroy(std.vector_Selector_ptr* a)
     {
         _Tidy(a);
     }
@@ -205,7 +205,7 @@ internal partial class Module1
     /// <summary>
     /// Same body as push_back; both append a Selector pointer and grow through _Reserve.
     /// </summary>
-    internal static unsafe void push_back_rv(std.mu* a, Sass.Selector** _Val)
+    internal static unsafe void push_back_rv(std.vector_Selector_ptr* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -243,7 +243,7 @@ internal partial class Module1
     /// Appends a 4-byte Syntactic_Context, guarding against _Val pointing into the array being
     /// grown by _Reserve.
     /// </summary>
-    internal static unsafe void push_back(std.lk* a, Sass.Parser.Syntactic_Context* _Val)
+    internal static unsafe void push_back(std.vector_Syntactic_Context* a, Sass.Parser.Syntactic_Context* _Val)
     {
         Sass.Parser.Syntactic_Context* _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -276,7 +276,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void _Reserve(std.lk* a, uint _Count)
+    internal static unsafe void _Reserve(std.vector_Syntactic_Context* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
@@ -292,7 +292,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void destroy(std.fl* a)
+    internal static unsafe void destroy(std.vector_Statement_ptr* a)
     {
         _Tidy(a);
     }
@@ -301,7 +301,7 @@ internal partial class Module1
     /// Appends a Statement pointer, re-finding an aliased source by index after _Reserve grows the
     /// array.
     /// </summary>
-    internal static unsafe void push_back(std.fl* a, Sass.Statement** _Val)
+    internal static unsafe void push_back(std.vector_Statement_ptr* a, Sass.Statement** _Val)
     {
         Sass.Statement** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -335,7 +335,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void _Reserve(std.fl* a, uint _Count)
+    internal static unsafe void _Reserve(std.vector_Statement_ptr* a, uint _Count)
     {
         byte* _Ptr = _Grow_block(a, _Count, 4, out uint _Newcapacity);
         if (_Ptr != null)
@@ -350,7 +350,7 @@ internal partial class Module1
     /// <summary>
     /// Produces an iterator holding the end pointer (word 4) of the array.
     /// </summary>
-    internal static unsafe std.my* end(std.lj* a, std.my* b)
+    internal static unsafe std.my* end(std.vector_Block_ptr* a, std.my* b)
     {
         *(int*)b = *(int*)((byte*)a + 4);
         return b;
@@ -360,7 +360,7 @@ internal partial class Module1
     /// Releases storage and zeroes first, end and capacity, leaving an empty array that can be
     /// released again. An array with no storage is left alone.
     /// </summary>
-    internal static unsafe void _Tidy(std.mt* a)
+    internal static unsafe void _Tidy(std.vector_String_ptr* a)
     {
         if (*(int*)a != 0)
         {
@@ -372,7 +372,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void _Tidy(std.mu* a)
+    internal static unsafe void _Tidy(std.vector_Selector_ptr* a)
     {
         if (*(int*)a != 0)
         {
@@ -392,7 +392,7 @@ internal partial class Module1
         return *(int*)a == *(int*)_Right;
     }
 
-    internal static unsafe void _Tidy(std.fl* a)
+    internal static unsafe void _Tidy(std.vector_Statement_ptr* a)
     {
         if (*(int*)a != 0)
         {
@@ -449,7 +449,7 @@ internal partial class Module1
     internal static unsafe void _Freenode(std.mv* a, std.mx* _Newnode)
     {
         std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
-        _Tidy((std.cn*)_Scary, true, 0);
+        _Tidy((std.basic_string*)_Scary, true, 0);
         delete((void*)_Newnode);
     }
 
@@ -506,7 +506,7 @@ internal partial class Module1
 
     internal static unsafe void destroy(Sass.ni* a, uint __flags)
     {
-        _Tidy((std.cn*)a, true, 0);
+        _Tidy((std.basic_string*)a, true, 0);
     }
 
     /// <summary>
@@ -551,9 +551,9 @@ internal partial class Module1
     /// throws, _Close stays false and the finally block frees the node, so a partly built node is
     /// not leaked.
     /// </summary>
-    internal static unsafe void construct(std.gu* a, std.cn* _Ptr, std.cn* _Al)
+    internal static unsafe void construct(std.gu* a, std.basic_string* _Ptr, std.basic_string* _Al)
     {
-        std.cn* _Pnode = _Ptr;
+        std.basic_string* _Pnode = _Ptr;
         bool _Close = false;
 
         try
@@ -566,8 +566,8 @@ internal partial class Module1
             {
                 *(int*)((byte*)_Ptr + 16) = 0;
                 *(int*)((byte*)_Ptr + 20) = 0;
-                _Tidy((std.cn*)_Ptr, false, 0);
-                assign((std.cn*)_Ptr, _Al, 0, 4294967295);
+                _Tidy((std.basic_string*)_Ptr, false, 0);
+                assign((std.basic_string*)_Ptr, _Al, 0, 4294967295);
                 _Close = true;
             }
         }
@@ -822,7 +822,7 @@ internal partial class Module1
         for (int _Ptr = *(int*)((byte*)a + 84); _Ptr != *(int*)((byte*)a + 88); _Ptr += 4)
         {
             int _Found = *(int*)((byte*)_Right + 84);
-            while (_Found != *(int*)((byte*)_Right + 88) && !op_Equality((std.cn*)(*(int*)_Found + 80), (std.cn*)(*(int*)_Ptr + 80)))
+            while (_Found != *(int*)((byte*)_Right + 88) && !op_Equality((std.basic_string*)(*(int*)_Found + 80), (std.basic_string*)(*(int*)_Ptr + 80)))
                 _Found += 4;
             if (_Found == *(int*)((byte*)_Right + 88))
                 return false;
@@ -914,7 +914,7 @@ internal partial class Module1
     /// <summary>
     /// Self-aliasing-aware append for Simple_Selector pointers, with _Reserve growing the array.
     /// </summary>
-    internal static unsafe void push_back_rv(std.eh* a, Sass.Simple_Selector** _Val)
+    internal static unsafe void push_back_rv(std.vector_Simple_Selector_ptr* a, Sass.Simple_Selector** _Val)
     {
         Sass.Simple_Selector** _Dest;
         uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
@@ -1200,7 +1200,7 @@ internal partial class Module1
     /// Decrements the count at offset 16. When it reaches zero the word at offset 12 is cleared, so
     /// a count that was already zero goes negative.
     /// </summary>
-    internal static unsafe void pop_back(std.ow* a)
+    internal static unsafe void pop_back(std.deque* a)
     {
         *(int*)((byte*)a + 16) += -1;
         if (*(int*)((byte*)a + 16) == 0)

@@ -28,6 +28,6 @@ namespace Sass
     internal struct Statement { }
     internal struct String { }
     internal struct df { }
-    internal struct gw { }
+    internal struct Memory_Manager { }
     internal struct ni { }
 }

@@ -5,53 +5,53 @@ namespace std
     internal struct _Iterator_base12 { }
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct _Scalar_ptr_iterator_tag { }
-    internal struct bo
+    internal struct set_string_iterator
     {
         internal int _Ptr;
     }
     internal struct bp { }
     internal struct bq { }
     internal struct bv { }
-    internal struct bx
+    internal struct list_const_iterator
     {
         internal int _Ptr;
 
-        public static implicit operator bx(cf b) => new bx { _Ptr = b._Ptr };
+        public static implicit operator list_const_iterator(list_iterator b) => new list_const_iterator { _Ptr = b._Ptr };
     }
     internal struct ca { }
     internal struct cd { }
     internal struct ce { }
-    internal struct cf
+    internal struct list_iterator
     {
         internal int _Ptr;
     }
     internal struct ci { }
-    internal struct cl
+    internal struct set_string_const_iterator
     {
         internal int _Ptr;
 
-        public static implicit operator cl(bo b) => new cl { _Ptr = b._Ptr };
+        public static implicit operator set_string_const_iterator(set_string_iterator b) => new set_string_const_iterator { _Ptr = b._Ptr };
     }
-    internal struct cn { }
+    internal struct basic_string { }
     internal struct cu { }
     internal struct dc { }
-    internal struct dh { }
+    internal struct vector_string { }
     internal struct dj { }
-    internal struct dk { }
-    internal struct dl { }
-    internal struct dn { }
+    internal struct basic_streambuf { }
+    internal struct ios_base { }
+    internal struct basic_stringbuf { }
     internal struct dp { }
     internal struct dq { }
     internal struct ds { }
     internal struct dt { }
     internal struct du { }
-    internal struct dw { }
-    internal struct eh { }
+    internal struct _Hash { }
+    internal struct vector_Simple_Selector_ptr { }
     internal struct ej { }
-    internal struct em { }
-    internal struct en { }
+    internal struct set_string { }
+    internal struct map_string { }
     internal struct eo { }
-    internal struct ep { }
+    internal struct set_Complex_Selector_ptr { }
     internal struct eq { }
     internal struct er { }
     internal struct ev { }
@@ -59,23 +59,23 @@ namespace std
     internal struct fa { }
     internal struct fb { }
     internal struct fc { }
-    internal struct fh { }
+    internal struct list { }
     internal struct fj { }
-    internal struct fl { }
+    internal struct vector_Statement_ptr { }
     internal struct fo { }
     internal struct fp { }
     internal struct fq { }
-    internal struct fr { }
+    internal struct set_Complex_Selector_ptr_node { }
     internal struct fs { }
     internal struct ft { }
     internal struct fu { }
     internal struct fv { }
-    internal struct fw { }
-    internal struct fx { }
+    internal struct vector_Complex_Selector_ptr { }
+    internal struct set_string_node { }
     internal struct fy { }
     internal struct fz { }
     internal struct ga { }
-    internal struct gb { }
+    internal struct map_string_node { }
     internal struct gc { }
     internal struct gd { }
     internal struct ge { }
@@ -86,16 +86,16 @@ namespace std
     internal struct gk { }
     internal struct go { }
     internal struct gu { }
-    internal struct ha { }
+    internal struct vector_AST_Node_ptr { }
     internal struct hb { }
-    internal struct lj { }
-    internal struct lk { }
+    internal struct vector_Block_ptr { }
+    internal struct vector_Syntactic_Context { }
     internal struct ll { }
     internal struct lm { }
     internal struct mn { }
     internal struct mp { }
-    internal struct mt { }
-    internal struct mu { }
+    internal struct vector_String_ptr { }
+    internal struct vector_Selector_ptr { }
     internal struct mv { }
     internal struct mw { }
     internal struct mx { }
@@ -120,7 +120,7 @@ namespace std
     internal struct os { }
     internal struct ot { }
     internal struct ov { }
-    internal struct ow { }
+    internal struct deque { }
     internal struct ox { }
     internal struct oy { }
     internal struct oz { }
@@ -152,17 +152,17 @@ namespace std
     internal struct qp { }
     internal struct qv { }
     internal struct qw { }
-    internal struct qx { }
-    internal struct qy { }
+    internal struct set_Complex_Selector { }
+    internal struct map_Complex_Selector { }
     internal struct ra { }
     internal struct rb { }
     internal struct re { }
     internal struct rf { }
-    internal struct rh { }
+    internal struct set_Complex_Selector_node { }
     internal struct ri { }
     internal struct rj { }
     internal struct rk { }
-    internal struct rl { }
+    internal struct map_Complex_Selector_node { }
     internal struct rm { }
     internal struct rn { }
     internal struct ro { }

@@ -118,7 +118,7 @@ internal partial class Module1
     /// <summary>
     /// Stream-base teardown: frees the block kept at +4 and clears the word.
     /// </summary>
-    internal static unsafe void _Ios_base_dtor(std.dl* self)
+    internal static unsafe void _Ios_base_dtor(std.ios_base* self)
     {
         delete((void*)*(int*)((byte*)self + 4));
         *(int*)((byte*)self + 4) = 0;

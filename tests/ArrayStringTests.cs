@@ -14,15 +14,15 @@ public unsafe class ArrayStringTests
         return t;
     }
 
-    static std.cn* S(string s)
+    static std.basic_string* S(string s)
     {
         sbyte* t = T(s);
-        std.cn* c = Module1.construct(Heap.Alloc<std.cn>(24), t);
+        std.basic_string* c = Module1.construct(Heap.Alloc<std.basic_string>(24), t);
         Module1.delete(t);
         return c;
     }
 
-    static void Free(std.cn* s)
+    static void Free(std.basic_string* s)
     {
         Module1.destroy(s);
         Module1.delete(s);
@@ -66,15 +66,15 @@ public unsafe class ArrayStringTests
     [Fact]
     public void PointerAndValueArraysGrowAndAppendOwnElement()
     {
-        Words(4, (a, v) => Module1.push_back((std.lj*)a, (Sass.Block**)v), null);
-        Words(4, (a, v) => Module1.push_back((std.mt*)a, (Sass.String**)v), a => Module1._Tidy((std.mt*)a));
-        Words(4, (a, v) => Module1.push_back((std.mu*)a, (Sass.Selector**)v), a => Module1._Tidy((std.mu*)a));
-        Words(4, (a, v) => Module1.push_back_rv((std.mu*)a, (Sass.Selector**)v), a => Module1._Tidy((std.mu*)a));
-        Words(4, (a, v) => Module1.push_back((std.lk*)a, (Sass.Parser.Syntactic_Context*)v), null);
-        Words(4, (a, v) => Module1.push_back((std.fl*)a, (Sass.Statement**)v), a => Module1._Tidy((std.fl*)a));
-        Words(4, (a, v) => Module1.push_back_rv((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.eh*)a));
-        Words(4, (a, v) => Module1.push_back((std.eh*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.eh*)a));
-        Words(4, (a, v) => Module1.push_back((std.ha*)a, (Sass.AST_Node**)v), null);
+        Words(4, (a, v) => Module1.push_back((std.vector_Block_ptr*)a, (Sass.Block**)v), null);
+        Words(4, (a, v) => Module1.push_back((std.vector_String_ptr*)a, (Sass.String**)v), a => Module1._Tidy((std.vector_String_ptr*)a));
+        Words(4, (a, v) => Module1.push_back((std.vector_Selector_ptr*)a, (Sass.Selector**)v), a => Module1._Tidy((std.vector_Selector_ptr*)a));
+        Words(4, (a, v) => Module1.push_back_rv((std.vector_Selector_ptr*)a, (Sass.Selector**)v), a => Module1._Tidy((std.vector_Selector_ptr*)a));
+        Words(4, (a, v) => Module1.push_back((std.vector_Syntactic_Context*)a, (Sass.Parser.Syntactic_Context*)v), null);
+        Words(4, (a, v) => Module1.push_back((std.vector_Statement_ptr*)a, (Sass.Statement**)v), a => Module1._Tidy((std.vector_Statement_ptr*)a));
+        Words(4, (a, v) => Module1.push_back_rv((std.vector_Simple_Selector_ptr*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.vector_Simple_Selector_ptr*)a));
+        Words(4, (a, v) => Module1.push_back((std.vector_Simple_Selector_ptr*)a, (Sass.Simple_Selector**)v), a => Module1._Tidy((std.vector_Simple_Selector_ptr*)a));
+        Words(4, (a, v) => Module1.push_back((std.vector_AST_Node_ptr*)a, (Sass.AST_Node**)v), null);
         Words(8, (a, v) => Module1.push_back((std.od*)a, (std.oe*)v), a => Module1._Tidy((std.od*)a));
         Words(8, (a, v) => Module1.push_back((std.pn*)a, (std.po*)v), a => Module1._Tidy((std.pn*)a));
     }
@@ -84,7 +84,7 @@ public unsafe class ArrayStringTests
     {
         int before = Module1._Blocks_in_use;
         string s15 = "fifteen chars!!", s16 = "sixteen chars!!!", lg = "a string well past fifteen characters";
-        std.cn* a = S(s15), b = S(s16), c = S(lg), d = Heap.Alloc<std.cn>(24), e = Heap.Alloc<std.cn>(24);
+        std.basic_string* a = S(s15), b = S(s16), c = S(lg), d = Heap.Alloc<std.basic_string>(24), e = Heap.Alloc<std.basic_string>(24);
         Assert.Equal(15, Heap.Word(a, 20));
         Assert.True(Heap.Word(b, 20) > 15);
         Assert.Equal(s15, Heap.Read(a));
@@ -106,7 +106,7 @@ public unsafe class ArrayStringTests
         std.bp* end = Heap.Alloc<std.bp>(4);
         Module1.end(d, end);
         Assert.Equal(Heap.Word(d, 0) + 16, Heap.Word(end, 0));
-        foreach (std.cn* s in new[] { a, b, c, d, e })
+        foreach (std.basic_string* s in new[] { a, b, c, d, e })
             Free(s);
         Module1.delete(end);
         Assert.Equal(before, Module1._Blocks_in_use);
@@ -125,7 +125,7 @@ public unsafe class ArrayStringTests
     [InlineData("\u00e9", "a", 1)]
     public void StringCompare(string x, string y, int sign)
     {
-        std.cn* a = S(x), b = S(y);
+        std.basic_string* a = S(x), b = S(y);
         sbyte* t = T(y);
         Assert.Equal(sign, Math.Sign(Module1.compare(a, b)));
         Assert.Equal(sign, Math.Sign(Module1.compare(a, t)));
@@ -141,25 +141,25 @@ public unsafe class ArrayStringTests
     {
         int before = Module1._Blocks_in_use;
         byte* a = Heap.Alloc<byte>(12);
-        std.dh* h = (std.dh*)a;
+        std.vector_string* h = (std.vector_string*)a;
         int n = 0;
         for (; n < 20 || !Full(a); n++)
         {
-            std.cn* s = S(Txt(n));
+            std.basic_string* s = S(Txt(n));
             Module1.push_back(h, s);
             Free(s);
         }
-        Module1.push_back(h, (std.cn*)At(a, 3, 24));
+        Module1.push_back(h, (std.basic_string*)At(a, 3, 24));
         Assert.Equal((uint)n + 1, Module1.size(h));
         for (int i = 0; i <= n; i++)
-            Assert.Equal(i == 3 ? "" : Txt(i == n ? 3 : i), Heap.Read((std.cn*)At(a, i, 24)));
+            Assert.Equal(i == 3 ? "" : Txt(i == n ? 3 : i), Heap.Read((std.basic_string*)At(a, i, 24)));
         int cap = Heap.Word(a, 8);
         Module1.clear(h);
         Assert.Equal(0u, Module1.size(h));
         Assert.Equal(cap, Heap.Word(a, 8));
-        std.cn* x = S(Txt(1));
+        std.basic_string* x = S(Txt(1));
         Module1.push_back(h, x);
-        Assert.Equal(Txt(1), Heap.Read((std.cn*)At(a, 0, 24)));
+        Assert.Equal(Txt(1), Heap.Read((std.basic_string*)At(a, 0, 24)));
         Free(x);
         Module1._Tidy(h);
         Module1.delete(a);
@@ -178,8 +178,8 @@ public unsafe class ArrayStringTests
             *(int*)v = n;
             if (off == 8)
                 *(int*)(v + 4) = 100 + n;
-            std.cn* s = S(Txt(n));
-            Module1.push_back((std.dh*)(v + off), s);
+            std.basic_string* s = S(Txt(n));
+            Module1.push_back((std.vector_string*)(v + off), s);
             Free(s);
             app(a, v);
         }
@@ -189,13 +189,13 @@ public unsafe class ArrayStringTests
         {
             int k = i == n ? 2 : i;
             byte* e = At(a, i, size);
-            std.dh* h = (std.dh*)(e + off);
+            std.vector_string* h = (std.vector_string*)(e + off);
             Assert.Equal(k, Heap.Word(e, 0));
             if (off == 8)
                 Assert.Equal(100 + k, Heap.Word(e, 4));
             Assert.Equal(i == 2 ? 0u : 1u, Module1.size(h));
             if (i != 2)
-                Assert.Equal(Txt(k), Heap.Read((std.cn*)Heap.Word(h, 0)));
+                Assert.Equal(Txt(k), Heap.Read((std.basic_string*)Heap.Word(h, 0)));
         }
         rel(a);
         Module1.delete(a);
@@ -218,18 +218,18 @@ public unsafe class ArrayStringTests
         for (int i = 0; i < 3; i++)
         {
             sbyte* t = T(Txt(i));
-            Module1.construct((std.cn*)(src + 24 * i), t);
+            Module1.construct((std.basic_string*)(src + 24 * i), t);
             Module1.delete(t);
         }
-        Assert.Equal((nint)(cp + 72), (nint)Module1._Uninitialized_copy((std.cn*)src, (std.cn*)(src + 72), (std.cn*)cp, null));
-        Assert.Equal((nint)(mv + 72), (nint)Module1._Uninitialized_move((std.cn*)src, (std.cn*)(src + 72), (std.cn*)mv, null));
+        Assert.Equal((nint)(cp + 72), (nint)Module1._Uninitialized_copy((std.basic_string*)src, (std.basic_string*)(src + 72), (std.basic_string*)cp, null));
+        Assert.Equal((nint)(mv + 72), (nint)Module1._Uninitialized_move((std.basic_string*)src, (std.basic_string*)(src + 72), (std.basic_string*)mv, null));
         for (int i = 0; i < 3; i++)
         {
-            Assert.Equal(Txt(i), Heap.Read((std.cn*)(cp + 24 * i)));
-            Assert.Equal(Txt(i), Heap.Read((std.cn*)(mv + 24 * i)));
-            Assert.Equal("", Heap.Read((std.cn*)(src + 24 * i)));
+            Assert.Equal(Txt(i), Heap.Read((std.basic_string*)(cp + 24 * i)));
+            Assert.Equal(Txt(i), Heap.Read((std.basic_string*)(mv + 24 * i)));
+            Assert.Equal("", Heap.Read((std.basic_string*)(src + 24 * i)));
             foreach (byte* p in new[] { src, cp, mv })
-                Module1.destroy((std.cn*)(p + 24 * i));
+                Module1.destroy((std.basic_string*)(p + 24 * i));
         }
         byte* f = Heap.Alloc<byte>(24), g = Heap.Alloc<byte>(24);
         for (int i = 0; i < 6; i++)

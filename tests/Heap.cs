@@ -25,10 +25,10 @@ internal static unsafe class Heap
         return p;
     }
 
-    /// <summary>A std.cn constructed in place from s.</summary>
-    internal static std.cn* Str(string s) => Module1.construct(Alloc<std.cn>(24), Text(s));
+    /// <summary>A std.basic_string constructed in place from s.</summary>
+    internal static std.basic_string* Str(string s) => Module1.construct(Alloc<std.basic_string>(24), Text(s));
 
-    internal static string Read(std.cn* s)
+    internal static string Read(std.basic_string* s)
     {
         int length = *(int*)((byte*)s + 16);
         byte* data = *(uint*)((byte*)s + 20) >= 16 ? (byte*)*(int*)s : (byte*)s;

@@ -22,7 +22,7 @@ public unsafe class NodeStreamTests
     static void Put(void* at, string s)
     {
         var t = Heap.Text(s);
-        Module1.construct((std.cn*)at, t);
+        Module1.construct((std.basic_string*)at, t);
         Module1.delete(t);
     }
 
@@ -79,7 +79,7 @@ public unsafe class NodeStreamTests
     [Fact]
     public void QueueCountClearsOffsetAtZeroAndProxyIsFreed()
     {
-        var q = Heap.Alloc<std.ow>(20);
+        var q = Heap.Alloc<std.deque>(20);
         Set(q, 12, 5); Set(q, 16, 2);
         Module1.pop_back(q);
         Assert.Equal((1, 5), (W(q, 16), W(q, 12)));
@@ -108,17 +108,17 @@ public unsafe class NodeStreamTests
     public void ManagerRecordsNodesAndDhrRemovesAndFreesOne()
     {
         int before = Live;
-        var mm = Heap.Alloc<Sass.gw>(12);
+        var mm = Heap.Alloc<Sass.Memory_Manager>(12);
         var v = Heap.Alloc<int>(4);
         var n = new int[3];
         for (int i = 0; i < 3; i++)
         {
             n[i] = (int)Heap.Alloc<byte>(16);
             *v = n[i];
-            Module1.push_back((std.ha*)mm, (Sass.AST_Node**)v);
+            Module1.push_back((std.vector_AST_Node_ptr*)mm, (Sass.AST_Node**)v);
         }
         Assert.Equal(W(mm, 4), W(mm, 8));
-        Module1.push_back((std.ha*)mm, (Sass.AST_Node**)(W(mm, 0) + 4));
+        Module1.push_back((std.vector_AST_Node_ptr*)mm, (Sass.AST_Node**)(W(mm, 0) + 4));
         int[] Items() { var r = new int[(W(mm, 4) - W(mm, 0)) / 4]; for (int i = 0; i < r.Length; i++) r[i] = W((void*)W(mm, 0), 4 * i); return r; }
         Assert.Equal(new[] { n[0], n[1], n[2], n[1] }, Items());
         int live = Live;
@@ -138,7 +138,7 @@ public unsafe class NodeStreamTests
         int before = Live;
         foreach (int state in new[] { 5, 4 })
         {
-            var sb = Heap.Alloc<std.dn>(64);
+            var sb = Heap.Alloc<std.basic_stringbuf>(64);
             var buf = Heap.Alloc<byte>(32);
             int[] words = { (int)buf, (int)buf + 3, (int)buf + 10, (int)buf, (int)buf + 5, (int)buf + 32 };
             for (int i = 0; i < 6; i++) Set(sb, 4 + 4 * i, words[i]);
@@ -159,7 +159,7 @@ public unsafe class NodeStreamTests
     [Fact]
     public void OpenModeMapsToBufferState()
     {
-        var sb = Heap.Alloc<std.dn>(64);
+        var sb = Heap.Alloc<std.basic_stringbuf>(64);
         int[] modes = { 0, 1, 2, 3, 4, 8, 12, 15 };
         int[] want = { 6, 2, 4, 0, 22, 14, 30, 24 };
         for (int i = 0; i < modes.Length; i++)

@@ -22,7 +22,7 @@ public unsafe class SelectorTests
         for (int i = 0; i < t.Length; i++)
         {
             p[i] = (nint)Heap.Alloc<byte>(104);
-            Module1.construct((std.cn*)(p[i] + 80), Heap.Text(t[i]));
+            Module1.construct((std.basic_string*)(p[i] + 80), Heap.Text(t[i]));
         }
         return (Sass.Compound_Selector*)Arr(p);
     }

@@ -5,21 +5,21 @@ using Xunit;
 
 public unsafe class SortTests
 {
-    static void Set(std.cn* slot, string s)
+    static void Set(std.basic_string* slot, string s)
     {
         sbyte* t = Heap.Text(s);
         Module1.construct(slot, t);
         Module1.delete(t);
     }
 
-    static std.cn* Str(string s)
+    static std.basic_string* Str(string s)
     {
-        std.cn* c = Heap.Alloc<std.cn>(24);
+        std.basic_string* c = Heap.Alloc<std.basic_string>(24);
         Set(c, s);
         return c;
     }
 
-    static void Free(std.cn* c)
+    static void Free(std.basic_string* c)
     {
         Module1.destroy(c);
         Module1.delete(c);
@@ -29,17 +29,17 @@ public unsafe class SortTests
     {
         byte* p = Heap.Alloc<byte>((uint)(24 * v.Length));
         for (int i = 0; i < v.Length; i++)
-            Set((std.cn*)(p + 24 * i), v[i]);
+            Set((std.basic_string*)(p + 24 * i), v[i]);
         return p;
     }
 
     static string[] ReadStrings(byte* p, int n) =>
-        Enumerable.Range(0, n).Select(i => Heap.Read((std.cn*)(p + 24 * i))).ToArray();
+        Enumerable.Range(0, n).Select(i => Heap.Read((std.basic_string*)(p + 24 * i))).ToArray();
 
     static void FreeStrings(byte* p, int n)
     {
         for (int i = 0; i < n; i++)
-            Module1.destroy((std.cn*)(p + 24 * i));
+            Module1.destroy((std.basic_string*)(p + 24 * i));
         Module1.delete(p);
     }
 
@@ -51,8 +51,8 @@ public unsafe class SortTests
             *(uint*)(p + 16 * i) = v[i].k;
             foreach (string s in v[i].a)
             {
-                std.cn* t = Str(s);
-                Module1.push_back((std.dh*)(p + 16 * i + 4), t);
+                std.basic_string* t = Str(s);
+                Module1.push_back((std.vector_string*)(p + 16 * i + 4), t);
                 Free(t);
             }
         }
@@ -70,7 +70,7 @@ public unsafe class SortTests
     static void FreePairs(byte* p, int n)
     {
         for (int i = 0; i < n; i++)
-            Module1._Tidy((std.dh*)(p + 16 * i + 4));
+            Module1._Tidy((std.vector_string*)(p + 16 * i + 4));
         Module1.delete(p);
     }
 
@@ -105,7 +105,7 @@ public unsafe class SortTests
             .Select(x => x % 3 == 0 ? "a-long-string-over-fifteen-" + x : "k" + x).ToArray();
         byte* p = Strings(v);
         std.sc* r = Heap.Alloc<std.sc>(8);
-        Module1._Unguarded_partition(r, (std.cn*)p, (std.cn*)(p + 24 * 60), default);
+        Module1._Unguarded_partition(r, (std.basic_string*)p, (std.basic_string*)(p + 24 * 60), default);
         string[] after = ReadStrings(p, 60);
         CheckPartition(after, (Heap.Word(r, 0) - (int)p) / 24, (Heap.Word(r, 4) - (int)p) / 24, string.CompareOrdinal);
         Assert.Equal(v.OrderBy(s => s, StringComparer.Ordinal), after.OrderBy(s => s, StringComparer.Ordinal));
@@ -119,8 +119,8 @@ public unsafe class SortTests
     {
         int before = Module1._Blocks_in_use;
         byte* p = Strings("zz", "yy", "xx", "pp", "tt-long-string-value", "ww", "vv", "aa", "bb", "ss");
-        std.cn* val = Str("rr-another-long-string");
-        Module1._Adjust_heap((std.cn*)p, 0, 10, val, default);
+        std.basic_string* val = Str("rr-another-long-string");
+        Module1._Adjust_heap((std.basic_string*)p, 0, 10, val, default);
         string[] h = ReadStrings(p, 10);
         for (int i = 1; i < 10; i++)
             Assert.True(string.CompareOrdinal(h[(i - 1) / 2], h[i]) >= 0, string.Join(" ", h));
@@ -129,7 +129,7 @@ public unsafe class SortTests
         Free(val);
         // The hole at 2 is the top: a larger value stops there.
         val = Str("zzz-larger-than-the-root");
-        Module1._Adjust_heap((std.cn*)p, 2, 10, val, default);
+        Module1._Adjust_heap((std.basic_string*)p, 2, 10, val, default);
         h = ReadStrings(p, 10);
         Assert.Equal("zzz-larger-than-the-root", h[2]);
         Assert.Equal("ww", h[5]);

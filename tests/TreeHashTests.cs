@@ -15,7 +15,7 @@ public unsafe class TreeHashTests
     static void Put(nint at, string s)
     {
         sbyte* t = Heap.Text(s);
-        Module1.construct((std.cn*)at, t);
+        Module1.construct((std.basic_string*)at, t);
         Module1.delete(t);
     }
 
@@ -69,16 +69,16 @@ public unsafe class TreeHashTests
     [Fact]
     public void EachTreeErasesItsNodesAndTheirValues()
     {
-        Case(t => Module1.construct((std.ep*)t, null, null), () => (nint)Module1._Allocate(1, (std.fr*)null), -1,
-            r => Module1._Erase(null, (std.fr*)r), t => Module1.destroy((std.ep*)t));
-        Case(t => Module1.construct((std.em*)t, null, null), () => (nint)Module1._Allocate(1, (std.fx*)null), 16,
-            r => Module1._Erase(null, (std.fx*)r), t => Module1.destroy((std.eq*)t));
-        Case(t => Module1.construct((std.en*)t, null, null), () => (nint)Module1._Allocate(1, (std.gb*)null), 16,
-            r => Module1._Erase(null, (std.gb*)r), t => Module1.destroy((std.er*)t));
-        Case(t => Module1.construct((std.qx*)t, null, null), () => (nint)Module1._Allocate(1, (std.rh*)null), 32,
-            r => Module1._Erase(null, (std.rh*)r), t => Module1.destroy((std.ra*)t));
-        Case(t => Module1.construct((std.qy*)t, null, null), () => (nint)Module1._Allocate(1, (std.rl*)null), 32,
-            r => Module1._Erase(null, (std.rl*)r), t => Module1.destroy((std.rb*)t));
+        Case(t => Module1.construct((std.set_Complex_Selector_ptr*)t, null, null), () => (nint)Module1._Allocate(1, (std.set_Complex_Selector_ptr_node*)null), -1,
+            r => Module1._Erase(null, (std.set_Complex_Selector_ptr_node*)r), t => Module1.destroy((std.set_Complex_Selector_ptr*)t));
+        Case(t => Module1.construct((std.set_string*)t, null, null), () => (nint)Module1._Allocate(1, (std.set_string_node*)null), 16,
+            r => Module1._Erase(null, (std.set_string_node*)r), t => Module1.destroy((std.eq*)t));
+        Case(t => Module1.construct((std.map_string*)t, null, null), () => (nint)Module1._Allocate(1, (std.map_string_node*)null), 16,
+            r => Module1._Erase(null, (std.map_string_node*)r), t => Module1.destroy((std.er*)t));
+        Case(t => Module1.construct((std.set_Complex_Selector*)t, null, null), () => (nint)Module1._Allocate(1, (std.set_Complex_Selector_node*)null), 32,
+            r => Module1._Erase(null, (std.set_Complex_Selector_node*)r), t => Module1.destroy((std.ra*)t));
+        Case(t => Module1.construct((std.map_Complex_Selector*)t, null, null), () => (nint)Module1._Allocate(1, (std.map_Complex_Selector_node*)null), 32,
+            r => Module1._Erase(null, (std.map_Complex_Selector_node*)r), t => Module1.destroy((std.rb*)t));
         int before = Module1._Blocks_in_use;
         nint p = (nint)Heap.Alloc<byte>(8);
         Module1.construct((std.pd*)p);
@@ -94,8 +94,8 @@ public unsafe class TreeHashTests
         int before = Module1._Blocks_in_use;
         Func<uint, nint>[] alloc =
         {
-            n => (nint)Module1._Allocate(n, (std.fr*)null), n => (nint)Module1._Allocate(n, (std.fx*)null), n => (nint)Module1._Allocate(n, (std.gb*)null),
-            n => (nint)Module1._Allocate(n, (std.qh*)null), n => (nint)Module1._Allocate(n, (std.rh*)null), n => (nint)Module1._Allocate(n, (std.rl*)null),
+            n => (nint)Module1._Allocate(n, (std.set_Complex_Selector_ptr_node*)null), n => (nint)Module1._Allocate(n, (std.set_string_node*)null), n => (nint)Module1._Allocate(n, (std.map_string_node*)null),
+            n => (nint)Module1._Allocate(n, (std.qh*)null), n => (nint)Module1._Allocate(n, (std.set_Complex_Selector_node*)null), n => (nint)Module1._Allocate(n, (std.map_Complex_Selector_node*)null),
         };
         uint[] limit = { 214748364, 107374182, 97612893, 34636833, 38347922, 35791394 };
         for (int i = 0; i < alloc.Length; i++)
@@ -111,12 +111,12 @@ public unsafe class TreeHashTests
     public void FreeingANodeReleasesItsValue()
     {
         int before = Module1._Blocks_in_use;
-        nint a = (nint)Module1._Allocate(1, (std.gb*)null), b = (nint)Module1._Allocate(1, (std.rl*)null), c = (nint)Heap.Alloc<byte>(40);
+        nint a = (nint)Module1._Allocate(1, (std.map_string_node*)null), b = (nint)Module1._Allocate(1, (std.map_Complex_Selector_node*)null), c = (nint)Heap.Alloc<byte>(40);
         Put(a + 16, Long);
         Put(b + 32, Long);
         Put(c + 16, Long);
-        Module1._Freenode(null, (std.gb*)a);
-        Module1._Freenode(null, (std.rl*)b);
+        Module1._Freenode(null, (std.map_string_node*)a);
+        Module1._Freenode(null, (std.map_Complex_Selector_node*)b);
         Module1._Freenode(null, (std.mx*)c);
         Assert.Equal(before, Module1._Blocks_in_use);
     }
@@ -129,13 +129,13 @@ public unsafe class TreeHashTests
         nint Set(params string[] s)
         {
             nint t = (nint)Heap.Alloc<byte>(8);
-            Module1.construct((std.em*)t, null, null);
-            Fill(t, s, () => (nint)Module1._Allocate(1, (std.fx*)null), 16);
+            Module1.construct((std.set_string*)t, null, null);
+            Fill(t, s, () => (nint)Module1._Allocate(1, (std.set_string_node*)null), 16);
             made.Add(t);
             return t;
         }
-        bool Diu(nint a, nint b) => Module1.includes(new std.bo { _Ptr = W(W(a, 0), 0) }, new std.bo { _Ptr = W(a, 0) },
-            new std.bo { _Ptr = W(W(b, 0), 0) }, new std.bo { _Ptr = W(b, 0) }, default);
+        bool Diu(nint a, nint b) => Module1.includes(new std.set_string_iterator { _Ptr = W(W(a, 0), 0) }, new std.set_string_iterator { _Ptr = W(a, 0) },
+            new std.set_string_iterator { _Ptr = W(W(b, 0), 0) }, new std.set_string_iterator { _Ptr = W(b, 0) }, default);
         nint all = Set("a", "b", "c", "d", "e", "f", "g");
         Assert.True(Diu(all, Set("b", "d", "g")));
         Assert.False(Diu(all, Set("b", "cc", "d")));
@@ -144,7 +144,7 @@ public unsafe class TreeHashTests
         Assert.False(Diu(Set(), Set("a")));
         foreach (nint t in made)
         {
-            Module1._Erase(null, (std.fx*)W(W(t, 0), 4));
+            Module1._Erase(null, (std.set_string_node*)W(W(t, 0), 4));
             Module1.destroy((std.eq*)t);
             Del(t);
         }
@@ -163,8 +163,8 @@ public unsafe class TreeHashTests
         }
         S(d, 4, Values.Length);
         *(float*)(d + 28) = load;
-        Module1._Init((std.dw*)d, 8);
-        Module1._Reinsert((std.dw*)d);
+        Module1._Init((std._Hash*)d, 8);
+        Module1._Reinsert((std._Hash*)d);
         return d;
     }
 
@@ -209,10 +209,10 @@ public unsafe class TreeHashTests
         int before = Module1._Blocks_in_use;
         nint d = Table(1.5f);
         Check(d, Values, 8);
-        Module1._Check_size((std.dw*)d);
+        Module1._Check_size((std._Hash*)d);
         Check(d, Values, 8);
         *(float*)(d + 28) = 1f;
-        Module1._Check_size((std.dw*)d);
+        Module1._Check_size((std._Hash*)d);
         Check(d, Values, 64);
         Free(d);
         Assert.Equal(before, Module1._Blocks_in_use);
@@ -226,7 +226,7 @@ public unsafe class TreeHashTests
         int node = W(W(W(d, 8), 8), 0);
         uint gone = (uint)W(node, 8);
         int blocks = Module1._Blocks_in_use;
-        Module1.erase((std.dw*)d, new std.cf { _Ptr = node });
+        Module1.erase((std._Hash*)d, new std.list_iterator { _Ptr = node });
         Assert.Equal(blocks - 1, Module1._Blocks_in_use);
         var rest = Values.ToList();
         rest.Remove(gone);
@@ -240,7 +240,7 @@ public unsafe class TreeHashTests
     {
         nint d = Table(2f), dest = (nint)Heap.Alloc<byte>(64);
         int src = W(d, 8);
-        nint end = (nint)Module1._Uninitialized_copy((std.cf*)(nint)src, (std.cf*)(nint)(src + 64), (std.cf*)dest, null);
+        nint end = (nint)Module1._Uninitialized_copy((std.list_iterator*)(nint)src, (std.list_iterator*)(nint)(src + 64), (std.list_iterator*)dest, null);
         Assert.Equal(dest + 64, end);
         for (int i = 0; i < 64; i += 4)
             Assert.Equal(W(src, i), W(dest, i));
