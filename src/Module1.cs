@@ -19,19 +19,19 @@ internal partial class Module1
     internal static unsafe void push_back(std.vector_Block_ptr* a, Sass.Block** _Val)
     {
         Sass.Block** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
         // The compare checks whether _Val points into the array's own storage. If it does, growth
         // could free that storage, so the element is found again by index after growth rather than
         // read through the old pointer.
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             // The index is taken before growth because the base address can change. With a base of
             // 0x1000 and _Val at 0x100C, the index is (0x100C - 0x1000) >> 2 = 3.
             nint _Off = (nint)_Val - *(int*)a >> 2;
             // When end equals capacity there is no free slot, so capacity must grow before end is
             // written.
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             // Rebuilt from the possibly moved base, so the source stays valid after _Reserve.
             Sass.Block** _Src = (Sass.Block**)(_Off * 4 + *(int*)a);
@@ -46,7 +46,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Block**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -112,11 +112,11 @@ internal partial class Module1
     internal static unsafe void push_back(std.vector_String_ptr* a, Sass.String** _Val)
     {
         Sass.String** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.String** _Src = (Sass.String**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
@@ -130,7 +130,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.String**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -160,11 +160,11 @@ internal partial class Module1
     internal static unsafe void push_back(std.vector_Selector_ptr* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
@@ -178,7 +178,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -208,12 +208,12 @@ internal partial class Module1
     internal static unsafe void push_back_rv(std.vector_Selector_ptr* a, Sass.Selector** _Val)
     {
         Sass.Selector** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.Selector** _Src = (Sass.Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
@@ -227,7 +227,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -246,11 +246,11 @@ internal partial class Module1
     internal static unsafe void push_back(std.vector_Syntactic_Context* a, Sass.Parser.Syntactic_Context* _Val)
     {
         Sass.Parser.Syntactic_Context* _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.Parser.Syntactic_Context* _Src = (Sass.Parser.Syntactic_Context*)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
@@ -264,7 +264,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Parser.Syntactic_Context*)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -304,12 +304,12 @@ internal partial class Module1
     internal static unsafe void push_back(std.vector_Statement_ptr* a, Sass.Statement** _Val)
     {
         Sass.Statement** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.Statement** _Src = (Sass.Statement**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
@@ -323,7 +323,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Statement**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -463,37 +463,37 @@ internal partial class Module1
         return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Statement** _Uninit_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* __unnamed003, Sass.Statement** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Statement** _Uninit_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* allocator, Sass.Statement** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Parameter** _Uninit_move(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* __unnamed003, Sass.Parameter** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Parameter** _Uninit_move(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* allocator, Sass.Parameter** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Parameter**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Block** _Uninit_move(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* __unnamed003, Sass.Block** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Block** _Uninit_move(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* allocator, Sass.Block** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Block**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.String** _Uninit_move(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* __unnamed003, Sass.String** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.String** _Uninit_move(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* allocator, Sass.String** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.String**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Selector** _Uninit_move(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* __unnamed003, Sass.Selector** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Selector** _Uninit_move(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* allocator, Sass.Selector** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Selector**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static unsafe Sass.Parser.Syntactic_Context* _Uninit_move(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* __unnamed003, Sass.Parser.Syntactic_Context* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe Sass.Parser.Syntactic_Context* _Uninit_move(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* allocator, Sass.Parser.Syntactic_Context* destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (Sass.Parser.Syntactic_Context*)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
@@ -605,13 +605,13 @@ internal partial class Module1
     {
         // var to be inserted might be a deep refence to us ... make a copy of it
         std.oe* _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             // An offset of 16 bytes gives index 2.
             nint _Off = ( ( nint )_Val - *(int*)a ) >> 3;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
             {
                 _Reserve(a, 1);
             }
@@ -629,7 +629,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
             {
                 _Reserve(a, 1);
             }
@@ -723,13 +723,13 @@ internal partial class Module1
     /// <summary>
     /// Copies the four header fields, then copy-assigns the container at offset 16 through op_Assign.
     /// </summary>
-    internal static unsafe Sass.Node* op_Assign(Sass.Node* a, Sass.Node* A_0)
+    internal static unsafe Sass.Node* op_Assign(Sass.Node* a, Sass.Node* other)
     {
-        *(byte*)a = *(byte*)A_0;
-        *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
-        *(int*)((byte*)a + 8) = *(int*)((byte*)A_0 + 8);
-        *(int*)((byte*)a + 12) = *(int*)((byte*)A_0 + 12);
-        op_Assign((std.ov*)((byte*)a + 16), (std.ov*)((byte*)A_0 + 16));
+        *(byte*)a = *(byte*)other;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)other + 4);
+        *(int*)((byte*)a + 8) = *(int*)((byte*)other + 8);
+        *(int*)((byte*)a + 12) = *(int*)((byte*)other + 12);
+        op_Assign((std.ov*)((byte*)a + 16), (std.ov*)((byte*)other + 16));
         return a;
     }
 
@@ -762,10 +762,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void destroy(Sass.Node* a)
     {
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 16 + 4));
-        if (_Oldsize != 0)
+        uint _Handle = (uint)(*(int*)((byte*)a + 16 + 4));
+        if (_Handle != 0)
         {
-            _Decref(_Oldsize);
+            _Decref(_Handle);
         }
     }
 
@@ -791,13 +791,13 @@ internal partial class Module1
     /// The destination container at offset 16 is zeroed before construct fills it, so construct starts from
     /// empty instead of treating leftover words as owned storage.
     /// </summary>
-    internal static unsafe Sass.Node* construct(Sass.Node* a, Sass.Node* A_0)
+    internal static unsafe Sass.Node* construct(Sass.Node* a, Sass.Node* other)
     {
-        *(byte*)a = *(byte*)A_0;
-        *(int*)((byte*)a + 4) = *(int*)((byte*)A_0 + 4);
-        *(int*)((byte*)a + 8) = *(int*)((byte*)A_0 + 8);
-        *(int*)((byte*)a + 12) = *(int*)((byte*)A_0 + 12);
-        std.ov* _Right = (std.ov*)((byte*)A_0 + 16);
+        *(byte*)a = *(byte*)other;
+        *(int*)((byte*)a + 4) = *(int*)((byte*)other + 4);
+        *(int*)((byte*)a + 8) = *(int*)((byte*)other + 8);
+        *(int*)((byte*)a + 12) = *(int*)((byte*)other + 12);
+        std.ov* _Right = (std.ov*)((byte*)other + 16);
         std.ov* _Left = (std.ov*)((byte*)a + 16);
         *(int*)_Left = 0;
         *(int*)((byte*)_Left + 4) = 0;
@@ -917,12 +917,12 @@ internal partial class Module1
     internal static unsafe void push_back_rv(std.vector_Simple_Selector_ptr* a, Sass.Simple_Selector** _Val)
     {
         Sass.Simple_Selector** _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 2;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             Sass.Simple_Selector** _Src = (Sass.Simple_Selector**)(_Off * 4 + *(int*)a);
             _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
@@ -936,7 +936,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
                 _Reserve(a, 1);
             _Dest = (Sass.Simple_Selector**)(*(int*)((byte*)a + 4));
             if (_Dest != null)
@@ -950,10 +950,10 @@ internal partial class Module1
 
     internal static unsafe void destroy(std.ov* a)
     {
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
-        if (_Oldsize != 0)
+        uint _Handle = (uint)(*(int*)((byte*)a + 4));
+        if (_Handle != 0)
         {
-            _Decref(_Oldsize);
+            _Decref(_Handle);
         }
     }
 
@@ -1002,12 +1002,12 @@ internal partial class Module1
     internal static unsafe void push_back(std.pn* a, std.po* _Val)
     {
         std.po* _Dest;
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
+        uint _Mylast = (uint)(*(int*)((byte*)a + 4));
 
-        if ((nuint)_Val < _Oldsize && (uint)(*(int*)a) <= (nuint)_Val)
+        if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             nint _Off = (nint)_Val - *(int*)a >> 3;
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
             {
                 _Reserve(a, 1);
             }
@@ -1025,7 +1025,7 @@ internal partial class Module1
         else
         {
             // push_back
-            if ((int)_Oldsize == *(int*)((byte*)a + 8))
+            if ((int)_Mylast == *(int*)((byte*)a + 8))
             {
                 _Reserve(a, 1);
             }
@@ -1080,10 +1080,10 @@ internal partial class Module1
 
     internal static unsafe void destroy(std.px* a)
     {
-        uint _Oldsize = (uint)(*(int*)((byte*)a + 4));
-        if (_Oldsize != 0)
+        uint _Handle = (uint)(*(int*)((byte*)a + 4));
+        if (_Handle != 0)
         {
-            _Decref(_Oldsize);
+            _Decref(_Handle);
         }
     }
 
