@@ -145,7 +145,7 @@ internal partial class Module1
 	{
 		Sass.Complex_Selector *ptr = self;
 		Sass.Complex_Selector *ptr2 = rhs;
-		// A leading link with combinator 0 whose head satisfies empty is skipped on each side
+		// A leading link with combinator 0 whose head is empty is skipped on each side
 		// independently, so such a prefix does not affect equality.
 		if (*(int *)((nint)self + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
 		{

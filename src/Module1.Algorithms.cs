@@ -231,7 +231,7 @@ internal partial class Module1
         return _Dest;
     }
     /// <summary>
-    /// Same allocation rule as _Allocate, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
+    /// Same allocation rule as for 124-byte nodes, for 112-byte nodes. 38347922 * 112 = 4294967264, which still
     /// fits in a uint.
     /// </summary>
     internal unsafe static std.set_Complex_Selector_node* _Allocate(uint _Count, std.set_Complex_Selector_node* unused)
@@ -254,7 +254,7 @@ internal partial class Module1
         return (std.set_Complex_Selector_node*)memory;
     }
     /// <summary>
-    /// Same allocation rule as _Allocate, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
+    /// Same allocation rule as for 124-byte nodes, for 120-byte nodes. 35791394 * 120 = 4294967280, which still
     /// fits in a uint.
     /// </summary>
     internal unsafe static std.map_Complex_Selector_node* _Allocate(uint _Count, std.map_Complex_Selector_node* unused)
@@ -406,7 +406,7 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Same append as push_back for 16-byte elements. Here the shift by 4 gives the index, so a byte
+    /// Same append as for 20-byte elements, for 16-byte elements. Here the shift by 4 gives the index, so a byte
     /// offset of 48 becomes index 3.
     /// </summary>
     internal unsafe static void push_back(std.rx* self, std.rw* _Val)
@@ -870,9 +870,9 @@ internal partial class Module1
         swap((uint*)((nint)self + 8), (uint*)((nint)_Right + 8));
     }
     /// <summary>
-    /// Same three-way partition as _Unguarded_partition, for 16-byte elements ordered by an unsigned key at offset
-    /// 0, with op_LessThan on the field at offset 4 breaking ties. Each comparison is spelled out in both
-    /// directions.
+    /// Same three-way partition as for strings, for 16-byte elements ordered by an unsigned key at
+    /// offset 0, with op_LessThan on the field at offset 4 breaking ties. Each comparison is spelled out
+    /// in both directions.
     /// </summary>
     internal unsafe static std.sd* _Unguarded_partition(std.sd* self, std.rw* _First, std.rw* _Last, std.ci _Pred)
     {
@@ -1011,8 +1011,8 @@ internal partial class Module1
                         std.rw* gfirstOld = (std.rw*)gfirst;
                         plast = (std.rw*)((nint)plast + 16);
                         plastPrev = (std.rw*)((nint)plastPrev + 16);
-                        // A swap is skipped when both slots are the same element, since swap
-                        // swapping a value with itself is unnecessary.
+                        // A swap is skipped when both slots are the same element, since swapping a value
+                        // with itself is unnecessary.
                         if (plastOld != gfirstOld && plastPrev != gfirst)
                         {
                             swap((uint*)plastPrev, (uint*)gfirst);
@@ -1112,7 +1112,7 @@ internal partial class Module1
                 if (gfirst != glast)
                 {
                     // The key is swapped by hand and the payload through swap. This matches what
-                    // swap does elsewhere.
+                    // the word swap does elsewhere.
                     savedKey = (uint)(*(int*)gfirst);
                     *(int*)gfirst = *(int*)glast;
                     *(int*)glast = (int)savedKey;
@@ -1158,7 +1158,7 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Same ninther pivot choice as _Median, for 16-byte elements. The shift by 4 counts elements.
+    /// Same ninther pivot choice as for strings, for 16-byte elements. The shift by 4 counts elements.
     /// </summary>
     internal unsafe static void _Median(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
     {
@@ -1253,8 +1253,8 @@ internal partial class Module1
         op_Assign((std.basic_string*)((nint)_First + _Hole * 24), _Val);
     }
     /// <summary>
-    /// Median of three for 16-byte elements. The key comparison is followed by op_LessThan on ties, and the
-    /// final re-check of _Mid against _First mirrors _Med3.
+    /// Median of three for 16-byte elements. The key comparison is followed by op_LessThan on ties, and
+    /// the final re-check of _Mid against _First mirrors the one for strings.
     /// </summary>
     internal unsafe static void _Med3(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
     {

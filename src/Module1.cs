@@ -107,7 +107,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same self-aliasing-aware append as push_back, for String pointers, with _Reserve growing the array.
+    /// Same self-aliasing-aware append as for Block pointers, for String pointers, with _Reserve growing
+    /// the array.
     /// </summary>
     internal static unsafe void push_back(std.vector_String_ptr* a, Sass.String** _Val)
     {
@@ -757,8 +758,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Calls _Decref with the element count of the container at offset 16; an empty container skips the
-    /// call.
+    /// Calls _Decref with the handle block of the collection handle at offset 16; a handle without a
+    /// block skips the call.
     /// </summary>
     internal static unsafe void destroy(Sass.Node* a)
     {
@@ -1225,7 +1226,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Elements are 104 bytes apart and each is destroyed by destroy. The range must be a whole number
+    /// Elements are 104 bytes apart and each is torn down by destroy. The range must be a whole number
     /// of elements or the loop never meets _Last.
     /// </summary>
     internal static unsafe void _Destroy(std.pl* a, std.pq* _First, std.pq* _Last)
