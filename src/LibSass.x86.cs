@@ -407,9 +407,9 @@ internal partial class Module1
 			sbyte *ptr = (sbyte *)*(int *)self;
 			if (_Newsize != 0u)
 			{
-				memmove((void *)self, (void *)ptr, _Newsize);
+				memmove(self, ptr, _Newsize);
 			}
-			delete((void *)ptr);
+			delete(ptr);
 		}
 		*(int *)((nint)self + 20) = 15;
 		*(int *)((nint)self + 16) = (int)_Newsize;
@@ -445,7 +445,7 @@ internal partial class Module1
 		{
 			capacity = _Count | 15u;
 			data = (sbyte *)@new(capacity + 1u);
-			memmove((void *)data, (void *)_Ptr, _Count);
+			memmove(data, _Ptr, _Count);
 			_Tidy(self, true, 0u);
 			*(int *)self = (int)data;
 			*(int *)((nint)self + 20) = (int)capacity;
@@ -460,7 +460,7 @@ internal partial class Module1
 			{
 				data = (sbyte *)self;
 			}
-			memmove((void *)data, (void *)_Ptr, _Count);
+			memmove(data, _Ptr, _Count);
 		}
 		*(int *)((nint)self + 16) = (int)_Count;
 		data[_Count] = 0;
@@ -596,7 +596,7 @@ internal partial class Module1
 			{
 				if (!constructed)
 				{
-					delete((void *)slot, (void *)slot);
+					delete(slot, slot);
 				}
 			}
 			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 24;
@@ -624,7 +624,7 @@ internal partial class Module1
 			{
 				if (!constructed2)
 				{
-					delete((void *)slot2, (void *)slot2);
+					delete(slot2, slot2);
 				}
 			}
 			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 24;
@@ -716,7 +716,7 @@ internal partial class Module1
 			uint length = (uint)(*(int *)((nint)_Right + 16) + 1);
 			if (length != 0u)
 			{
-				memmove((void *)self, (void *)_Right, length);
+				memmove(self, _Right, length);
 			}
 		}
 		else
@@ -735,7 +735,7 @@ internal partial class Module1
 			{
 				if (!flag)
 				{
-					delete((void *)ptr, (void *)self);
+					delete(ptr, self);
 				}
 			}
 			*(int *)_Right = 0;
@@ -777,7 +777,7 @@ internal partial class Module1
 				egptr((std.basic_streambuf *)self);
 			}
 			eback((std.basic_streambuf *)self);
-			delete((void *)eback((std.basic_streambuf *)self));
+			delete(eback((std.basic_streambuf *)self));
 		}
 		setg((std.basic_streambuf *)self, 0, 0, 0);
 		setp((std.basic_streambuf *)self, 0, 0);
@@ -929,7 +929,7 @@ internal partial class Module1
 			{
 				if (!constructed)
 				{
-					delete((void *)slot, (void *)slot);
+					delete(slot, slot);
 				}
 			}
 			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
@@ -983,7 +983,7 @@ internal partial class Module1
 			{
 				_Erase(self, (std.set_Complex_Selector_ptr_node *)*(int *)((nint)ptr2 + 8));
 				ptr2 = (std.set_Complex_Selector_ptr_node *)*(int *)ptr2;
-				delete((void *)_Rootnode);
+				delete(_Rootnode);
 				_Rootnode = ptr2;
 			}
 			while (*(sbyte *)((nint)ptr2 + 13) == 0);
@@ -1112,7 +1112,7 @@ internal partial class Module1
 
 	internal unsafe static void deallocate(std.fs *self, std.set_Complex_Selector_ptr_node *_Pnode)
 	{
-		delete((void *)_Pnode);
+		delete(_Pnode);
 	}
 
 	internal unsafe static std.fv *construct(std.fv *self, std.set_Complex_Selector_ptr_node *_Pnode, std.fu *_Plist)
@@ -1123,7 +1123,7 @@ internal partial class Module1
 
 	internal unsafe static void deallocate(std.fy *self, std.set_string_node *_Pnode)
 	{
-		delete((void *)_Pnode);
+		delete(_Pnode);
 	}
 
 	internal unsafe static std.set_string_const_iterator *construct(std.set_string_const_iterator *self, std.set_string_node *_Pnode, std.fz *_Plist)
@@ -1134,7 +1134,7 @@ internal partial class Module1
 
 	internal unsafe static void deallocate(std.gc *self, std.map_string_node *_Pnode)
 	{
-		delete((void *)_Pnode);
+		delete(_Pnode);
 	}
 
 	internal unsafe static std.bv *construct(std.bv *self, std.basic_string *_Parg, std._Container_base0 *_Pvector)
@@ -1166,7 +1166,7 @@ internal partial class Module1
 				ptr2 = (std.set_string_node *)*(int *)ptr2;
 				// The node's value at +16 is released before the node memory itself.
 				_Tidy((std.basic_string *)((nint)_Rootnode + 16), true, 0u);
-				delete((void *)_Rootnode);
+				delete(_Rootnode);
 				_Rootnode = ptr2;
 			}
 			while (*(sbyte *)((nint)ptr2 + 13) == 0);
@@ -1184,7 +1184,7 @@ internal partial class Module1
 				ptr2 = (std.map_string_node *)*(int *)ptr2;
 				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
 				_Tidy((std.basic_string *)value, true, 0u);
-				delete((void *)_Rootnode);
+				delete(_Rootnode);
 				_Rootnode = ptr2;
 			}
 			while (*(sbyte *)((nint)ptr2 + 13) == 0);
@@ -1326,7 +1326,7 @@ internal partial class Module1
 	internal unsafe static void erase(std._Hash *self, std.list_iterator _Plist)
 	{
 		std.list_const_iterator where = _Plist;
-		delete((void *)_Unlinknode((std.list *)self, where));
+		delete(_Unlinknode((std.list *)self, where));
 	}
 
 	internal unsafe static void *_Unlinknode(std.list *self, std.list_const_iterator _Where)
@@ -1347,7 +1347,7 @@ internal partial class Module1
 		// Grows only when the count at +4 divided by the bucket count exceeds the stored maximum
 		// load. Below 512 buckets the count grows eightfold (64 becomes 512). Below 536870911 it
 		// doubles (512 becomes 1024). Above that it stays unchanged.
-		if (maxLoad < (float)((float)(uint)*(int *)((nint)self + 4) / (float)bucketCount))
+		if (maxLoad < (float)((uint)*(int *)((nint)self + 4) / (float)bucketCount))
 		{
 			uint num3 = bucketCount;
 			if (num3 < 512u)
@@ -1439,7 +1439,7 @@ internal partial class Module1
 			{
 				if (!constructed)
 				{
-					delete((void *)slot, (void *)slot);
+					delete(slot, slot);
 				}
 			}
 			*(int *)((nint)self + 4) = *(int *)((nint)self + 4) + 4;
@@ -1539,7 +1539,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)place, (void *)_Ptr);
+				delete(place, _Ptr);
 			}
 		}
 	}
@@ -1548,7 +1548,7 @@ internal partial class Module1
 	{
 		std.dj *value = (std.dj *)((nint)_Newnode + 16);
 		_Tidy((std.basic_string *)value, true, 0u);
-		delete((void *)_Newnode);
+		delete(_Newnode);
 	}
 
 	internal unsafe static std.basic_string *_Uninitialized_move(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al)
@@ -1586,7 +1586,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)place, (void *)_Ptr);
+				delete(place, _Ptr);
 			}
 		}
 	}
@@ -1616,7 +1616,7 @@ internal partial class Module1
 	internal unsafe static std.list_iterator *_Uninit_copy(std.list_iterator *_First, std.list_iterator *_Last, std.list_iterator *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		uint byteCount = (uint)((nint)_Last - (nint)_First);
-		return (std.list_iterator *)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+		return (std.list_iterator *)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
 	}
 
 	internal unsafe static Sass.Simple_Selector **_Uninit_move(Sass.Simple_Selector **_First, Sass.Simple_Selector **_Last, Sass.Simple_Selector **_Dest, std.fp *allocator, Sass.Simple_Selector **destHint, std._Scalar_ptr_iterator_tag tag)
@@ -1624,12 +1624,12 @@ internal partial class Module1
 		// The byte count is element count times 4, so 3 pointers give 12 bytes. memmove allows
 		// overlapping ranges, and the result points just past the last copied element.
 		uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
-		return (Sass.Simple_Selector **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+		return (Sass.Simple_Selector **)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
 	}
 
 	internal unsafe static Sass.AST_Node **_Uninit_move(Sass.AST_Node **_First, Sass.AST_Node **_Last, Sass.AST_Node **_Dest, std.hb *allocator, Sass.AST_Node **destHint, std._Scalar_ptr_iterator_tag tag)
 	{
 		uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
-		return (Sass.AST_Node **)((nint)memmove((void *)_Dest, (void *)_First, byteCount) + (int)byteCount);
+		return (Sass.AST_Node **)((nint)memmove(_Dest, _First, byteCount) + (int)byteCount);
 	}
 }

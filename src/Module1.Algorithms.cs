@@ -150,11 +150,11 @@ internal partial class Module1
     }
     internal unsafe static void deallocate(std.ri* self, std.set_Complex_Selector_node* _Pnode)
     {
-        delete((void*)_Pnode);
+        delete(_Pnode);
     }
     internal unsafe static void deallocate(std.rm* self, std.map_Complex_Selector_node* _Pnode)
     {
-        delete((void*)_Pnode);
+        delete(_Pnode);
     }
     internal unsafe static std.rp* construct(std.rp* self, std.map_Complex_Selector_node* _Pnode, std.rn* _Plist)
     {
@@ -189,7 +189,7 @@ internal partial class Module1
                 // afterwards.
                 next = (std.set_Complex_Selector_node*)*(int*)next;
                 destroy((std.rq*)((nint)_Rootnode + 16), 0);
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = next;
             }
             while (*(sbyte*)((nint)next + 13) == 0);
@@ -205,7 +205,7 @@ internal partial class Module1
                 _Erase(self, (std.map_Complex_Selector_node*)*(int*)((nint)next + 8));
                 next = (std.map_Complex_Selector_node*)*(int*)next;
                 destroy((std.ro*)((nint)_Rootnode + 16));
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = next;
             }
             while (*(sbyte*)((nint)next + 13) == 0);
@@ -498,7 +498,7 @@ internal partial class Module1
     internal unsafe static uint size(std.rx* self)
     {
         // Element count: the byte span shifted right by 4. A span of 64 bytes gives 4.
-        return (uint)(((int)(*(int*)((nint)self + 4)) - *(int*)self) >> 4);
+        return (uint)((*(int*)((nint)self + 4) - *(int*)self) >> 4);
     }
     /// <summary>
     /// Clears by setting the end pointer to the start. No element destructors run here.
@@ -558,7 +558,7 @@ internal partial class Module1
     internal unsafe static void _Freenode(std.map_Complex_Selector* self, std.map_Complex_Selector_node* _Newnode)
     {
         destroy((std.ro*)((nint)_Newnode + 16));
-        delete((void*)_Newnode);
+        delete(_Newnode);
     }
     internal unsafe static int * _Uninitialized_move(int * _First, int* _Last, int * _Dest, std.qe* _Al)
     {
@@ -711,17 +711,17 @@ internal partial class Module1
         std.basic_string* mid = (std.basic_string*)(((long)_Last - (long)_First) / 24 / 2 * 24 + (long)_First);
         // The last argument is _Last - 24 because _Median and _Med3 take the last element itself, not
         // one past it.
-        _Median(_First, (std.basic_string*)mid, (std.basic_string*)((long)((std.basic_string*)_Last) - 24), _Pred);
+        _Median(_First, mid, (std.basic_string*)((long)_Last - 24), _Pred);
         pfirst = mid;
         plast = (std.basic_string*)((long)mid + 24);
-        if (_First < (std.basic_string*)mid)
+        if (_First < mid)
         {
             // Grows the equal range leftward while the neighbour is neither less nor greater than
             // the pivot, so equal elements already beside it need no swapping.
             while ((compare((std.basic_string*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (compare(pfirst, (std.basic_string*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
             {
                 pfirst = (std.basic_string*)((long)pfirst - 24);
-                if (_First >= (std.basic_string*)pfirst)
+                if (_First >= pfirst)
                 {
                     break;
                 }
@@ -769,9 +769,9 @@ internal partial class Module1
                     }
                     gfirst = (std.basic_string*)((long)gfirst + 24);
                 }
-                while (gfirst < (std.basic_string*)_Last);
+                while (gfirst < _Last);
             }
-            if (_First < (std.basic_string*)glast)
+            if (_First < glast)
             {
                 gprev = (std.basic_string*)((long)glast - 24);
                 do
@@ -787,13 +787,13 @@ internal partial class Module1
                         pfirst = (std.basic_string*)((long)pfirst - 24);
                         if (pfirst != gprev)
                         {
-                            swap((std.basic_string*)pfirst, gprev);
+                            swap(pfirst, gprev);
                         }
                     }
                     glast = (std.basic_string*)((long)glast - 24);
                     gprev = (std.basic_string*)((long)gprev - 24);
                 }
-                while (_First < (std.basic_string*)glast);
+                while (_First < glast);
             }
             // The left side is exhausted. If the right side is too, partitioning is done.
             // Otherwise the found smaller element is moved across by shifting the equal block one
@@ -808,11 +808,11 @@ internal partial class Module1
                 // second swap is needed.
                 if (plast != gfirst)
                 {
-                    swap((std.basic_string*)pfirst, plast);
+                    swap(pfirst, plast);
                 }
                 plast = (std.basic_string*)((long)plast + 24);
                 gfirstOld = gfirst;
-                std.basic_string* pfirstOld = (std.basic_string*)pfirst;
+                std.basic_string* pfirstOld = pfirst;
                 pfirst = (std.basic_string*)((long)pfirst + 24);
                 gfirst = (std.basic_string*)((long)gfirst + 24);
                 swap(pfirstOld, gfirstOld);
@@ -823,10 +823,10 @@ internal partial class Module1
                 pfirst = (std.basic_string*)((long)pfirst - 24);
                 if (glast != pfirst)
                 {
-                    swap(glast, (std.basic_string*)pfirst);
+                    swap(glast, pfirst);
                 }
                 plast = (std.basic_string*)((long)plast - 24);
-                swap((std.basic_string*)pfirst, plast);
+                swap(pfirst, plast);
             }
             else
             {
@@ -882,7 +882,7 @@ internal partial class Module1
         // The shift by 4 divides by the 16-byte element size. For 160 bytes that gives 10
         // elements, so mid is _First + 80.
         std.rw* mid = (std.rw*)(((long)_Last - (long)_First >> 4) / 2 * 16 + (long)_First);
-        _Median(_First, (std.rw*)mid, (std.rw*)((long)((std.rw*)_Last) - 16), _Pred);
+        _Median(_First, mid, (std.rw*)((long)_Last - 16), _Pred);
         pfirst = mid;
         plast = (std.rw*)((long)mid + 16);
         std.rw* swapLeft, swapRight;
@@ -890,7 +890,7 @@ internal partial class Module1
         uint plastKeyNext, pivotKeyNext;
         byte plastBeforePivot;
         uint pivotKey, plastKey;
-        if (_First < (std.rw*)mid)
+        if (_First < mid)
         {
             do
             {
@@ -931,7 +931,7 @@ internal partial class Module1
                 }
                 pfirst = (std.rw*)((nint)pfirst - 16);
             }
-            while (_First < (std.rw*)pfirst);
+            while (_First < pfirst);
         }
         if (plast < _Last)
         {
@@ -969,14 +969,14 @@ internal partial class Module1
                 plast = (std.rw*)((nint)plast + 16);
                 plastValue = (std.rw*)((nint)plastValue + 16);
             }
-            while (plast < (std.rw*)_Last);
+            while (plast < _Last);
         }
         gfirst = plast;
         glast = pfirst;
         while (true)
         {
             uint savedKey;
-            if (gfirst < (std.rw*)_Last)
+            if (gfirst < _Last)
             {
                 plastPrev = (std.rw*)((nint)plast - 16);
                 do
@@ -1008,7 +1008,7 @@ internal partial class Module1
                             break;
                         }
                         std.rw* plastOld = plast;
-                        std.rw* gfirstOld = (std.rw*)gfirst;
+                        std.rw* gfirstOld = gfirst;
                         plast = (std.rw*)((nint)plast + 16);
                         plastPrev = (std.rw*)((nint)plastPrev + 16);
                         // A swap is skipped when both slots are the same element, since swapping a value
@@ -1021,9 +1021,9 @@ internal partial class Module1
                     }
                     gfirst = (std.rw*)((nint)gfirst + 16);
                 }
-                while (gfirst < (std.rw*)_Last);
+                while (gfirst < _Last);
             }
-            if (_First < (std.rw*)glast)
+            if (_First < glast)
             {
                 gprev = (std.rw*)((nint)glast - 16);
                 do
@@ -1064,7 +1064,7 @@ internal partial class Module1
                     glast = (std.rw*)((nint)glast - 16);
                     gprev = (std.rw*)((nint)gprev - 16);
                 }
-                while (_First < (std.rw*)glast);
+                while (_First < glast);
             }
             if (glast == _First)
             {
@@ -1176,7 +1176,7 @@ internal partial class Module1
             _Med3(_First, (std.rw*)((nint)_First + step), (std.rw*)(doubleStep + (nint)_First), _Pred);
             _Med3((std.rw*)((nint)_Mid - step), _Mid, (std.rw*)(step + (nint)_Mid), _Pred);
             lastMinusStep = (std.rw*)((nint)_Last - step);
-            _Med3((std.rw*)((nint)_Last - doubleStep), lastMinusStep, (std.rw*)_Last, _Pred);
+            _Med3((std.rw*)((nint)_Last - doubleStep), lastMinusStep, _Last, _Pred);
             _Med3((std.rw*)((nint)_First + step), _Mid, lastMinusStep, _Pred);
         }
         else
@@ -1191,16 +1191,16 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void _Med3(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, std.ci _Pred)
     {
-        if (op_LessThan((std.basic_string*)_Mid, (std.basic_string*)_First))
+        if (op_LessThan(_Mid, _First))
         {
-            swap((std.basic_string*)_Mid, (std.basic_string*)_First);
+            swap(_Mid, _First);
         }
-        if (op_LessThan((std.basic_string*)_Last, (std.basic_string*)_Mid))
+        if (op_LessThan(_Last, _Mid))
         {
-            swap((std.basic_string*)_Last, (std.basic_string*)_Mid);
-            if (op_LessThan((std.basic_string*)_Mid, (std.basic_string*)_First))
+            swap(_Last, _Mid);
+            if (op_LessThan(_Mid, _First))
             {
-                swap((std.basic_string*)_Mid, (std.basic_string*)_First);
+                swap(_Mid, _First);
             }
         }
     }

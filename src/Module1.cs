@@ -451,7 +451,7 @@ internal partial class Module1
     {
         std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
         _Tidy((std.basic_string*)_Scary, true, 0);
-        delete((void*)_Newnode);
+        delete(_Newnode);
     }
 
     /// <summary>
@@ -461,43 +461,43 @@ internal partial class Module1
     internal static unsafe Sass.Statement** _Uninitialized_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* _Al)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Statement**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.Statement** _Uninit_move(Sass.Statement** _First, Sass.Statement** _Last, Sass.Statement** _Dest, std.gk* allocator, Sass.Statement** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Statement**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Statement**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.Parameter** _Uninit_move(Sass.Parameter** _First, Sass.Parameter** _Last, Sass.Parameter** _Dest, std.go* allocator, Sass.Parameter** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Parameter**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Parameter**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.Block** _Uninit_move(Sass.Block** _First, Sass.Block** _Last, Sass.Block** _Dest, std.ll* allocator, Sass.Block** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Block**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Block**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.String** _Uninit_move(Sass.String** _First, Sass.String** _Last, Sass.String** _Dest, std.na* allocator, Sass.String** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.String**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.String**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.Selector** _Uninit_move(Sass.Selector** _First, Sass.Selector** _Last, Sass.Selector** _Dest, std.nc* allocator, Sass.Selector** destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Selector**)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Selector**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe Sass.Parser.Syntactic_Context* _Uninit_move(Sass.Parser.Syntactic_Context* _First, Sass.Parser.Syntactic_Context* _Last, Sass.Parser.Syntactic_Context* _Dest, std.lm* allocator, Sass.Parser.Syntactic_Context* destHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)((((nint)_Last - (nint)_First) >> 2) * 4);
-        return (Sass.Parser.Syntactic_Context*)((byte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
+        return (Sass.Parser.Syntactic_Context*)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
     }
 
     internal static unsafe void destroy(std.nl* a)
@@ -567,15 +567,15 @@ internal partial class Module1
             {
                 *(int*)((byte*)_Ptr + 16) = 0;
                 *(int*)((byte*)_Ptr + 20) = 0;
-                _Tidy((std.basic_string*)_Ptr, false, 0);
-                assign((std.basic_string*)_Ptr, _Al, 0, 4294967295);
+                _Tidy(_Ptr, false, 0);
+                assign(_Ptr, _Al, 0, uint.MaxValue);
                 _Close = true;
             }
         }
         finally
         {
             if (!_Close)
-                delete((void*)_Pnode, (void*)_Ptr);
+                delete(_Pnode, _Ptr);
         }
     }
 
@@ -1222,7 +1222,7 @@ internal partial class Module1
 
     internal static unsafe void deallocate(std.qi* a, std.qh* _Pnode)
     {
-        delete((void*)_Pnode);
+        delete(_Pnode);
     }
 
     /// <summary>

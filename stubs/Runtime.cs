@@ -32,12 +32,12 @@ internal partial class Module1
     static void _Map_region()
     {
         const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS_NORESERVE = 0x02 | 0x20 | 0x4000;
-        for (nint hint = 0x10000000; (long)hint + (long)_Region_size <= _Two_gib; hint += 0x10000000)
+        for (nint hint = 0x10000000; hint + (long)_Region_size <= _Two_gib; hint += 0x10000000)
         {
             nint p = mmap(hint, _Region_size, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS_NORESERVE, -1, 0);
             if (p == -1)
                 continue;
-            if ((long)p + (long)_Region_size <= _Two_gib)
+            if (p + (long)_Region_size <= _Two_gib)
             {
                 _Region_next = p;
                 _Region_end = p + (nint)_Region_size;
@@ -111,7 +111,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _Tidy(std.exception* self)
     {
-        if (*(byte*)((byte*)self + 8) != 0)
+        if (*((byte*)self + 8) != 0)
             delete((void*)*(int*)((byte*)self + 4));
     }
 
