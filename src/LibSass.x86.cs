@@ -114,18 +114,18 @@ internal partial class Module1
 	internal unsafe static bool op_LessThan(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
 	{
 		// As in op_Equality, a leading descendant link with an empty head is skipped on each side.
-		Sass.Complex_Selector *ptr = _Skip_empty_descendant(self);
-		Sass.Complex_Selector *ptr2 = _Skip_empty_descendant(rhs);
-		while (ptr != null && ptr2 != null)
+		Sass.Complex_Selector *link = _Skip_empty_descendant(self);
+		Sass.Complex_Selector *link2 = _Skip_empty_descendant(rhs);
+		while (link != null && link2 != null)
 		{
-			int combinator = *(int *)((nint)ptr + 80);
-			int combinator2 = *(int *)((nint)ptr2 + 80);
+			int combinator = *(int *)((nint)link + 80);
+			int combinator2 = *(int *)((nint)link2 + 80);
 			if (combinator != combinator2)
 			{
 				return combinator < combinator2;
 			}
-			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr + 84);
-			Sass.Compound_Selector *head2 = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
+			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)link + 84);
+			Sass.Compound_Selector *head2 = (Sass.Compound_Selector *)*(int *)((nint)link2 + 84);
 			if (op_LessThan(head, head2))
 			{
 				return true;
@@ -134,48 +134,48 @@ internal partial class Module1
 			{
 				return false;
 			}
-			ptr = (Sass.Complex_Selector *)*(int *)((nint)ptr + 88);
-			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)ptr2 + 88);
+			link = (Sass.Complex_Selector *)*(int *)((nint)link + 88);
+			link2 = (Sass.Complex_Selector *)*(int *)((nint)link2 + 88);
 		}
-		return ptr == null && ptr2 != null;
+		return link == null && link2 != null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool op_Equality(Sass.Complex_Selector *self, Sass.Complex_Selector *rhs)
 	{
-		Sass.Complex_Selector *ptr = self;
-		Sass.Complex_Selector *ptr2 = rhs;
+		Sass.Complex_Selector *link = self;
+		Sass.Complex_Selector *link2 = rhs;
 		// A leading link with combinator 0 whose head is empty is skipped on each side
 		// independently, so such a prefix does not affect equality.
 		if (*(int *)((nint)self + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)self + 84)))
 		{
-			ptr = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
+			link = (Sass.Complex_Selector *)*(int *)((nint)self + 88);
 		}
 		if (*(int *)((nint)rhs + 80) == 0 && empty((Sass.Compound_Selector *)*(int *)((nint)rhs + 84)))
 		{
-			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)rhs + 88);
+			link2 = (Sass.Complex_Selector *)*(int *)((nint)rhs + 88);
 		}
 		// Links must match pairwise on combinator and on head via op_Equality. The selectors are equal
 		// only when both chains end at the same length.
-		while (ptr != null)
+		while (link != null)
 		{
-			if (ptr2 == null)
+			if (link2 == null)
 			{
 				return false;
 			}
-			if (*(int *)((nint)ptr + 80) != *(int *)((nint)ptr2 + 80))
+			if (*(int *)((nint)link + 80) != *(int *)((nint)link2 + 80))
 			{
 				return false;
 			}
-			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)ptr2 + 84);
-			if (!op_Equality((Sass.Compound_Selector *)*(int *)((nint)ptr + 84), head))
+			Sass.Compound_Selector *head = (Sass.Compound_Selector *)*(int *)((nint)link2 + 84);
+			if (!op_Equality((Sass.Compound_Selector *)*(int *)((nint)link + 84), head))
 			{
 				return false;
 			}
-			ptr = (Sass.Complex_Selector *)*(int *)((nint)ptr + 88);
-			ptr2 = (Sass.Complex_Selector *)*(int *)((nint)ptr2 + 88);
+			link = (Sass.Complex_Selector *)*(int *)((nint)link + 88);
+			link2 = (Sass.Complex_Selector *)*(int *)((nint)link2 + 88);
 		}
-		return ptr2 == null;
+		return link2 == null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -281,22 +281,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool covers(Sass.Selector_List *self, Sass.Selector_List *sub)
 	{
-		uint num = 0u;
-		Sass.Selector_List *elements = (Sass.Selector_List *)((nint)sub + 84);
-		std.vector_Complex_Selector_ptr *vector = (std.vector_Complex_Selector_ptr *)elements;
-		uint num2 = (uint)(*(int *)((nint)vector + 4) - *(int *)vector >> 2);
-		if (num < num2)
+		uint index = 0u;
+		std.vector_Complex_Selector_ptr *elements = (std.vector_Complex_Selector_ptr *)((nint)sub + 84);
+		uint count = (uint)(*(int *)((nint)elements + 4) - *(int *)elements >> 2);
+		if (index < count)
 		{
 			do
 			{
-				Sass.Complex_Selector **ptr2 = (Sass.Complex_Selector **)((int)(num * 4u) + *(int *)elements);
-				if (!covers(self, (Sass.Complex_Selector *)*(int *)ptr2))
+				Sass.Complex_Selector **element = (Sass.Complex_Selector **)((int)(index * 4u) + *(int *)elements);
+				if (!covers(self, (Sass.Complex_Selector *)*(int *)element))
 				{
 					return false;
 				}
-				num = num + 1u;
+				index = index + 1u;
 			}
-			while (num < num2);
+			while (index < count);
 		}
 		return true;
 	}
@@ -355,22 +354,22 @@ internal partial class Module1
 		*(int *)((nint)self + 16) = 0;
 		*(int *)((nint)self + 20) = 0;
 		_Tidy(self, false, 0u);
-		uint num;
+		uint length;
 		if (*_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			sbyte *ptr;
-			for (ptr = _Ptr; *ptr != 0; ptr++)
+			sbyte *terminator;
+			for (terminator = _Ptr; *terminator != 0; terminator++)
 			{
 			}
 			// The length is found by scanning to the terminator: an empty input gives 0, and "ab"
 			// gives 2.
-			num = (uint)(int)((nint)ptr - (nint)_Ptr);
+			length = (uint)(int)((nint)terminator - (nint)_Ptr);
 		}
-		assign(self, _Ptr, num);
+		assign(self, _Ptr, length);
 		return self;
 	}
 
@@ -469,39 +468,39 @@ internal partial class Module1
 
 	internal unsafe static int compare(std.basic_string *self, std.basic_string *_Right)
 	{
-		uint num = (uint)*(int *)((nint)_Right + 16);
-		sbyte *ptr;
+		uint length = (uint)*(int *)((nint)_Right + 16);
+		sbyte *data;
 		// Same layout rule: 16 or more at +20 means the data is at the pointer in the first word;
 		// otherwise it is inline.
 		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
 		{
-			ptr = (sbyte *)*(int *)_Right;
+			data = (sbyte *)*(int *)_Right;
 		}
 		else
 		{
-			ptr = (sbyte *)_Right;
+			data = (sbyte *)_Right;
 		}
 		// Compares all of self, from position 0 up to its length at +16, with all of _Right.
-		return compare(self, 0u, (uint)*(int *)((nint)self + 16), ptr, num);
+		return compare(self, 0u, (uint)*(int *)((nint)self + 16), data, length);
 	}
 
 	internal unsafe static int compare(std.basic_string *self, sbyte *_Ptr)
 	{
-		uint num;
+		uint length;
 		if (*_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			sbyte *ptr;
-			for (ptr = _Ptr; *ptr != 0; ptr++)
+			sbyte *terminator;
+			for (terminator = _Ptr; *terminator != 0; terminator++)
 			{
 			}
 			// Same terminator scan: an empty input compares as length 0.
-			num = (uint)(int)((nint)ptr - (nint)_Ptr);
+			length = (uint)(int)((nint)terminator - (nint)_Ptr);
 		}
-		return compare(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, num);
+		return compare(self, 0u, (uint)*(int *)((nint)self + 16), _Ptr, length);
 	}
 
 	internal unsafe static int compare(std.basic_string *self, uint _Off, uint _N0, sbyte *_Ptr, uint _Count)
@@ -721,21 +720,21 @@ internal partial class Module1
 		}
 		else
 		{
-			sbyte **ptr = (sbyte **)self;
-			bool flag = false;
+			sbyte **place = (sbyte **)self;
+			bool constructed = false;
 			try
 			{
 				if (self != null)
 				{
 					*(int *)self = *(int *)_Right;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					delete(ptr, self);
+					delete(place, self);
 				}
 			}
 			*(int *)_Right = 0;
@@ -973,7 +972,7 @@ internal partial class Module1
 
 	internal unsafe static void _Erase(std.ej *self, std.set_Complex_Selector_ptr_node *_Rootnode)
 	{
-		std.set_Complex_Selector_ptr_node *ptr2 = _Rootnode;
+		std.set_Complex_Selector_ptr_node *next = _Rootnode;
 		// A nonzero byte at +13 marks the end node. The child at +8 is freed recursively and the
 		// one at +0 iteratively, so recursion follows only one side. The next pointer is read
 		// before the node is deleted.
@@ -981,12 +980,12 @@ internal partial class Module1
 		{
 			do
 			{
-				_Erase(self, (std.set_Complex_Selector_ptr_node *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.set_Complex_Selector_ptr_node *)*(int *)ptr2;
+				_Erase(self, (std.set_Complex_Selector_ptr_node *)*(int *)((nint)next + 8));
+				next = (std.set_Complex_Selector_ptr_node *)*(int *)next;
 				delete(_Rootnode);
-				_Rootnode = ptr2;
+				_Rootnode = next;
 			}
-			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+			while (*(sbyte *)((nint)next + 13) == 0);
 		}
 	}
 
@@ -1053,30 +1052,20 @@ internal partial class Module1
 	{
 		// Bit mapping: bit 1 clear gives 4, bit 2 clear adds 2, bit 8 passes through as 8, and bit
 		// 4 becomes 16. For example, mode 0 gives 6, mode 3 gives 0, and mode 12 gives 30.
-		int num = 0;
-		int num2;
-		if ((_Mode & 1) != 0)
-		{
-			num2 = num;
-		}
-		else
-		{
-			num2 = 4;
-		}
-		num = num2;
+		int state = (_Mode & 1) != 0 ? 0 : 4;
 		if ((_Mode & 2) == 0)
 		{
-			num |= 2;
+			state |= 2;
 		}
 		if ((_Mode & 8) != 0)
 		{
-			num |= 8;
+			state |= 8;
 		}
 		if ((_Mode & 4) != 0)
 		{
-			num |= 16;
+			state |= 16;
 		}
-		return num;
+		return state;
 	}
 
 	internal unsafe static std.bq *construct(std.bq *self, sbyte *_Parg, std._Container_base0 *_Pstring)
@@ -1157,37 +1146,36 @@ internal partial class Module1
 
 	internal unsafe static void _Erase(std.set_string *self, std.set_string_node *_Rootnode)
 	{
-		std.set_string_node *ptr2 = _Rootnode;
+		std.set_string_node *next = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				_Erase(self, (std.set_string_node *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.set_string_node *)*(int *)ptr2;
+				_Erase(self, (std.set_string_node *)*(int *)((nint)next + 8));
+				next = (std.set_string_node *)*(int *)next;
 				// The node's value at +16 is released before the node memory itself.
 				_Tidy((std.basic_string *)((nint)_Rootnode + 16), true, 0u);
 				delete(_Rootnode);
-				_Rootnode = ptr2;
+				_Rootnode = next;
 			}
-			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+			while (*(sbyte *)((nint)next + 13) == 0);
 		}
 	}
 
 	internal unsafe static void _Erase(std.map_string *self, std.map_string_node *_Rootnode)
 	{
-		std.map_string_node *ptr2 = _Rootnode;
+		std.map_string_node *next = _Rootnode;
 		if (*(sbyte *)((nint)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				_Erase(self, (std.map_string_node *)*(int *)((nint)ptr2 + 8));
-				ptr2 = (std.map_string_node *)*(int *)ptr2;
-				std.dj *value = (std.dj *)((nint)_Rootnode + 16);
-				_Tidy((std.basic_string *)value, true, 0u);
+				_Erase(self, (std.map_string_node *)*(int *)((nint)next + 8));
+				next = (std.map_string_node *)*(int *)next;
+				_Tidy((std.basic_string *)((nint)_Rootnode + 16), true, 0u);
 				delete(_Rootnode);
-				_Rootnode = ptr2;
+				_Rootnode = next;
 			}
-			while (*(sbyte *)((nint)ptr2 + 13) == 0);
+			while (*(sbyte *)((nint)next + 13) == 0);
 		}
 	}
 
@@ -1200,35 +1188,35 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool op_Equality(std.basic_string *_Left, std.basic_string *_Right)
 	{
-		uint num = (uint)*(int *)((nint)_Right + 16);
-		sbyte *ptr;
+		uint length = (uint)*(int *)((nint)_Right + 16);
+		sbyte *data;
 		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
 		{
-			ptr = (sbyte *)*(int *)_Right;
+			data = (sbyte *)*(int *)_Right;
 		}
 		else
 		{
-			ptr = (sbyte *)_Right;
+			data = (sbyte *)_Right;
 		}
 		// Equal exactly when the comparison gives 0; op_LessThan below treats a negative result as
 		// less-than.
-		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) == 0;
+		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), data, length) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool op_LessThan(std.basic_string *_Left, std.basic_string *_Right)
 	{
-		uint num = (uint)*(int *)((nint)_Right + 16);
-		sbyte *ptr;
+		uint length = (uint)*(int *)((nint)_Right + 16);
+		sbyte *data;
 		if ((uint)*(int *)((nint)_Right + 20) >= 16u)
 		{
-			ptr = (sbyte *)*(int *)_Right;
+			data = (sbyte *)*(int *)_Right;
 		}
 		else
 		{
-			ptr = (sbyte *)_Right;
+			data = (sbyte *)_Right;
 		}
-		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), ptr, num) < 0;
+		return compare(_Left, 0u, (uint)*(int *)((nint)_Left + 16), data, length) < 0;
 	}
 
 	internal unsafe static void delete(void *np, Sass.Memory_Manager *mem_mgr)
@@ -1325,8 +1313,7 @@ internal partial class Module1
 
 	internal unsafe static void erase(std._Hash *self, std.list_iterator _Plist)
 	{
-		std.list_const_iterator where = _Plist;
-		delete(_Unlinknode((std.list *)self, where));
+		delete(_Unlinknode((std.list *)self, _Plist));
 	}
 
 	internal unsafe static void *_Unlinknode(std.list *self, std.list_const_iterator _Where)
@@ -1349,16 +1336,16 @@ internal partial class Module1
 		// doubles (512 becomes 1024). Above that it stays unchanged.
 		if (maxLoad < (float)((uint)*(int *)((nint)self + 4) / (float)bucketCount))
 		{
-			uint num3 = bucketCount;
-			if (num3 < 512u)
+			uint buckets = bucketCount;
+			if (buckets < 512u)
 			{
-				num3 <<= 3;
+				buckets <<= 3;
 			}
-			else if (num3 < 536870911u)
+			else if (buckets < 536870911u)
 			{
-				num3 <<= 1;
+				buckets <<= 1;
 			}
-			_Init(self, num3);
+			_Init(self, buckets);
 			_Reinsert(self);
 		}
 	}
@@ -1472,10 +1459,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool includes(std.set_string_iterator _First1, std.set_string_iterator _Last1, std.set_string_iterator _First2, std.set_string_iterator _Last2, std.ci _Pred)
 	{
-		std.set_string_const_iterator last2 = _Last2;
-		std.set_string_const_iterator first2 = _First2;
-		std.set_string_const_iterator last1 = _Last1;
-		return _Includes(_First1, last1, first2, last2, _Pred);
+		return _Includes(_First1, _Last1, _First2, _Last2, _Pred);
 	}
 
 	internal unsafe static int _Tree_next(int node)
@@ -1546,15 +1530,13 @@ internal partial class Module1
 
 	internal unsafe static void _Freenode(std.map_string *self, std.map_string_node *_Newnode)
 	{
-		std.dj *value = (std.dj *)((nint)_Newnode + 16);
-		_Tidy((std.basic_string *)value, true, 0u);
+		_Tidy((std.basic_string *)((nint)_Newnode + 16), true, 0u);
 		delete(_Newnode);
 	}
 
 	internal unsafe static std.basic_string *_Uninitialized_move(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al)
 	{
-		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Uninit_move(_First, _Last, _Dest, _Al, _pointer_iterator_tag);
+		return _Uninit_move(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	internal unsafe static std.basic_string *_Uninit_move(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al, std._Nonscalar_ptr_iterator_tag tag)
@@ -1593,8 +1575,7 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string *_Uninitialized_copy(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al)
 	{
-		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	internal unsafe static std.basic_string *_Uninit_copy(std.basic_string *_First, std.basic_string *_Last, std.basic_string *_Dest, std.fb *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
@@ -1609,8 +1590,7 @@ internal partial class Module1
 
 	internal unsafe static std.list_iterator *_Uninitialized_copy(std.list_iterator *_First, std.list_iterator *_Last, std.list_iterator *_Dest, std.gj *_Al)
 	{
-		std._Nonscalar_ptr_iterator_tag _pointer_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, _pointer_iterator_tag);
+		return _Uninit_copy(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	internal unsafe static std.list_iterator *_Uninit_copy(std.list_iterator *_First, std.list_iterator *_Last, std.list_iterator *_Dest, std.gj *_Al, int unused, std._Nonscalar_ptr_iterator_tag tag)

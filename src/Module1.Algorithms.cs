@@ -13,16 +13,7 @@ internal partial class Module1
     {
         if (simpleSelectorOrderDependent)
         {
-            byte result;
-            if (!op_LessThan(one, two) && !op_LessThan(two, one))
-            {
-                result = 1;
-            }
-            else
-            {
-                result = 0;
-            }
-            return result != 0;
+            return !op_LessThan(one, two) && !op_LessThan(two, one);
         }
         return op_Equality(one, two);
     }
@@ -218,8 +209,7 @@ internal partial class Module1
     }
     internal unsafe static std.pi* _Uninitialized_move(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return _Uninit_move(_First, _Last, _Dest, _Al, tag);
+        return _Uninit_move(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
     internal unsafe static std.pi* _Uninit_move(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
@@ -540,8 +530,7 @@ internal partial class Module1
     }
     internal unsafe static std.pi* _Umove(std.pi* _First, std.pi* _Last, std.pi* _Dest, std.qc* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return _Uninit_move(_First, _Last, _Dest, _Al, tag);
+        return _Uninit_move(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
     internal unsafe static Sass.Node ** _Uninit_move(Sass.Node ** _First, Sass.Node ** _Last, Sass.Node ** _Dest, std.qo* unusedAllocator, std._Scalar_ptr_iterator_tag unusedTag)
     {

@@ -449,8 +449,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _Freenode(std.mv* a, std.mx* _Newnode)
     {
-        std.nd* _Scary = (std.nd*)((byte*)_Newnode + 16);
-        _Tidy((std.basic_string*)_Scary, true, 0);
+        _Tidy((std.basic_string*)((byte*)_Newnode + 16), true, 0);
         delete(_Newnode);
     }
 

@@ -102,7 +102,6 @@ namespace std
     internal struct my { }
     internal struct na { }
     internal struct nc { }
-    internal struct nd { }
     internal struct ne { }
     internal struct nf { }
     internal struct nh { }
