@@ -304,17 +304,8 @@ internal partial class Module1
         std.qw* target, destination;
         uint lastPtr = (uint)(*(int*)((nint)self + 4));
         std.qw* source;
-        byte inside;
-        if (!((uint)_Val >= lastPtr) && !(*(uint*)self > (uint)_Val))
-        {
-            inside = 1;
-        }
-        else
-        {
-            inside = 0;
-        }
         std.qw* targetCopy;
-        if (inside != 0)
+        if ((uint)_Val < lastPtr && *(uint*)self <= (uint)_Val)
         {
             // The offset is turned into an index by dividing by the element size. For a byte
             // offset of 60, the index is 3.
@@ -404,17 +395,8 @@ internal partial class Module1
         std.rw* target, destination;
         uint lastPtr = (uint)(*(int*)((nint)self + 4));
         std.rw* source;
-        byte inside;
-        if (!((uint)_Val >= lastPtr) && !(*(uint*)self > (uint)_Val))
-        {
-            inside = 1;
-        }
-        else
-        {
-            inside = 0;
-        }
         std.rw* targetCopy;
-        if (inside != 0)
+        if ((uint)_Val < lastPtr && *(uint*)self <= (uint)_Val)
         {
             int index = ((int)_Val - *(int*)self) >> 4;
             if (lastPtr == *(uint*)((nint)self + 8))
@@ -601,22 +583,12 @@ internal partial class Module1
             if (_First != _Last)
             {
                 std.rw* nextValue;
-                byte nextEqual;
                 // The first scan only looks for the first duplicate. Until then every element is
                 // already where it belongs, so nothing is moved.
                 bool found = false;
                 do
                 {
-                    byte equal;
                     if (*(int*)kept == *(int*)_First && op_Equality((std.vector_string*)((nint)kept + 4), (std.vector_string*)((nint)_First + 4)))
-                    {
-                        equal = 1;
-                    }
-                    else
-                    {
-                        equal = 0;
-                    }
-                    if (equal != 0)
                     {
                         found = true;
                         break;
@@ -635,15 +607,7 @@ internal partial class Module1
                         nextValue = (std.rw*)((nint)_First + 4);
                         do
                         {
-                            if (*(int*)kept == *(int*)_First && op_Equality((std.vector_string*)((nint)kept + 4), (std.vector_string*)nextValue))
-                            {
-                                nextEqual = 1;
-                            }
-                            else
-                            {
-                                nextEqual = 0;
-                            }
-                            if (nextEqual == 0)
+                            if (*(int*)kept != *(int*)_First || !op_Equality((std.vector_string*)((nint)kept + 4), (std.vector_string*)nextValue))
                             {
                                 kept = (std.rw*)((nint)kept + 16);
                                 *(int*)kept = *(int*)_First;
@@ -875,46 +839,21 @@ internal partial class Module1
         pfirst = mid;
         plast = (std.rw*)((long)mid + 16);
         std.rw* swapLeft, swapRight;
-        byte pivotBeforeGprev, gprevBeforePivot, gfirstBeforePivot, pivotBeforeGfirst, pivotBeforePlast;
-        uint plastKeyNext, pivotKeyNext;
-        byte plastBeforePivot;
         uint pivotKey, plastKey;
         if (_First < mid)
         {
             do
             {
-                byte currentBeforePrevious;
-                uint previousKeyAgain, currentKeyAgain;
-                byte previousBeforeCurrent;
-                uint currentKey;
                 uint previousKey = (uint)(*(int*)((nint)pfirst - 16));
-                currentKey = (uint)(*(int*)pfirst);
-                // previousBeforeCurrent is set when the previous key is smaller, or when the keys
-                // are equal and op_LessThan orders the previous payload first. The key comparison must
-                // come first, because op_LessThan only decides ties.
-                if (previousKey >= currentKey && (currentKey < previousKey || !op_LessThan((std.vector_string*)((nint)pfirst - 12), (std.vector_string*)((nint)pfirst + 4))))
-                {
-                    previousBeforeCurrent = 0;
-                }
-                else
-                {
-                    previousBeforeCurrent = 1;
-                }
-                if (previousBeforeCurrent != 0)
+                uint currentKey = (uint)(*(int*)pfirst);
+                // The previous element orders first when its key is smaller, or when the keys are
+                // equal and op_LessThan orders its payload first. The key comparison must come
+                // first, because op_LessThan only decides ties.
+                if (previousKey < currentKey || (previousKey == currentKey && op_LessThan((std.vector_string*)((nint)pfirst - 12), (std.vector_string*)((nint)pfirst + 4))))
                 {
                     break;
                 }
-                currentKeyAgain = (uint)(*(int*)pfirst);
-                previousKeyAgain = (uint)(*(int*)((nint)pfirst - 16));
-                if (currentKeyAgain >= previousKeyAgain && (previousKeyAgain < currentKeyAgain || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)pfirst - 12))))
-                {
-                    currentBeforePrevious = 0;
-                }
-                else
-                {
-                    currentBeforePrevious = 1;
-                }
-                if (currentBeforePrevious != 0)
+                if (currentKey < previousKey || (currentKey == previousKey && op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)pfirst - 12))))
                 {
                     break;
                 }
@@ -929,29 +868,11 @@ internal partial class Module1
             {
                 plastKey = (uint)(*(int*)plast);
                 pivotKey = (uint)(*(int*)pfirst);
-                if (plastKey >= pivotKey && (pivotKey < plastKey || !op_LessThan((std.vector_string*)plastValue, (std.vector_string*)((nint)pfirst + 4))))
-                {
-                    plastBeforePivot = 0;
-                }
-                else
-                {
-                    plastBeforePivot = 1;
-                }
-                if (plastBeforePivot != 0)
+                if (plastKey < pivotKey || (plastKey == pivotKey && op_LessThan((std.vector_string*)plastValue, (std.vector_string*)((nint)pfirst + 4))))
                 {
                     break;
                 }
-                pivotKeyNext = (uint)(*(int*)pfirst);
-                plastKeyNext = (uint)(*(int*)plast);
-                if (pivotKeyNext >= plastKeyNext && (plastKeyNext < pivotKeyNext || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)plastValue)))
-                {
-                    pivotBeforePlast = 0;
-                }
-                else
-                {
-                    pivotBeforePlast = 1;
-                }
-                if (pivotBeforePlast != 0)
+                if (pivotKey < plastKey || (pivotKey == plastKey && op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)plastValue)))
                 {
                     break;
                 }
@@ -974,25 +895,7 @@ internal partial class Module1
                     gfirstKey = (uint)(*(int*)gfirst);
                     if (gfirstPivotKey >= gfirstKey && (gfirstKey < gfirstPivotKey || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gfirst + 4))))
                     {
-                        pivotBeforeGfirst = 0;
-                    }
-                    else
-                    {
-                        pivotBeforeGfirst = 1;
-                    }
-                    if (pivotBeforeGfirst == 0)
-                    {
-                        gfirstKey = (uint)(*(int*)gfirst);
-                        gfirstPivotKey = (uint)(*(int*)pfirst);
-                        if (gfirstKey >= gfirstPivotKey && (gfirstPivotKey < gfirstKey || !op_LessThan((std.vector_string*)((nint)gfirst + 4), (std.vector_string*)((nint)pfirst + 4))))
-                        {
-                            gfirstBeforePivot = 0;
-                        }
-                        else
-                        {
-                            gfirstBeforePivot = 1;
-                        }
-                        if (gfirstBeforePivot != 0)
+                        if (gfirstKey < gfirstPivotKey || (gfirstKey == gfirstPivotKey && op_LessThan((std.vector_string*)((nint)gfirst + 4), (std.vector_string*)((nint)pfirst + 4))))
                         {
                             break;
                         }
@@ -1021,25 +924,7 @@ internal partial class Module1
                     glastPivotKey = (uint)(*(int*)pfirst);
                     if (gprevKey >= glastPivotKey && (glastPivotKey < gprevKey || !op_LessThan((std.vector_string*)((nint)gprev + 4), (std.vector_string*)((nint)pfirst + 4))))
                     {
-                        gprevBeforePivot = 0;
-                    }
-                    else
-                    {
-                        gprevBeforePivot = 1;
-                    }
-                    if (gprevBeforePivot == 0)
-                    {
-                        glastPivotKey = (uint)(*(int*)pfirst);
-                        gprevKey = (uint)(*(int*)gprev);
-                        if (glastPivotKey >= gprevKey && (gprevKey < glastPivotKey || !op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gprev + 4))))
-                        {
-                            pivotBeforeGprev = 0;
-                        }
-                        else
-                        {
-                            pivotBeforeGprev = 1;
-                        }
-                        if (pivotBeforeGprev != 0)
+                        if (glastPivotKey < gprevKey || (glastPivotKey == gprevKey && op_LessThan((std.vector_string*)((nint)pfirst + 4), (std.vector_string*)((nint)gprev + 4))))
                         {
                             break;
                         }
@@ -1248,21 +1133,11 @@ internal partial class Module1
     internal unsafe static void _Med3(std.rw* _First, std.rw* _Mid, std.rw* _Last, std.ci _Pred)
     {
         uint midKey, firstKey;
-        byte midBeforeFirstAgain, lastBeforeMid;
         uint lastKey;
-        byte midBeforeFirst;
         uint initialMidKey = (uint)(*(int*)_Mid);
         firstKey = (uint)(*(int*)_First);
-        if (initialMidKey >= firstKey && (firstKey < initialMidKey || !op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4))))
-        {
-            midBeforeFirst = 0;
-        }
-        else
-        {
-            midBeforeFirst = 1;
-        }
         uint thirdSwap, secondSwap;
-        if (midBeforeFirst != 0 && _Mid != _First)
+        if ((initialMidKey < firstKey || (initialMidKey == firstKey && op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4)))) && _Mid != _First)
         {
             uint firstSwap = (uint)(*(int*)_Mid);
             *(int*)_Mid = *(int*)_First;
@@ -1271,15 +1146,7 @@ internal partial class Module1
         }
         lastKey = (uint)(*(int*)_Last);
         midKey = (uint)(*(int*)_Mid);
-        if (lastKey >= midKey && (midKey < lastKey || !op_LessThan((std.vector_string*)((nint)_Last + 4), (std.vector_string*)((nint)_Mid + 4))))
-        {
-            lastBeforeMid = 0;
-        }
-        else
-        {
-            lastBeforeMid = 1;
-        }
-        if (lastBeforeMid != 0)
+        if (lastKey < midKey || (lastKey == midKey && op_LessThan((std.vector_string*)((nint)_Last + 4), (std.vector_string*)((nint)_Mid + 4))))
         {
             if (_Last != _Mid)
             {
@@ -1290,15 +1157,7 @@ internal partial class Module1
             }
             midKey = (uint)(*(int*)_Mid);
             firstKey = (uint)(*(int*)_First);
-            if (midKey >= firstKey && (firstKey < midKey || !op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4))))
-            {
-                midBeforeFirstAgain = 0;
-            }
-            else
-            {
-                midBeforeFirstAgain = 1;
-            }
-            if (midBeforeFirstAgain != 0 && _Mid != _First)
+            if ((midKey < firstKey || (midKey == firstKey && op_LessThan((std.vector_string*)((nint)_Mid + 4), (std.vector_string*)((nint)_First + 4)))) && _Mid != _First)
             {
                 thirdSwap = (uint)(*(int*)_Mid);
                 *(int*)_Mid = *(int*)_First;
