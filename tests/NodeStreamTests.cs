@@ -105,7 +105,7 @@ public unsafe class NodeStreamTests
     }
 
     [Fact]
-    public void ManagerRecordsNodesAndDhrRemovesAndFreesOne()
+    public void ManagerRecordsNodesAndDeleteRemovesAndFreesOne()
     {
         int before = Live;
         var mm = Heap.Alloc<Sass.Memory_Manager>(12);

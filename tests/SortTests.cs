@@ -98,7 +98,7 @@ public unsafe class SortTests
     }
 
     [Fact]
-    public void ErnPartitionsStringsAroundPivot()
+    public void UnguardedPartitionSplitsStringsAroundPivot()
     {
         int before = Module1._Blocks_in_use;
         string[] v = Enumerable.Range(0, 60).Select(i => (i * 37) % 13)
@@ -115,7 +115,7 @@ public unsafe class SortTests
     }
 
     [Fact]
-    public void EscSiftsHeapDownAndValUp()
+    public void AdjustHeapSiftsHoleDownAndValUp()
     {
         int before = Module1._Blocks_in_use;
         byte* p = Strings("zz", "yy", "xx", "pp", "tt-long-string-value", "ww", "vv", "aa", "bb", "ss");
@@ -140,7 +140,7 @@ public unsafe class SortTests
     }
 
     [Fact]
-    public void EroPartitionsPairsByKeyThenArray()
+    public void UnguardedPartitionSplitsPairsByKeyThenArray()
     {
         int before = Module1._Blocks_in_use;
         uint[] keys = { 7, 0x80000001, 2 };
@@ -159,7 +159,7 @@ public unsafe class SortTests
     }
 
     [Fact]
-    public void ErhKeepsFirstOfEachRun()
+    public void UniqueKeepsFirstOfEachRun()
     {
         int before = Module1._Blocks_in_use;
         string[] a = { "a" }, ab = { "a", "b" }, ac = { "a", "c-long-string-over-fifteen" }, none = { };
@@ -173,7 +173,7 @@ public unsafe class SortTests
     }
 
     [Fact]
-    public void ErhReturnsLastWithoutRepeats()
+    public void UniqueReturnsLastWithoutRepeats()
     {
         byte* p = Pairs((1, new[] { "a" }), (1, new[] { "b" }), (2, new[] { "b" }));
         Assert.True((byte*)Module1.unique((std.rw*)p, (std.rw*)(p + 48), default) == p + 48);

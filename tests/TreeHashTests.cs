@@ -122,7 +122,7 @@ public unsafe class TreeHashTests
     }
 
     [Fact]
-    public void DiuTellsWhetherTheSecondSetIsIncluded()
+    public void IncludesTellsWhetherTheSecondSetIsIncluded()
     {
         int before = Module1._Blocks_in_use;
         var made = new List<nint>();
@@ -134,14 +134,14 @@ public unsafe class TreeHashTests
             made.Add(t);
             return t;
         }
-        bool Diu(nint a, nint b) => Module1.includes(new std.set_string_iterator { _Ptr = W(W(a, 0), 0) }, new std.set_string_iterator { _Ptr = W(a, 0) },
+        bool Includes(nint a, nint b) => Module1.includes(new std.set_string_iterator { _Ptr = W(W(a, 0), 0) }, new std.set_string_iterator { _Ptr = W(a, 0) },
             new std.set_string_iterator { _Ptr = W(W(b, 0), 0) }, new std.set_string_iterator { _Ptr = W(b, 0) }, default);
         nint all = Set("a", "b", "c", "d", "e", "f", "g");
-        Assert.True(Diu(all, Set("b", "d", "g")));
-        Assert.False(Diu(all, Set("b", "cc", "d")));
-        Assert.False(Diu(all, Set("a", "h")));
-        Assert.True(Diu(all, Set()));
-        Assert.False(Diu(Set(), Set("a")));
+        Assert.True(Includes(all, Set("b", "d", "g")));
+        Assert.False(Includes(all, Set("b", "cc", "d")));
+        Assert.False(Includes(all, Set("a", "h")));
+        Assert.True(Includes(all, Set()));
+        Assert.False(Includes(Set(), Set("a")));
         foreach (nint t in made)
         {
             Module1._Erase(null, (std.set_string_node*)W(W(t, 0), 4));
@@ -204,7 +204,7 @@ public unsafe class TreeHashTests
     }
 
     [Fact]
-    public void DilGrowsAnOverloadedTableFromEightToSixtyFourBuckets()
+    public void CheckSizeGrowsAnOverloadedTableFromEightToSixtyFourBuckets()
     {
         int before = Module1._Blocks_in_use;
         nint d = Table(1.5f);
@@ -219,7 +219,7 @@ public unsafe class TreeHashTests
     }
 
     [Fact]
-    public void DijRemovesOneElement()
+    public void EraseRemovesOneElement()
     {
         int before = Module1._Blocks_in_use;
         nint d = Table(2f);
@@ -236,7 +236,7 @@ public unsafe class TreeHashTests
     }
 
     [Fact]
-    public void DjpCopiesBucketWords()
+    public void UninitializedCopyCopiesBucketWords()
     {
         nint d = Table(2f), dest = (nint)Heap.Alloc<byte>(64);
         int src = W(d, 8);
