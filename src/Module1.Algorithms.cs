@@ -136,7 +136,7 @@ internal partial class Module1
                 _Tidy((std.vector_string*)((nint)current + 8));
                 current = (std.qw*)((nint)current + 20);
             }
-            while ((long)current != (long)_Last);
+            while (current != _Last);
         }
     }
     internal unsafe static void deallocate(std.ri* self, std.set_Complex_Selector_node* _Pnode)
@@ -502,7 +502,7 @@ internal partial class Module1
                 _Tidy((std.vector_string*)((nint)current + 4));
                 current = (std.rw*)((nint)current + 16);
             }
-            while ((long)current != (long)_Last);
+            while (current != _Last);
         }
     }
     internal unsafe static std.sa* construct(std.sa* self, std.rw* _Parg, std._Container_base0* _Pvector)
@@ -671,7 +671,7 @@ internal partial class Module1
         {
             // Grows the equal range leftward while the neighbour is neither less nor greater than
             // the pivot, so equal elements already beside it need no swapping.
-            while ((compare((std.basic_string*)((long)pfirst - 24), pfirst) < 0 ? 1 : 0) == 0 && (compare(pfirst, (std.basic_string*)((long)pfirst - 24)) < 0 ? 1 : 0) == 0)
+            while (!op_LessThan((std.basic_string*)((long)pfirst - 24), pfirst) && !op_LessThan(pfirst, (std.basic_string*)((long)pfirst - 24)))
             {
                 pfirst = (std.basic_string*)((long)pfirst - 24);
                 if (_First >= pfirst)

@@ -610,7 +610,7 @@ internal partial class Module1
         if ((nuint)_Val < _Mylast && (uint)(*(int*)a) <= (nuint)_Val)
         {
             // An offset of 16 bytes gives index 2.
-            nint _Off = ( ( nint )_Val - *(int*)a ) >> 3;
+            nint _Off = ((nint)_Val - *(int*)a) >> 3;
             if ((int)_Mylast == *(int*)((byte*)a + 8))
             {
                 _Reserve(a, 1);
@@ -1033,7 +1033,7 @@ internal partial class Module1
             if (_Dest != null)
             {
                 // construct
-                * (int*)((byte*)_Dest) = *(int*)_Val;
+                *(int*)_Dest = *(int*)_Val;
                 *(int*)((byte*)_Dest + 4) = *(int*)((byte*)_Val + 4);
             }
             // adjust end
