@@ -123,7 +123,7 @@ internal partial class Module1
         return op_LessThan(_Left, _Right);
     }
     /// <summary>
-    /// Destroys the dh member at offset 8 of each 20-byte element in [_First, _Last). An empty
+    /// Destroys the string array at offset 8 of each 20-byte element in [_First, _Last). An empty
     /// range does nothing.
     /// </summary>
     internal unsafe static void _Destroy(std.qv* self, std.qw* _First, std.qw* _Last)
